@@ -1,0 +1,119 @@
+using ASETool;
+using LitJson;
+using NDVLab.ChemistryEngine.Interface;
+using NLua;
+using System;
+using UnityEngine;
+using VLabGeneralAbility;
+using VLabInteractiveAbility;
+
+namespace IxroTix
+{
+    public class CConvexLens
+    {
+        private ConvexLens _obj;
+
+        public CConvexLens(GameObject rootObject)
+        {
+            _obj = rootObject.AddComponent<ConvexLens>();
+        }
+
+        public int GetID()
+        {
+            return _obj.GetInstanceID();
+        }
+
+        public void Init(int type, string path, string front, string back, string target, string screen)
+        {
+            _obj.Init(type, path, front, back, target, screen);
+        }
+
+        public void OnFocusLengthChanged(float s)
+        {
+            _obj.OnFocusLengthChanged(s);
+        }
+
+        public void OnPositionChanged()
+        {
+            _obj.OnPositionChanged();
+        }
+    }
+
+    public class CCursorObj
+    {
+        private BaseOperateCursorObj _obj;
+
+        public CCursorObj(GameObject rootObject, string path, int _begin, int _operate, int _end)
+        {
+            GameObject obj = FindUtility.FindChildGameObject(rootObject.transform, path);
+            _obj = CursorStyleManager.Instance.SetCursorInOperateObj(obj.transform, _begin, _operate, _end);
+        }
+        public CCursorObj(GameObject rootObject, string path, string _begin, string _operate, string _end)
+        {
+            GameObject obj = FindUtility.FindChildGameObject(rootObject.transform, path);
+            _obj = CursorStyleManager.Instance.SetCursorInOperateObj(obj.transform, _begin, _operate, _end);
+        }
+
+        public int GetID()
+        {
+            return _obj.GetInstanceID();
+        }
+    }
+
+    public class CCursorStyle
+    {
+        public CCursorStyle()
+        {
+        }
+
+        public int GetID()
+        {
+            return -1;
+        }
+
+        public bool CheckStyleExit(string _name)
+        {
+            return CursorStyleManager.Instance.CheckStyleExit(_name);
+        }
+
+        public bool DeleteCursor(int _id)
+        {
+            return CursorStyleManager.Instance.DeleteCursor(_id);
+        }
+
+        public bool DeleteCursor(string _name)
+        {
+            return CursorStyleManager.Instance.DeleteCursor(_name);
+        }
+
+        public int RigisterCursor(string _name, string _path, int _priority)
+        {
+            return CursorStyleManager.Instance.RigisterCursor(_name, _path, _priority);
+        }
+
+        public void SetCursor(int _id)
+        {
+            CursorStyleManager.Instance.SetCursor(_id);
+        }
+
+        public void SetCursor(string _name)
+        {
+            CursorStyleManager.Instance.SetCursor(_name);
+        }
+
+        public void AddCursorChangeAction(Action<string, string> _action)
+        {
+            CursorStyleManager.Instance.AddCursorChangeAction(_action);
+        }
+
+        public void RemoveCursorChangeAction(Action<string, string> _action)
+        {
+            CursorStyleManager.Instance.RemoveCursorChangeAction(_action);
+        }
+
+        public void SetHotspot(float _x, float _y)
+        {
+            CursorStyleManager.Instance.SetHotspot(_x, _y);
+        }
+    }
+}

@@ -1,0 +1,130 @@
+using UnityEngine;
+using VLabGeneralAbility;
+
+namespace IxroTix
+{
+    class CDefautMotion
+    {
+        private MicroscopeDefautMotion defautMotion;
+
+        private GameObject brownianObj;
+        private GameObject lineObj;
+
+        public CDefautMotion(GameObject obj, string path, string brownianObj, string lineObj)
+        {
+            if (CheckPathBUG(obj, brownianObj, lineObj))
+            {
+                return;
+            }
+
+            var parent = obj.transform.Find(path);
+            if (string.IsNullOrEmpty(path))
+            {
+                if (CheckInitToBUG(obj.transform))
+                {
+                    return;
+                }
+                defautMotion = obj.AddComponent<MicroscopeDefautMotion>();
+                defautMotion.InitMicroscopeDefautMotion(this.brownianObj, this.lineObj);
+            }
+            else
+            {
+                if (CheckInitToBUG(parent))
+                {
+                    return;
+                }
+                defautMotion = parent.gameObject.AddComponent<MicroscopeDefautMotion>();
+                defautMotion.InitMicroscopeDefautMotion(this.brownianObj, this.lineObj);
+            }
+        }
+
+        public int GetID()
+        {
+            if (defautMotion == null)
+            {
+                return int.MinValue;
+            }
+            return defautMotion.GetInstanceID();
+        }
+
+        public void RemoveDefautMotion()
+        {
+            if (defautMotion != null)
+            {
+                defautMotion.RemoveDefautMotion();
+            }
+        }
+
+        bool CheckPathBUG(GameObject obj, string brownianObj, string lineObj)
+        {
+            if (string.IsNullOrEmpty(brownianObj))
+            {
+                if (obj.GetComponent<MeshRenderer>() == null)
+                {
+                    return true;
+                }
+                this.brownianObj = obj;
+            }
+            else
+            {
+                var brownianTran = obj.transform.Find(brownianObj);
+                if (brownianTran == null)
+                    return true;
+                if (brownianTran.GetComponent<MeshRenderer>() == null)
+                    return true;
+                this.brownianObj = brownianTran.gameObject;
+            }
+
+            if (string.IsNullOrEmpty(lineObj))
+            {
+                if (obj.GetComponent<MeshRenderer>() == null)
+                {
+                    return true;
+                }
+                if (this.brownianObj != obj)
+                {
+                    this.lineObj = obj;
+                }
+                else
+                {
+                    return true;
+                }
+            }
+            else
+            {
+                var lineTran = obj.transform.Find(lineObj);
+                if (lineTran == null)
+                    return true;
+                if (lineTran.GetComponent<MeshRenderer>() == null)
+                    return true;
+                if (this.brownianObj != lineTran.gameObject)
+                {
+                    this.lineObj = lineTran.gameObject;
+                }
+                else
+                {
+                    return true;
+                }
+            }
+            return false;
+
+        }
+
+        bool CheckInitToBUG(Transform tran)
+        {
+            if (tran == null)
+            {
+                Debug.LogError("CInterferenceCtrl error ： transform is null");
+                return true;
+            }
+
+            if (tran.GetComponent<MicroscopeDefautMotion>() != null)
+            {
+                Debug.LogError("CInterferenceCtrl error : InterferenceCtrl is Already One");
+                return true;
+            }
+            return false;
+        }
+
+    }
+}

@@ -1,0 +1,72 @@
+using NDVLab;
+using VLabGeneralAbility;
+using VLabGeneralAbility.Hologram;
+
+namespace IxroTix
+{
+    class CHologram
+    {
+
+        private Hologram projector = null;
+
+        public CHologram(UnityEngine.Transform _root, string _CarPath)
+        {
+            UnityEngine.Transform _subchild = _root;
+
+            if (!string.IsNullOrEmpty(_CarPath))
+                _subchild = NDVLab.FindUtility.FindChild(_root, _CarPath);
+
+            bool haveChild = true;
+            if (_subchild.gameObject.activeSelf == false)
+            {
+                _subchild.gameObject.SetActive(true);
+                haveChild = false;
+            }
+
+            projector = _subchild.gameObject.AddComponent<Hologram>();
+
+            if (haveChild == false)
+                _subchild.gameObject.SetActive(false);
+        }
+
+        public int GetID()
+        {
+            return projector != null ? projector.GetInstanceID() : -1;
+        }
+
+        public bool SetScreenPlaneRotate(UnityEngine.Vector3 angle)
+        {
+            if (projector != null)
+                return projector.SetScreenPlaneRotate(angle);
+            return false;
+        }
+
+        public bool SetScreenPlaneScale(float scale)
+        {
+            if (projector != null)
+                return projector.SetScreenPlaneScale(scale);
+            return false;
+        }
+
+        public bool SetCamFieldOfView(int value)
+        {
+            if (projector != null)
+                return projector.SetCamFieldOfView(value);
+            return false;
+        }
+
+        public bool SetScreenPlanePos(UnityEngine.Vector3 pos)
+        {
+            if (projector != null)
+                return projector.SetScreenPlanePos(pos);
+            return false;
+        }
+
+        public bool SetCamViewportRect(float x, float y)
+        {
+            if (projector != null)
+                return projector.SetCamViewportRect(x, y);
+            return false;
+        }
+    }
+}

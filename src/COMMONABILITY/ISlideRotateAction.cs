@@ -1,0 +1,8 @@
+using DRATEDEXTool;
+namespace IxroTix
+{
+    public interface ISlideRotateAction:ISRBindEntity
+    {
+        bool Init(string path, int axisType);
+    }
+}

@@ -1,0 +1,10 @@
+using DRATEDEXTool;
+using UnityEngine;
+namespace IxroTix
+{
+    public interface IXiaoCiZhenRotationAction : ISRBindEntity
+    {
+        bool Create(string path);
+        void SetRotateAngle(float rotateAngle);
+    }
+}

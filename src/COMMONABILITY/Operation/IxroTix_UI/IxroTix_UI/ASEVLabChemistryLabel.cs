@@ -1,0 +1,48 @@
+using ASETool;
+using System;
+using UnityEngine;
+using VLabGeneralAbility;
+using Autofac;
+using NDVLab.LabFramework;
+
+namespace IxroTix
+{
+    public class CVLabChemistryLabel
+    {
+        ChemistryLabel chemistryLabel;
+        public ChemistryLabel ChemistryLabel { get { return chemistryLabel; } }
+
+        public CVLabChemistryLabel(GameObject gameObject, string rootPath)
+        {
+            try
+            {
+                GameObject goTemp = gameObject;
+                if (!string.IsNullOrEmpty(rootPath))
+                {
+                    Transform transformTemp = gameObject.transform.Find(rootPath);
+                    if (transformTemp != null)
+                    {
+                        goTemp = transformTemp.gameObject;
+                    }
+                }               
+                GameObject LabelRes = ResourceHelper.Load<GameObject>("ElementResource/GenernalResource/Prefabs/ChemistryLabelNew");
+                GameObject labelInstance = UnityEngine.Object.Instantiate(LabelRes);
+                labelInstance.transform.parent = goTemp.transform;
+                labelInstance.transform.localPosition = Vector3.zero;
+                labelInstance.transform.localEulerAngles = Vector3.zero;
+                labelInstance.transform.localScale = Vector3.one;
+
+                chemistryLabel = labelInstance.GetComponent<ChemistryLabel>();
+                if (chemistryLabel == null)
+                {
+                    chemistryLabel = labelInstance.AddComponent<ChemistryLabel>();
+                }
+                
+            }
+            catch (Exception e)
+            {
+                Debug.LogErrorFormat("CVLabChemistryLabel Constructor error = {0}", e.Message);
+            }
+        }
+    } 
+}

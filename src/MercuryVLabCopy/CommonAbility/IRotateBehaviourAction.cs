@@ -1,0 +1,9 @@
+using DRATEDEXTool;
+
+namespace IxroTix
+{
+    public interface IRotateBehaviourAction : ISRBindEntity
+    {
+        float angle { set; get; }
+    }
+}

@@ -1,0 +1,12 @@
+using DRATEDEXTool;
+using UnityEngine;
+
+namespace IxroTix
+{
+    public interface IRotationAngleDisplayAction : ISRBindEntity
+    {
+        int Create(string parentPath, string ResPath, string imagePath, Quaternion rotation, Vector3 position, Vector3 scale);
+        void SetAngleCanvasActive(int angleID, bool isActive);
+        void SetAngle(int angleID, float process);
+    }
+}

@@ -1,0 +1,10 @@
+using DRATEDEXTool;
+using UnityEngine;
+namespace IxroTix
+{
+    public interface IRubHelpCtrlAction : ISRBindEntity
+    {
+        void InitPath(string startpath, string endpath);
+        void SetContainerType(int value);
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using DRATEDEXTool;
+using VLabGeneralAbility;
+
+namespace IxroTix
+{
+    /// <summary>
+    /// 加料器loop效果(绑定在Loop循环上)
+    /// 类似于liquidloop
+    /// </summary>
+    internal interface ISolidParticlePhenomenonAction: ISRBindEntity
+    {
+        bool SetPhenomenonTypes(List<string> types);
+
+        void Dispose();
+    }
+}

@@ -1,0 +1,9 @@
+using DRATEDEXTool;
+using UnityEngine;
+namespace IxroTix
+{
+    public interface ISpoonCtrlAction:ISRBindEntity
+    {
+        void InitPath(string _path);
+    }
+}

@@ -1,0 +1,10 @@
+using DRATEDEXTool;
+using UnityEngine;
+namespace IxroTix
+{
+    public interface IYaQiangJiCtrlAction : ISRBindEntity
+    {
+        int InitYaQiangJi(string path);
+        void SetPress(int id,float press);
+    }
+}

@@ -1,0 +1,61 @@
+using UnityEngine;
+using VLabGeneralAbility;
+namespace IxroTix
+{
+    class CLinkParent
+    {
+        LinkRelationParent parent = null;
+        public CLinkParent(GameObject obj,string path)
+        {
+
+            if (string.IsNullOrEmpty(path))
+            {
+                parent = obj.AddComponent<LinkRelationParent>();
+            }
+            else
+            {
+               
+                 Transform t = obj.transform.Find(path);
+               
+                 if (t == null)
+                 {
+                    Debug.LogError("没有找到子物体");
+                 }
+                parent = t.gameObject.AddComponent<LinkRelationParent>();
+            }
+               
+        }
+
+        public int GetID()
+        {
+            return parent.GetInstanceID();
+        }
+
+        public void BuildLinkRelation(CLinkChild child)
+        {
+            CLinkChild temp_child = child as CLinkChild;
+            if (temp_child != null)
+            {
+                parent.BiuldLinkRelation(temp_child.GetChild());
+            }
+        }
+        public void BreakLinkRelation(CLinkChild child)
+        {
+            CLinkChild temp_child = child as CLinkChild;
+            if (temp_child != null)
+            {
+                parent.BreakLinkRekation(temp_child.GetChild());
+            }
+        }
+
+
+        public void SetLock(bool islock)
+        {
+            parent.SetLock(islock);
+        }
+        public void RefreshPosition()
+        {
+            parent.ForceUpdatePosittion();
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using AgentAttributeInCSharp;
+using AgentSystem;
+using ASETool;
+using IxroTix;
+using NLua;
+using UnityEngine;
+
+namespace AgentSystemExtension
+{
+    class AgentComponent_VLabFollowRotate : AgentComponentBase
+    {
+        IFollowRotateAction _action;
+        //行为对象
+        IFollowRotateAction action
+        {
+            get
+            {
+                if (_action == null)
+                    _action = this.GetAction<IFollowRotateAction>();
+
+                return _action;
+            }
+        }
+        [AgentAttriInFunction(FuncNetPro = FUNCNETPRO.LOCAL, LuaAccess = LUAACCESSTYPE.SUPPORT_IN_LUA)]
+        public bool Init(string path, int axisType)
+        {
+            return action.Init(path, axisType);
+        }
+
+        [AgentAttriInFunction(FuncNetPro = FUNCNETPRO.LOCAL, LuaAccess = LUAACCESSTYPE.SUPPORT_IN_LUA)]
+        public bool SetRangle(float minAngle, float maxAngle)
+        {
+            return action.SetRangle(minAngle, maxAngle);
+        }
+
+        [AgentAttriInFunction(FuncNetPro = FUNCNETPRO.LOCAL, LuaAccess = LUAACCESSTYPE.SUPPORT_IN_LUA)]
+        public bool SetGears(float[] gears)
+        {
+            return action.SetGears(gears);
+        }
+    }
+}

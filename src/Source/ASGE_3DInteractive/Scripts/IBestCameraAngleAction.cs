@@ -1,0 +1,11 @@
+using ASETool;
+
+namespace IxroTix
+{
+    public interface IBestCameraAngleAction : ISRBindEntity
+    {
+        bool EnterBestAngle(float distance);
+
+        bool ExitBestAngle();
+    }
+}

@@ -1,0 +1,383 @@
+using SRVLAdapter.VLab;
+using System.Collections;
+using System.Collections.Generic;
+using System.Text;
+using UnityEngine;
+using UnityEngine.AI;
+using SRVLLogicAction;
+using Autofac;
+using UnityEngine.UI;
+using ASETool;
+using IxroTix;
+
+namespace IxroTix
+{
+    [Register(Singleton = false)]
+    internal class Action_VLabRope : CommonAbilityBase, IVLabRopeAction, ISRBindEntity
+    {
+        private ulong entityID;
+        private Dictionary<string, CVLabRope> ropeDic = new Dictionary<string, CVLabRope>();
+        public bool CreateController(ulong _entityId, string _path, string _name)
+        {
+            //用entityID来当路径前缀 之后的路径索引只传一个子集路径_path即可
+            entityID = _entityId;
+            StringBuilder ropePath = new StringBuilder(entityID.ToString());
+            ropePath.Append(_path);
+            string ropeId = ropePath.ToString();
+            
+            if (!ropeDic.ContainsKey(ropeId))
+            {
+                var ropeItem = new CVLabRope(EntityMgr.GetAgentById(_entityId).agentObj, _path);
+                ropeItem.SetPackageName(_name);
+                ropeDic.Add(ropeId, ropeItem);
+                return ropeItem != null;
+            }
+
+            return ropeDic[ropeId] != null;
+        }
+
+
+
+        /// <summary>
+        /// 初始化一条绳索实例
+        /// </summary>
+        public bool CreateBoxColliderRope(
+                          string _goPath,
+                         Vector3 _startPos, Vector3 _endPos
+                      , Vector3 _center, Vector3 _size
+                      , string _physicMat = null
+                      , int _maxLinkCount = 128
+                      , float _linkSpacing = 1f, float _prefabScale = 1f, float _radius = 1f
+                      , string _ropeMat = null, Vector2 _uvTile = default(Vector2)
+                      , int _edgeCount = 6, int _edgeDetail = 1, int _edgeIndent = 4
+                      , int _strandCount = 1, float _strandOffset = .75f, float _strandTwist = 0)
+        {
+            //should have a ropeobject
+            StringBuilder ropePath = new StringBuilder(entityID.ToString());
+            ropePath.Append(_goPath);
+            string ropeId = ropePath.ToString();
+
+
+            if (!ropeDic.ContainsKey(ropeId))
+                return false;
+
+            return ropeDic[ropeId].CreateBoxColliderRope(
+                                  entityID,
+                                  _goPath, _startPos, _endPos
+                                , _center, _size
+                                , _physicMat
+                                , _maxLinkCount
+                                , _linkSpacing, _prefabScale, _radius
+                                , _ropeMat, _uvTile
+                                , _edgeCount, _edgeDetail, _edgeIndent
+                                , _strandCount, _strandOffset, _strandTwist);
+        }
+
+        /// <summary>
+        /// 创建一条胶囊碰撞器挂载的绳索
+        /// </summary>
+        public bool CreateCapsuleColliderRope(
+                                string _goPath
+                               , Vector3 _startPos, Vector3 _endPos
+                               , Vector3 _center, float _cradius, float _height
+                               , int _direction = 0
+                               , string _physicMat = null
+                               , int _maxLinkCount = 128
+                               , float _linkSpacing = 1f, float _prefabScale = 1f, float _radius = 1f, string _ropeMat = null
+                               , Vector2 _uvTile = default(Vector2)
+                               , int _edgeCount = 6, int _edgeDetail = 1, int _edgeIndent = 4
+                               , int _strandCount = 1, float _strandOffset = .75f, float _strandTwist = 0)
+        {
+            //should have a ropeobject
+            StringBuilder ropePath = new StringBuilder(entityID.ToString());
+            ropePath.Append(_goPath);
+            string ropeId = ropePath.ToString();
+
+            if (!ropeDic.ContainsKey(ropeId))
+                return false;
+
+            return ropeDic[ropeId].CreateCapsuleColliderRope(entityID
+                                , _goPath, _startPos, _endPos
+                                , _center, _cradius, _height, _direction
+                                , _physicMat, _maxLinkCount
+                                , _linkSpacing, _prefabScale, _radius, _ropeMat
+                                , _uvTile
+                                , _edgeCount, _edgeDetail, _edgeIndent
+                                , _strandCount, _strandOffset, _strandTwist);
+        }
+        /// <summary>
+        /// 创建一条球形碰撞器挂载的绳索
+        /// </summary>
+        public bool CreateSphereColliderRope(string _goPath
+                                 , Vector3 _startPos, Vector3 _endPos
+                                 , Vector3 _center, float _cradius
+                                 , string _physicMat = null
+                                 , int _maxLinkCount = 128
+                                 , float _linkSpacing = 1f, float _prefabScale = 1f, float _radius = 1f, string _ropeMat = null
+                                 , Vector2 _uvTile = default(Vector2)
+                                 , int _edgeCount = 6, int _edgeDetail = 1, int _edgeIndent = 4
+                                 , int _strandCount = 1, float _strandOffset = .75f, float _strandTwist = 0)
+        {
+            //should have a ropeobject
+            StringBuilder ropePath = new StringBuilder(entityID.ToString());
+            ropePath.Append(_goPath);
+            string ropeId = ropePath.ToString();
+
+            if (!ropeDic.ContainsKey(ropeId))
+                return false;
+
+            return ropeDic[ropeId].CreateSphereColliderRope(
+                              entityID
+                            , _goPath, _startPos, _endPos
+                            , _center, _cradius
+                            , _physicMat, _maxLinkCount, _linkSpacing, _prefabScale, _radius, _ropeMat
+                            , _uvTile
+                            , _edgeCount, _edgeDetail, _edgeIndent
+                            , _strandCount, _strandOffset, _strandTwist);
+        }
+        public void ChangeLength(string _path, float _targetLength)
+        {
+            StringBuilder ropePath = new StringBuilder(entityID.ToString());
+            ropePath.Append(_path);
+            string ropeId = ropePath.ToString();
+            if (ropeDic.ContainsKey(ropeId))
+            {
+                ropeDic[ropeId].ChangeLength( _targetLength);
+            }
+        }
+        public void ResizeColliderHeight(string _path, float _h)
+        {
+            StringBuilder ropePath = new StringBuilder(entityID.ToString());
+            ropePath.Append(_path);
+            string ropeId = ropePath.ToString();
+            if (ropeDic.ContainsKey(ropeId))
+            {
+                ropeDic[ropeId].ResizeColliderHeight(_h);
+            }
+        }
+        public void SetBody(string _path, bool _t)
+        {
+            StringBuilder ropePath = new StringBuilder(entityID.ToString());
+            ropePath.Append(_path);
+            string ropeId = ropePath.ToString();
+            if (ropeDic.ContainsKey(ropeId))
+            {
+                ropeDic[ropeId].SetBody(_t);
+            }
+        }
+        public void ExtendOrRetract(string _path, float _speed)
+        {
+            StringBuilder ropePath = new StringBuilder(entityID.ToString());
+            ropePath.Append(_path);
+            string ropeId = ropePath.ToString();
+            if (ropeDic.ContainsKey(ropeId))
+            {
+                ropeDic[ropeId].ExtendOrRetract( _speed);
+            }
+        }
+        /// <summary>
+        /// 销毁单个绳索实例
+        /// </summary>
+        /// <param name="_id"></param>
+        public void DestroyRope(string _id)
+        {
+            if (ropeDic.ContainsKey(_id))
+                ropeDic.Remove(_id);
+        }
+        /// <summary>
+        /// 销毁所有绳索实例
+        /// </summary>
+        public void DestroyAll()
+        {
+            if(ropeDic!=null)
+                ropeDic.Clear();
+        }
+    }
+
+
+    [Register(Singleton = false)]
+    internal class BoPianCtrlAction : CommonAbilityBase, IBoPianAction, ISRBindEntity
+    {
+        ///缓存所有CBoPianCtrl对象
+        Dictionary<int, CBoPianCtrl> _cache = new Dictionary<int, CBoPianCtrl>();
+
+        /// <summary>
+        /// 创建
+        /// </summary>
+        /// <param name="path"></param>
+        /// <returns></returns>
+        public int Create(string path)
+        {
+            var temp = new CBoPianCtrl(GO, path);
+            if (temp != null)
+            {
+                _cache.Add(temp.GetID(), temp);
+
+                return temp.GetID();
+            }
+            return 0;
+
+        }
+
+
+        /// <summary>
+        ///扇叶转动
+        /// </summary>
+        /// <param name="id">id</param>
+        public void PaillonsRotateV2(int id, float RotateAngle)
+        {
+            var unit = GetItem(id);
+            if (unit != null)
+            {
+                unit.PaillonsRotateV2(RotateAngle);
+                return;
+            }
+            Debug.LogError(string.Format("PaillonsRotateV2 ERROR : 找不到对应脚本ID = {0}",id));
+        }
+        /// <summary>
+        /// 根据ID获取缓存对象
+        /// </summary>
+        /// <returns></returns>
+        protected CBoPianCtrl GetItem(int ID)
+        {
+            CBoPianCtrl outtemp = null;
+            _cache.TryGetValue(ID, out outtemp);
+
+            return outtemp;
+        }
+
+    }
+
+
+    [Register(Singleton = false)]
+    internal class CAbilityITweenAction : CommonAbilityBase, IAbilityITweenAction, ISRBindEntity
+    {
+
+
+
+        private CAbilityITween ITween
+        {
+            get
+            {
+                if (itween == null)
+                {
+                    itween = new CAbilityITween(GO);
+                }
+
+                return itween;
+            }
+        }
+
+        public void MoveAdd(string path, ArrayList haskey, ArrayList hasvalue)
+        {
+            ITween.MoveAdd(path, haskey, hasvalue);
+        }
+
+        public void MoveBy(string path, ArrayList haskey, ArrayList hasvalue)
+        {
+            ITween.MoveBy(path, haskey, hasvalue);
+        }
+
+        public void MoveFrom(string path, ArrayList haskey, ArrayList hasvalue)
+        {
+            ITween.MoveFrom(path, haskey, hasvalue);
+        }
+
+        public void MoveTo(string path, ArrayList haskey, ArrayList hasvalue)
+        {
+            ITween.MoveTo(path, haskey, hasvalue);
+        }
+
+        public void MoveUpdate(string path, ArrayList haskey, ArrayList hasvalue)
+        {
+            ITween.MoveUpdate(path, haskey, hasvalue);
+        }
+
+        public void RotateAdd(string path, ArrayList haskey, ArrayList hasvalue)
+        {
+            ITween.RotateAdd(path, haskey, hasvalue);
+        }
+
+        public void RotateBy(string path, ArrayList haskey, ArrayList hasvalue)
+        {
+            ITween.RotateBy(path, haskey, hasvalue);
+        }
+
+        public void RotateFrom(string path, ArrayList haskey, ArrayList hasvalue)
+        {
+            ITween.RotateFrom(path, haskey, hasvalue);
+        }
+
+        public void RotateTo(string path, ArrayList haskey, ArrayList hasvalue)
+        {
+            ITween.RotateTo(path, haskey, hasvalue);
+        }
+
+        public void RotateUpdate(string path, ArrayList haskey, ArrayList hasvalue)
+        {
+            ITween.RotateUpdate(path, haskey, hasvalue);
+        }
+
+        public void ScaleAdd(string path, ArrayList haskey, ArrayList hasvalue)
+        {
+            ITween.ScaleAdd(path, haskey, hasvalue);
+        }
+
+        public void ScaleBy(string path, ArrayList haskey, ArrayList hasvalue)
+        {
+            ITween.ScaleBy(path, haskey, hasvalue);
+        }
+
+        public void ScaleFrom(string path, ArrayList haskey, ArrayList hasvalue)
+        {
+            ITween.ScaleFrom(path, haskey, hasvalue);
+        }
+
+        public void ScaleTo(string path, ArrayList haskey, ArrayList hasvalue)
+        {
+            ITween.ScaleTo(path, haskey, hasvalue);
+        }
+
+        public void ScaleUpdate(string path, ArrayList haskey, ArrayList hasvalue)
+        {
+            ITween.ScaleUpdate(path, haskey, hasvalue);
+        }
+
+        public void ValueTo(string path, ArrayList haskey, ArrayList hasvalue)
+        {
+            ITween.ValueTo(path, haskey, hasvalue);
+        }
+        public void Stop(string path)
+        {
+            ITween.Stop(path);
+        }
+
+        public void Pause(string path)
+        {
+            ITween.Pause(path);
+        }
+
+        public void Resume(string path)
+        {
+            ITween.Resume(path);
+        }
+
+        public void ShakePosition(string path, ArrayList haskey, ArrayList hasvalue)
+        {
+            ITween.ShakePosition(path, haskey, hasvalue);
+        }
+
+        public void ShakeRotation(string path, ArrayList haskey, ArrayList hasvalue)
+        {
+            ITween.ShakeRotation(path, haskey, hasvalue);
+        }
+
+        public void ShakeScale(string path, ArrayList haskey, ArrayList hasvalue)
+        {
+            ITween.ShakeScale(path, haskey, hasvalue);
+        }
+
+        private CAbilityITween itween = null;
+    }
+
+}

@@ -1,0 +1,117 @@
+using System;
+using ASETool;
+using AgentSystem;
+using AgentAttributeInCSharp;
+using IxroTix;
+using UnityEngine.Events;
+using NLua;
+using VLabGeneralAbility;
+
+namespace AgentSystemExtension
+{
+    class AgentComponent_VLabRunningStateCtrl : AgentComponentBase
+    {
+        IRunningStateCtrlAction _action;
+        IRunningStateCtrlAction action
+        {
+            get
+            {
+                if (_action==null)
+                {
+                    _action = this.GetAction<IRunningStateCtrlAction>();
+                }
+
+                return _action;
+            }
+        }
+
+
+        [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.ALLOW)]
+        public bool Bind(UInt64 entityID)
+        {
+            return action.Bind(entityID);
+        }
+
+        [AgentAttriInProperty(isreplicate = true)]
+        public int RunState
+        {
+            get
+            {
+                return action.RunState;
+            }
+            set
+            {
+                action.RunState = value;
+            }
+        }       
+
+        [AgentAttriInProperty(isreplicate = true)]
+        public int SpeedRate
+        {
+            get
+            {
+                return action.SpeedRate;
+            }
+            set
+            {
+                action.SpeedRate = value;
+            }
+ 
+        }
+
+        [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.ALLOW)]
+        public void AddListenerOnChangeRunState(LuaFunction callback)
+        {
+            UnityAction<int> listenner = (int runState) =>
+            {
+                callback.Call(Owner.insTable, runState);
+            };
+
+            action.AddListenerOnChangeRunState(callback.GetHashCode(), listenner);
+        }
+
+        [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.ALLOW)]
+        public void RemoveListenerOnChangeRunState(LuaFunction callback)
+        {
+            action.RemoveListenerOnChangeRunState(callback.GetHashCode());
+        }
+
+        [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.ALLOW)]
+        public void AddListenerOnChangeSpeedRate(LuaFunction callback)
+        {
+            UnityAction<int> SpeedRateListenner = (int speedRate) =>
+            {
+                callback.Call(Owner.insTable, speedRate);
+            };
+
+            action.AddListenerOnChangeSpeedRate(callback.GetHashCode(), SpeedRateListenner);
+        }
+
+        [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.ALLOW)]
+        public void RemoveListenerOnChangeSpeedRate(LuaFunction callback)
+        {
+            action.RemoveListenerOnChangeSpeedRate(callback.GetHashCode());
+        }
+
+        [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.ALLOW)]
+        public void RegisterUpdateFunc(LuaFunction callback)
+        {
+            TimeRunningDelegate tmpFunc = (float deltaTime) =>
+            {
+                callback.Call(Owner.insTable, deltaTime);
+            };
+
+            action.RegisterUpdateFunc(Owner.ownerID, tmpFunc);
+        }
+
+        [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.ALLOW)]
+        public void RemoveUpdateFunc(LuaFunction callback)
+        {
+            action.RemoveUpdateFunc(Owner.ownerID);
+        }
+
+        
+ 
+
+    }
+}

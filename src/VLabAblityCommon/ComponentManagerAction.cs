@@ -1,0 +1,28 @@
+using ASETool;
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace IxroTix
+{
+    public class ComponentManagerAction: IComponentManagerAction
+    {
+        public string CreateComponent(string typeName, GameObject go)
+        {
+            Type type = Type.GetType(typeName);
+            string id = string.Empty;
+            if (type != null)
+            {
+                Component componentBase = go.AddComponent(type);
+                if (componentBase)
+                {
+                    id = componentBase.GetInstanceID().ToString();
+                    _Components.Add(id, componentBase);
+                }
+            }
+            return id;
+        }
+
+        Dictionary<string, Component> _Components = new Dictionary<string, Component>();
+    }
+}
