@@ -1,4 +1,4 @@
-using DRATEDEXTool;
+using ASETool;
 using UnityEngine;
 namespace IxroTix
 {

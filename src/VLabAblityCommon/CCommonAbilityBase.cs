@@ -10,7 +10,7 @@ namespace IxroTix
 		public AgentManager EntityMgr {
 			get{
 				if (m_EntityMgr == null) {
-					m_EntityMgr = AgentSystem.AgentSystem.singleton.manager;
+					m_EntityMgr = global::AgentSystem.AgentSystem.singleton.manager;
 				}
 				return m_EntityMgr;
 			}

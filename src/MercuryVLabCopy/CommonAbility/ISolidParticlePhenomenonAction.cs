@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using DRATEDEXTool;
+using ASETool;
 using VLabGeneralAbility;
 
 namespace IxroTix

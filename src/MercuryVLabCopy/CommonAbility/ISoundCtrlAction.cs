@@ -1,4 +1,4 @@
-using DRATEDEXTool;
+using ASETool;
 namespace IxroTix
 {
     public interface ISoundCtrlAction : ISRBindEntity

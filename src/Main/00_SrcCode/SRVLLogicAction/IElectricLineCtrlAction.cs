@@ -1,4 +1,4 @@
-using DRATEDEXTool;
+using ASETool;
 using System.Collections.Generic;
 using UnityEngine;
 namespace SRVLLogicAction

@@ -1,0 +1,39 @@
+// Stand-in for UnityEngine.Component, Behaviour and MonoBehaviour: components live on a GameObject;
+// a MonoBehaviour's Awake/Start/Update/LateUpdate and event messages are called by EngineLoop.
+namespace UnityEngine
+{
+    public class Component : Object
+    {
+        internal GameObject m_GameObject;
+
+        public GameObject gameObject => m_GameObject;
+        public Transform transform => m_GameObject.transform;
+        public new string name { get => m_GameObject.name; set => m_GameObject.name = value; }
+        public string tag { get => m_GameObject.tag; set => m_GameObject.tag = value; }
+
+        public T GetComponent<T>() => m_GameObject.GetComponent<T>();
+        public Component GetComponent(System.Type type) => m_GameObject.GetComponent(type);
+        public T[] GetComponents<T>() => m_GameObject.GetComponents<T>();
+        public T GetComponentInChildren<T>(bool includeInactive = false) => m_GameObject.GetComponentInChildren<T>(includeInactive);
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => m_GameObject.GetComponentsInChildren<T>(includeInactive);
+
+        // 复制到另一个GameObject（Instantiate用）
+        internal virtual Component CloneFor(GameObject go)
+        {
+            var c = (Component)MemberwiseClone();
+            c.m_GameObject = go;
+            return c;
+        }
+    }
+
+    public class Behaviour : Component
+    {
+        public bool enabled { get; set; } = true;
+        public bool isActiveAndEnabled => enabled && gameObject.activeInHierarchy;
+    }
+
+    public class MonoBehaviour : Behaviour
+    {
+        internal bool m_Awoken, m_Started;
+    }
+}

@@ -1,0 +1,47 @@
+// Stand-in for UnityEngine.Object: name, instance id, Destroy/Instantiate, and Unity's rule that a
+// destroyed object compares equal to null.
+using System.Threading;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        static int s_NextID;
+        int m_InstanceID = Interlocked.Increment(ref s_NextID);
+        internal bool m_Destroyed;
+
+        public string name { get; set; }
+
+        public int GetInstanceID() => m_InstanceID;
+
+        public override string ToString() => $"{name} ({GetType().FullName})";
+        public override bool Equals(object other) => other is Object o ? this == o : other == null && !this;
+        public override int GetHashCode() => m_InstanceID;
+
+        static bool IsNull(Object o) => ReferenceEquals(o, null) || o.m_Destroyed;
+        public static bool operator ==(Object a, Object b) => IsNull(a) ? IsNull(b) : !IsNull(b) && ReferenceEquals(a, b);
+        public static bool operator !=(Object a, Object b) => !(a == b);
+        public static implicit operator bool(Object o) => !IsNull(o);
+
+        public static void Destroy(Object obj)
+        {
+            if (IsNull(obj)) return;
+            if (obj is GameObject go) go.DestroyHierarchy();
+            else if (obj is Component c) c.gameObject.RemoveComponent(c);
+            else obj.m_Destroyed = true;
+        }
+
+        public static void DestroyImmediate(Object obj) => Destroy(obj);
+
+        public static T Instantiate<T>(T original) where T : Object => Instantiate(original, null);
+
+        public static T Instantiate<T>(T original, Transform parent) where T : Object
+        {
+            GameObject src = original as GameObject ?? (original as Component).gameObject;
+            GameObject copy = src.Clone(parent);
+            copy.name = src.name + "(Clone)";
+            if (original is GameObject) return copy as T;
+            return copy.GetComponent(original.GetType()) as T;
+        }
+    }
+}
