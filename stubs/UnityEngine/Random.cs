@@ -1,0 +1,20 @@
+// Stand-in for UnityEngine.Random.
+namespace UnityEngine
+{
+    public static class Random
+    {
+        static readonly System.Random s_Random = new System.Random();
+
+        public static float value => (float)s_Random.NextDouble();
+        public static float Range(float min, float max) => min + (max - min) * value;
+        public static Vector3 insideUnitSphere
+        {
+            get
+            {
+                Vector3 v;
+                do v = new Vector3(Range(-1, 1), Range(-1, 1), Range(-1, 1)); while (v.sqrMagnitude > 1);
+                return v;
+            }
+        }
+    }
+}
