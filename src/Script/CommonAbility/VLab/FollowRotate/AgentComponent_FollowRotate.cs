@@ -3,6 +3,7 @@ using AgentSystem;
 using ASETool;
 using IxroTix;
 using NLua;
+using System.Linq;
 using UnityEngine;
 
 namespace AgentSystemExtension
@@ -34,9 +35,9 @@ namespace AgentSystemExtension
         }
 
         [AgentAttriInFunction(FuncNetPro = FUNCNETPRO.LOCAL, LuaAccess = LUAACCESSTYPE.SUPPORT_IN_LUA)]
-        public bool SetGears(float[] gears)
+        public bool SetGears(LuaTable gears)
         {
-            return action.SetGears(gears);
+            return action.SetGears(gears.Values.Cast<object>().Select(v => System.Convert.ToSingle(v)).ToArray());
         }
     }
 }
