@@ -1,4 +1,4 @@
-using NDVLab;
+using VLabGeneralAbility;
 using VLabGeneralAbility.Adsorb;
 using UnityEngine;
 
