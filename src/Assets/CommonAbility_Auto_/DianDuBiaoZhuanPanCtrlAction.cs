@@ -1,7 +1,6 @@
 using IxroTix;
 using ASETool;
 using UnityEngine;
-using UnityEngine.Assertions;
 
 namespace IxroTix
 {

@@ -1,0 +1,27 @@
+// Stand-in for UnityEngine.Resources: the art is missing, so a test or lab script registers a blank placeholder
+// GameObject under a path; Load(path) gives it back, and an unregistered path gives null, as a missing asset does.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public static class Resources
+    {
+        static readonly Dictionary<string, Object> s_Assets = new Dictionary<string, Object>();
+        static GameObject s_Store;
+
+        /// <summary>Registers a placeholder under an inactive store object, so it stays out of the frame loop
+        /// and of GameObject.Find; its Instantiate'd copies keep its own active state.</summary>
+        public static void Register(string path, GameObject placeholder)
+        {
+            if (s_Store == null)
+            {
+                s_Store = new GameObject("Resources");
+                s_Store.SetActive(false);
+            }
+            placeholder.transform.SetParent(s_Store.transform, false);
+            s_Assets[path] = placeholder;
+        }
+
+        public static Object Load(string path) => s_Assets.TryGetValue(path, out var asset) && asset ? asset : null;
+    }
+}
