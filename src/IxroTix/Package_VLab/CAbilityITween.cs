@@ -1,4 +1,3 @@
-using RalvoRo;
 using PicoGames.QuickRopes;
 using System.Collections;
 using UnityEngine;
