@@ -113,24 +113,6 @@ internal class CReLitObj {
     }
 }
 
-/*============CRotationAngleDisplay============*/
-public class CRotationAngleDisplay {
-    private RotationAngleDisplay obj;
-    public CRotationAngleDisplay(GameObject _obj,string parentPath,string ResPath,string imagePath,Quaternion rotation,Vector3 position,Vector3 scale) {
-        obj = FindUtility.FindChild(_obj.transform,parentPath).gameObject.AddComponent<RotationAngleDisplay> ();
-        obj.Init (ResPath, imagePath, rotation, position, scale);
-    }
-    public int GetID() {
-        return obj.GetInstanceID();
-    }
-    public void SetAngle(float process) {
-        obj.SetAngle (process);
-    }
-    public void SetAngleCanvasActive(bool isActive){
-        obj.SetAngleCanvasActive (isActive);
-    }
-}
-
 /*============CRubHelpCtrl=============*/
 public class CRubHelpCtrl {
     private RubHelpCtrl _obj;
@@ -233,44 +215,6 @@ public class CShiBoQiCtrl {
     }
     public void SetFocus(float value) { _obj.SetFocus(value); }
     public void SetFuZhuFocus(float value) { _obj.SetFuZhuFocus(value); }
-}
-
-/*============ShuZiHuanCtrl==============*/
-public class CShuZiHuanCtrl {
-    private ShuZiHuanCtrl obj;
-    public CShuZiHuanCtrl (GameObject go,string shuZiHuanPath){
-        obj = FindUtility.FindChild (go.transform, shuZiHuanPath).gameObject.AddComponent<ShuZiHuanCtrl>();
-    }
-    public bool IsPowerOn{
-        get {
-            return obj.IsPowerOn;
-        }
-        set {
-            obj.IsPowerOn = value;
-        }
-    }
-    public int Num {
-        get {
-            return obj.Num;
-        }
-        set {
-            obj.Num = value;
-        }
-    }
-    public float Power {
-        get {
-            return obj.Power;
-        }
-        set {
-            obj.Power = value;
-        }
-    }
-    public int GetID() {
-        return obj.GetInstanceID ();
-    }
-    public void Init() {
-        obj.Init (obj.transform);
-    }
 }
 
 /*=========SimpleEleUICtrl==============*/
@@ -392,63 +336,6 @@ public class CSoundCtrl{
     public void RemoveAudioSource(string ASId)
     {
         _obj.RemoveAudioSource(ASId);
-    }
-}
-
-/*==================SpoonCtrl===============*/
-public class CSpoonCtrl {
-    private SpoonCtrl _obj;
-
-    public CSpoonCtrl(GameObject rootObject)
-    {
-        _obj = rootObject.AddComponent<SpoonCtrl>();
-    }
-    public int GetID()
-    {
-        return _obj.GetInstanceID();
-    }
-    public void InitPath(string _path)
-    {
-        _obj.InitPath(_path);
-    }
-}
-
-/*==============SpringAbility=============*/
-public class CSpringAbility {
-    private SpringAbility spring;
-
-    public CSpringAbility(GameObject rootObject, string path)
-    {
-        if (string.IsNullOrEmpty(path))
-        {
-            spring = rootObject.AddComponent<SpringAbility>();
-        }
-        else {
-            Transform child = rootObject.transform.Find(path);
-            if (child == null)
-            {
-                Debug.LogError("没有找到子物体");
-            }
-            spring = child.gameObject.AddComponent<SpringAbility>();
-        }
-    }
-
-    public void Init(float maxPressure,Vector3 pullPos,Vector3 hitPos)
-    {
-        spring.Init(maxPressure, pullPos, hitPos);
-    }
-
-    public int GetID()
-    {
-        return spring.GetInstanceID();
-    }
-    public void SetPressureSpring(float pressure)
-    {
-        spring.SetPressureSpring(pressure);
-    }
-    public void SetReleaseSpring()
-    {
-        spring.SetReleaseSpring();
     }
 }
 
