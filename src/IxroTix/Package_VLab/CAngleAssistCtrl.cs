@@ -18,6 +18,7 @@ namespace IxroTix
                 }
                 _obj = obj.AddComponent<AngleAssistCtrl>();
             }
+            else _obj = go.AddComponent<AngleAssistCtrl>();
             _obj.InitSetting(path, type);
         }
 

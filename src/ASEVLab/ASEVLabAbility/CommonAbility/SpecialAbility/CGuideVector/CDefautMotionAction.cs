@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using SRInputInteractiveLib;
 using LitJson;
 using UnityEngine;
-using ASEInteractive;
 
 namespace IxroTix
 {
