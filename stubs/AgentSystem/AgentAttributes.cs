@@ -37,9 +37,6 @@ namespace AgentAttributeInCSharp
     {
         public enum KVCType { Int }
 
-        public KVCAttribute(string key, KVCType type) { Key = key; Type = type; }
-
-        public string Key { get; }
-        public KVCType Type { get; }
+        public KVCAttribute(string key, KVCType type) { }
     }
 }

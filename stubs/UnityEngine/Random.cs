@@ -7,14 +7,5 @@ namespace UnityEngine
 
         public static float value => (float)s_Random.NextDouble();
         public static float Range(float min, float max) => min + (max - min) * value;
-        public static Vector3 insideUnitSphere
-        {
-            get
-            {
-                Vector3 v;
-                do v = new Vector3(Range(-1, 1), Range(-1, 1), Range(-1, 1)); while (v.sqrMagnitude > 1);
-                return v;
-            }
-        }
     }
 }

@@ -1,7 +1,5 @@
 // Stand-in for Unity's renderers, materials and meshes: plain state that the code sets and reads back.
 // Nothing is drawn. As in Unity, Renderer.material and MeshFilter.mesh give the object its own copy.
-using System.Collections.Generic;
-
 namespace UnityEngine
 {
     public class Shader : Object
@@ -11,27 +9,19 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        readonly Dictionary<string, object> m_Properties = new Dictionary<string, object>();
-
         public Material(Shader shader) { this.shader = shader; name = shader?.name; }
 
         public Material(Material source)
         {
             name = source.name;
             shader = source.shader;
-            m_Properties = new Dictionary<string, object>(source.m_Properties);
+            color = source.color;
+            mainTextureOffset = source.mainTextureOffset;
         }
 
         public Shader shader { get; set; }
-        public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
-        public Vector2 mainTextureOffset
-        {
-            get => m_Properties.TryGetValue("_MainTex_ST", out var v) ? (Vector2)v : Vector2.zero;
-            set => m_Properties["_MainTex_ST"] = value;
-        }
-
-        public void SetColor(string property, Color value) => m_Properties[property] = value;
-        public Color GetColor(string property) => m_Properties.TryGetValue(property, out var v) ? (Color)v : Color.white;
+        public Color color { get; set; } = Color.white;
+        public Vector2 mainTextureOffset { get; set; }
     }
 
     public class Renderer : Component
@@ -95,7 +85,6 @@ namespace UnityEngine
             triangles = (int[])source.triangles.Clone();
         }
 
-        public void RecalculateNormals() { }
         public void RecalculateBounds() { }
     }
 
