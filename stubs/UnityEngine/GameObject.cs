@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.GameObject: a named node with a Transform and components, active state,
-// and the scene list that GameObject.Find and the frame loop (EngineLoop) walk.
+// and the scene list that the frame loop (EngineLoop) walks.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,8 +12,6 @@ namespace UnityEngine
         internal readonly List<Component> m_Components = new List<Component>();
         bool m_Active = true;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -24,7 +22,6 @@ namespace UnityEngine
         public Transform transform => (Transform)m_Components[0];
         public GameObject gameObject => this;
         public int layer { get; set; }
-        public string tag { get; set; } = "Untagged";
         public bool activeSelf => m_Active;
         public bool activeInHierarchy => m_Active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
@@ -72,18 +69,9 @@ namespace UnityEngine
             foreach (Transform child in go.transform) Collect(child.gameObject, includeInactive, list);
         }
 
-        public static GameObject Find(string name)
-        {
-            string path = name.TrimStart('/');
-            int slash = path.IndexOf('/');
-            if (slash < 0) return s_All.FirstOrDefault(g => g.activeInHierarchy && g.name == path);
-            var root = s_All.FirstOrDefault(g => g.activeInHierarchy && g.transform.parent == null && g.name == path.Substring(0, slash));
-            return root?.transform.Find(path.Substring(slash + 1))?.gameObject;
-        }
-
         internal GameObject Clone(Transform parent)
         {
-            var copy = new GameObject(name) { layer = layer, tag = tag, m_Active = m_Active };
+            var copy = new GameObject(name) { layer = layer, m_Active = m_Active };
             copy.transform.SetParent(parent, false);
             copy.transform.localPosition = transform.localPosition;
             copy.transform.localRotation = transform.localRotation;

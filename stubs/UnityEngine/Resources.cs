@@ -9,8 +9,8 @@ namespace UnityEngine
         static readonly Dictionary<string, Object> s_Assets = new Dictionary<string, Object>();
         static GameObject s_Store;
 
-        /// <summary>Registers a placeholder under an inactive store object, so it stays out of the frame loop
-        /// and of GameObject.Find; its Instantiate'd copies keep its own active state.</summary>
+        /// <summary>Registers a placeholder under an inactive store object, so it stays out of the frame loop;
+        /// its Instantiate'd copies keep its own active state.</summary>
         public static void Register(string path, GameObject placeholder)
         {
             if (s_Store == null)
