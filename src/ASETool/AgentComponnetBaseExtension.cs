@@ -10,7 +10,7 @@ namespace ASETool
         public static T GetAction<T>(this AgentComponentBase component) where T : ISRBindEntity
         {
             T action = Autofac.ResolutionExtensions.Resolve<T>(Autofac.DependencyInjection.Container);
-            action.Bind(component.Owner.ownerID);
+            action.Bind((ulong)component.Owner.ownerID);
             return action;
         }
     }

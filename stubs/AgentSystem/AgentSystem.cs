@@ -21,8 +21,8 @@ namespace AgentSystem
 
         public Agent CreateAgent(string name, LuaTable insTable)
         {
-            var agent = new Agent { ownerID = ++m_NextID, agentObj = new GameObject(name), insTable = insTable };
-            m_Agents[agent.ownerID] = agent;
+            var agent = new Agent { ownerID = (int)++m_NextID, agentObj = new GameObject(name), insTable = insTable };
+            m_Agents[m_NextID] = agent;
             return agent;
         }
 
@@ -36,7 +36,7 @@ namespace AgentSystem
 
     public class Agent
     {
-        public ulong ownerID;
+        public int ownerID;
         public GameObject agentObj;
         public LuaTable insTable;
 

@@ -17,11 +17,13 @@ namespace UnityEngine
             shader = source.shader;
             color = source.color;
             mainTextureOffset = source.mainTextureOffset;
+            mainTexture = source.mainTexture;
         }
 
         public Shader shader { get; set; }
         public Color color { get; set; } = Color.white;
         public Vector2 mainTextureOffset { get; set; }
+        public Texture mainTexture { get; set; }
     }
 
     public class Renderer : Component

@@ -55,19 +55,19 @@ namespace IxroTix
 
 		public void SetRotation(int textID, float x, float y, float z, float w)
 		{
-			if(0 > x || x > 1)
+			if(-1 > x || x > 1)
 			{
 				return;
 			}
-			if(0 > y || y > 1)
+			if(-1 > y || y > 1)
 			{
 				return;
 			}
-			if(0 > z || z > 1)
+			if(-1 > z || z > 1)
 			{
 				return;
 			}
-			if (0 > w || w > 1)
+			if (-1 > w || w > 1)
 			{
 				return;
 			}

@@ -2,6 +2,7 @@ using IxroTix;
 using ASEVLabMessageUnity;
 using AgentAttributeInCSharp;
 using AgentSystem;
+using ASETool;
 
 namespace AgentSystemExtension
 {

@@ -4,7 +4,7 @@ using Autofac;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
-using VLabFramework;
+using AgentAttributeInCSharp;
 using VLabGeneralAbility;
 
 namespace IxroTix

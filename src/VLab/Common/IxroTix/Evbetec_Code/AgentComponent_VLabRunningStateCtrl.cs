@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using ASETool;
 using AgentSystem;
 using AgentAttributeInCSharp;
@@ -12,6 +13,7 @@ namespace AgentSystemExtension
     class AgentComponent_VLabRunningStateCtrl : AgentComponentBase
     {
         IRunningStateCtrlAction _action;
+        List<LuaFunction> runStateCallbacks = new List<LuaFunction>(), speedRateCallbacks = new List<LuaFunction>();
         IRunningStateCtrlAction action
         {
             get
@@ -67,12 +69,15 @@ namespace AgentSystemExtension
                 callback.Call(Owner.insTable, runState);
             };
 
+            runStateCallbacks.Add(callback);
             action.AddListenerOnChangeRunState(callback.GetHashCode(), listenner);
         }
 
         [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.ALLOW)]
         public void RemoveListenerOnChangeRunState(LuaFunction callback)
         {
+            callback = runStateCallbacks.Find(f => f.Equals(callback)) ?? callback;
+            runStateCallbacks.Remove(callback);
             action.RemoveListenerOnChangeRunState(callback.GetHashCode());
         }
 
@@ -84,12 +89,15 @@ namespace AgentSystemExtension
                 callback.Call(Owner.insTable, speedRate);
             };
 
+            speedRateCallbacks.Add(callback);
             action.AddListenerOnChangeSpeedRate(callback.GetHashCode(), SpeedRateListenner);
         }
 
         [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.ALLOW)]
         public void RemoveListenerOnChangeSpeedRate(LuaFunction callback)
         {
+            callback = speedRateCallbacks.Find(f => f.Equals(callback)) ?? callback;
+            speedRateCallbacks.Remove(callback);
             action.RemoveListenerOnChangeSpeedRate(callback.GetHashCode());
         }
 
