@@ -1,7 +1,16 @@
-// Stand-in for UnityEngine.Collider and BoxCollider: a marker that an object can be hit by the mouse.
+// Stand-in for UnityEngine.Collider and BoxCollider: a marker that an object can be hit by the mouse;
+// enabled, isTrigger and the box (center, size in the object's local space) as plain state.
 namespace UnityEngine
 {
-    public class Collider : Component { }
+    public class Collider : Component
+    {
+        public bool enabled { get; set; } = true;
+        public bool isTrigger { get; set; }
+    }
 
-    public class BoxCollider : Collider { }
+    public class BoxCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public Vector3 size { get; set; } = Vector3.one;
+    }
 }

@@ -41,5 +41,14 @@ namespace UnityEngine
             if (original is GameObject) return copy as T;
             return copy.GetComponent(original.GetType()) as T;
         }
+
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
+        {
+            Object copy = Instantiate(original, parent);
+            Transform t = copy is GameObject go ? go.transform : ((Component)copy).transform;
+            t.position = position;
+            t.rotation = rotation;
+            return copy;
+        }
     }
 }

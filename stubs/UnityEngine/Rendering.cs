@@ -29,6 +29,7 @@ namespace UnityEngine
         bool m_Instanced;
 
         public bool enabled { get; set; } = true;
+        public int sortingOrder { get; set; }
         public Material[] sharedMaterials { get; set; } = new Material[0];
 
         public Material sharedMaterial

@@ -1,4 +1,3 @@
-using RalvoRo;
 using VLabGeneralAbility;
 using UnityEngine;
 namespace IxroTix

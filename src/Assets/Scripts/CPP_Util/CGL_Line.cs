@@ -11,7 +11,7 @@ namespace IxroTix
             GameObject obj = rootObject;
             if (!string.IsNullOrEmpty(path))
             {
-                obj = NDVLab.FindUtility.FindChildGameObject(rootObject.transform, path);
+                obj = VLabGeneralAbility.FindUtility.FindChildGameObject(rootObject.transform, path);
             }
             gl = obj.AddComponent<GLine>();
         }

@@ -1,8 +1,6 @@
 using VLabGeneralAbility;
 using ASETool;
 using UnityEngine;
-using VLabGeneralAbility.DataPackage;
-using VLabGeneralAbility.status;
 
 
 namespace IxroTix

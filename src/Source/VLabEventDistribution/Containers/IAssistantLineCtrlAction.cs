@@ -1,5 +1,4 @@
 using UnityEngine;
-using VLabGeneralAbility.VLabCommonAbility.InteractiveAttr;
 using ASETool;
 using IxroTix;
 

@@ -1,7 +1,6 @@
 using ASETool;
 using UnityEngine;
 using VLabGeneralAbility;
-using VLabGeneralAbility.DataPackage;
 
 namespace IxroTix
 {

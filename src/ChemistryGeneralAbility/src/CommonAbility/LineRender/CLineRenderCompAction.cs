@@ -3,7 +3,6 @@ using System.Text;
 using AgentSystem;
 using ASETool;
 using UnityEngine;
-using RalvoRo.LabFramework;
 namespace IxroTix
 {
     [Autofac.Register(Singleton = false)]

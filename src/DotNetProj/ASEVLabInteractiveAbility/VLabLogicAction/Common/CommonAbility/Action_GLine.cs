@@ -16,7 +16,7 @@ namespace IxroTix
         {
             entityID = _entityID;
 
-            CGLine asd=new CGLine(GO, _path);
+            CGLine asd=new CGLine(EntityMgr.GetAgentById(_entityID).agentObj, _path);
 
             glDic.Add(asd.GetID(), asd);
             return asd.GetID();
