@@ -29,7 +29,7 @@ namespace IxroTix
             if (string.IsNullOrEmpty(_matPath)) return;
 
             if (!string.IsNullOrEmpty(_path))
-                _obj = NDVLab.FindUtility.FindChild(_obj, _path);
+                _obj = VLabGeneralAbility.FindUtility.FindChild(_obj, _path);
 
             matCtrl?.ChangeMat(_matPath,
                 _obj != null && _obj.GetComponent<Renderer>() != null ? _obj.GetComponent<Renderer>() : null);
@@ -46,7 +46,7 @@ namespace IxroTix
             if (matCtrl == null || _obj == null) return;
             if (string.IsNullOrEmpty(_matPath)) return;
             if (!string.IsNullOrEmpty(_path))
-                _obj = NDVLab.FindUtility.FindChild(_obj, _path);
+                _obj = VLabGeneralAbility.FindUtility.FindChild(_obj, _path);
             matCtrl?.ChangeMat(_index, _matPath,
                 _obj != null && _obj.GetComponent<Renderer>() != null ? _obj.GetComponent<Renderer>() : null);
         }
@@ -63,7 +63,7 @@ namespace IxroTix
             if (string.IsNullOrEmpty(_texPath)) return;
 
             if (!string.IsNullOrEmpty(_path))
-                _obj = NDVLab.FindUtility.FindChild(_obj, _path);
+                _obj = VLabGeneralAbility.FindUtility.FindChild(_obj, _path);
 
             matCtrl.ChangeTexture(_texPath,
                 _obj != null && _obj.GetComponent<Renderer>() != null ? _obj.GetComponent<Renderer>() : null);
@@ -81,7 +81,7 @@ namespace IxroTix
             if (string.IsNullOrEmpty(_texPath)) return;
 
             if (!string.IsNullOrEmpty(_path))
-                _obj = NDVLab.FindUtility.FindChild(_obj, _path);
+                _obj = VLabGeneralAbility.FindUtility.FindChild(_obj, _path);
 
             matCtrl?.ChangeTexture(_index, _texPath,
                 _obj != null && _obj.GetComponent<Renderer>() != null ? _obj.GetComponent<Renderer>() : null);
@@ -100,7 +100,7 @@ namespace IxroTix
             if (string.IsNullOrEmpty(_texPath)) return;
 
             if (!string.IsNullOrEmpty(_path))
-                _obj = NDVLab.FindUtility.FindChild(_obj, _path);
+                _obj = VLabGeneralAbility.FindUtility.FindChild(_obj, _path);
 
             matCtrl?.ChangeTexture(_index, _propertyName, _texPath,
                 _obj != null && _obj.GetComponent<Renderer>() != null ? _obj.GetComponent<Renderer>() : null);
@@ -116,7 +116,7 @@ namespace IxroTix
         {
             if (matCtrl == null || _obj == null) return;
             if (!string.IsNullOrEmpty(_path))
-                _obj = NDVLab.FindUtility.FindChild(_obj, _path);
+                _obj = VLabGeneralAbility.FindUtility.FindChild(_obj, _path);
             matCtrl?.SetEmptyMainTexture(_index,
                 _obj != null && _obj.GetComponent<Renderer>() != null ? _obj.GetComponent<Renderer>() : null);
         }
@@ -130,7 +130,7 @@ namespace IxroTix
         {
             if (matCtrl == null || _obj == null) return false;
             if (!string.IsNullOrEmpty(_path))
-                _obj = NDVLab.FindUtility.FindChild(_obj, _path);
+                _obj = VLabGeneralAbility.FindUtility.FindChild(_obj, _path);
 
             return matCtrl.SetRender(_obj != null && _obj.GetComponent<Renderer>() != null
                 ? _obj.GetComponent<Renderer>()
@@ -149,7 +149,7 @@ namespace IxroTix
         {
             if (matCtrl == null || _obj == null) return;
             if (!string.IsNullOrEmpty(_path))
-                _obj = NDVLab.FindUtility.FindChild(_obj, _path);
+                _obj = VLabGeneralAbility.FindUtility.FindChild(_obj, _path);
 
             matCtrl?.SetMainColor(_index, _color,
                 _obj != null && _obj.GetComponent<Renderer>() != null ? _obj.GetComponent<Renderer>() : null);
@@ -167,7 +167,7 @@ namespace IxroTix
         {
             if (matCtrl == null || _obj == null) return;
             if (!string.IsNullOrEmpty(_path))
-                _obj = NDVLab.FindUtility.FindChild(_obj, _path);
+                _obj = VLabGeneralAbility.FindUtility.FindChild(_obj, _path);
 
             matCtrl.SetColor(_index, _propertyName, _color,
                 _obj != null && _obj.GetComponent<Renderer>() != null ? _obj.GetComponent<Renderer>() : null);
@@ -180,7 +180,7 @@ namespace IxroTix
         {
             if (matCtrl == null || _obj == null) return;
             if (!string.IsNullOrEmpty(_path))
-                _obj = NDVLab.FindUtility.FindChild(_obj, _path);
+                _obj = VLabGeneralAbility.FindUtility.FindChild(_obj, _path);
 
             matCtrl?.SetFloat(_index, _propertyName, value,
                 _obj != null && _obj.GetComponent<Renderer>() != null ? _obj.GetComponent<Renderer>() : null);
@@ -197,7 +197,7 @@ namespace IxroTix
         {
             if (matCtrl == null || _obj == null) return;
             if (!string.IsNullOrEmpty(_path))
-                _obj = NDVLab.FindUtility.FindChild(_obj, _path);
+                _obj = VLabGeneralAbility.FindUtility.FindChild(_obj, _path);
 
             matCtrl?.SetMainTextureOffset(_index, _mapOffset,
                 _obj != null && _obj.GetComponent<Renderer>() != null ? _obj.GetComponent<Renderer>() : null);
@@ -216,7 +216,7 @@ namespace IxroTix
         {
             if (matCtrl == null || _obj == null) return;
             if (!string.IsNullOrEmpty(_path))
-                _obj = NDVLab.FindUtility.FindChild(_obj, _path);
+                _obj = VLabGeneralAbility.FindUtility.FindChild(_obj, _path);
 
             matCtrl.SetTextureOffset(_index, propertyName, _mapOffset,
                 _obj != null && _obj.GetComponent<Renderer>() != null ? _obj.GetComponent<Renderer>() : null);
@@ -235,7 +235,7 @@ namespace IxroTix
         {
             if (matCtrl == null || _obj == null) return;
             if (!string.IsNullOrEmpty(_path))
-                _obj = NDVLab.FindUtility.FindChild(_obj, _path);
+                _obj = VLabGeneralAbility.FindUtility.FindChild(_obj, _path);
 
             matCtrl.SetTextureScale(_index, propertyName, _mapOffset,
                 _obj != null && _obj.GetComponent<Renderer>() != null ? _obj.GetComponent<Renderer>() : null);
@@ -253,7 +253,7 @@ namespace IxroTix
         {
             if (matCtrl == null || _obj == null) return;
             if (!string.IsNullOrEmpty(_path))
-                _obj = NDVLab.FindUtility.FindChild(_obj, _path);
+                _obj = VLabGeneralAbility.FindUtility.FindChild(_obj, _path);
 
             matCtrl.ChangeFloat(_index, _propertyName, _a,
                 _obj != null && _obj.GetComponent<Renderer>() != null ? _obj.GetComponent<Renderer>() : null);

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.Resources: the art is missing, so a test or lab script registers a blank placeholder
-// GameObject under a path; Load(path) gives it back, and an unregistered path gives null, as a missing asset does.
+// (a GameObject, Material, Texture2D…) under a path; Load(path) gives it back, and an unregistered path gives
+// null, as a missing asset does.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -11,17 +12,22 @@ namespace UnityEngine
 
         /// <summary>Registers a placeholder under an inactive store object, so it stays out of the frame loop;
         /// its Instantiate'd copies keep its own active state.</summary>
-        public static void Register(string path, GameObject placeholder)
+        public static void Register(string path, Object placeholder)
         {
-            if (s_Store == null)
+            if (placeholder is GameObject go)
             {
-                s_Store = new GameObject("Resources");
-                s_Store.SetActive(false);
+                if (s_Store == null)
+                {
+                    s_Store = new GameObject("Resources");
+                    s_Store.SetActive(false);
+                }
+                go.transform.SetParent(s_Store.transform, false);
             }
-            placeholder.transform.SetParent(s_Store.transform, false);
             s_Assets[path] = placeholder;
         }
 
         public static Object Load(string path) => s_Assets.TryGetValue(path, out var asset) && asset ? asset : null;
+
+        public static T Load<T>(string path) where T : Object => Load(path) as T;
     }
 }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using Autofac;
 
-using QualaTraGeneralAbility;
 using ASETool;
 using System;
 using UnityEngine;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using Autofac;
 using UnityEngine;
-using QualaTraGeneralAbility;
 using ASETool;
 namespace IxroTix
 {
