@@ -1,9 +1,9 @@
-// Stand-in for UnityEngine.Texture: an image asset; nothing is drawn, only its size is kept.
+// Stand-in for UnityEngine.Texture: an image asset that materials hold; the art is missing, so it has no pixels.
 namespace UnityEngine
 {
     public class Texture : Object
     {
-        public virtual int width { get; set; }
-        public virtual int height { get; set; }
+        public int width { get; protected set; }
+        public int height { get; protected set; }
     }
 }
