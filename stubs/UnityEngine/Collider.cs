@@ -1,7 +1,35 @@
-// Stand-in for UnityEngine.Collider and BoxCollider: a marker that an object can be hit by the mouse.
+// Stand-in for UnityEngine.Collider and BoxCollider: marks an object as hit by the mouse and gives the
+// world bounds (AABB) that Physics tests; a BoxCollider's box is its center and size in local space.
 namespace UnityEngine
 {
-    public class Collider : Component { }
+    public class Collider : Component
+    {
+        internal virtual Bounds LocalBox => new Bounds(Vector3.zero, Vector3.one);
 
-    public class BoxCollider : Collider { }
+        /// <summary>The world AABB of the local box's eight corners.</summary>
+        public Bounds bounds
+        {
+            get
+            {
+                Bounds box = LocalBox;
+                Vector3 min = Vector3.one * float.MaxValue, max = Vector3.one * float.MinValue;
+                for (int i = 0; i < 8; i++)
+                {
+                    var e = box.extents;
+                    Vector3 p = transform.TransformPoint(box.center + new Vector3((i & 1) == 0 ? -e.x : e.x, (i & 2) == 0 ? -e.y : e.y, (i & 4) == 0 ? -e.z : e.z));
+                    min = new Vector3(Mathf.Min(min.x, p.x), Mathf.Min(min.y, p.y), Mathf.Min(min.z, p.z));
+                    max = new Vector3(Mathf.Max(max.x, p.x), Mathf.Max(max.y, p.y), Mathf.Max(max.z, p.z));
+                }
+                return new Bounds((min + max) / 2, max - min);
+            }
+        }
+    }
+
+    public class BoxCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public Vector3 size { get; set; } = Vector3.one;
+
+        internal override Bounds LocalBox => new Bounds(center, size);
+    }
 }

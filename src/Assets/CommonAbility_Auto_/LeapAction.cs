@@ -14,7 +14,7 @@ namespace IxroTix
             CLeap item = GetItem(leapID);
             if (item != null)
             {
-                item.ChangeModel(GO, node, xuanniu, coiling, type);
+                return item.ChangeModel(GO, node, xuanniu, coiling, type);
             }
             return false;
         }

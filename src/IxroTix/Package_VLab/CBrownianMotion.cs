@@ -1,6 +1,5 @@
 using UnityEngine;
 using VLabGeneralAbility;
-using RalvoRo;
 namespace IxroTix
 {
     /// <summary>

@@ -1,0 +1,8 @@
+namespace VLabGeneralAbility
+{
+    public enum BreakDownState
+    {
+        Normal = 0,
+        Broken = 1,
+    }
+}
