@@ -1,9 +1,13 @@
-// Stand-in for UnityEngine.Collider and BoxCollider: marks an object as hit by the mouse and gives the
-// world bounds (AABB) that Physics tests; a BoxCollider's box is its center and size in local space.
+// Stand-in for UnityEngine.Collider and BoxCollider: a marker that an object can be hit by the mouse;
+// enabled, isTrigger and the box (center, size in the object's local space) as plain state; the world
+// bounds (AABB) that Physics tests.
 namespace UnityEngine
 {
     public class Collider : Component
     {
+        public bool enabled { get; set; } = true;
+        public bool isTrigger { get; set; }
+
         internal virtual Bounds LocalBox => new Bounds(Vector3.zero, Vector3.one);
 
         /// <summary>The world AABB of the local box's eight corners.</summary>

@@ -1,7 +1,7 @@
 // Stand-in for UnityEngine.Physics: ray, line, box and sphere casts, tested for real against the world
-// bounds (AABB) of the colliders of active objects on the masked layers. A cast box is swept as its world
-// AABB and a sphere as its bounding cube. As in Unity, a ray starting inside a collider does not hit it, a
-// cast shape that overlaps one at the start hits it at distance 0 (point zero).
+// bounds (AABB) of the enabled colliders of active objects on the masked layers. A cast box is swept as
+// its world AABB and a sphere as its bounding cube. As in Unity, a ray starting inside a collider does not
+// hit it, a cast shape that overlaps one at the start hits it at distance 0 (point zero).
 using System.Collections.Generic;
 using System.Linq;
 
@@ -41,7 +41,7 @@ namespace UnityEngine
             if (dir == Vector3.zero) return hits.ToArray();
             bool shape = ext != Vector3.zero;
             foreach (var go in GameObject.s_All.Where(g => g.activeInHierarchy && (layerMask & (1 << g.layer)) != 0))
-                foreach (var col in go.GetComponents<Collider>())
+                foreach (var col in go.GetComponents<Collider>().Where(c => c.enabled))
                 {
                     Bounds b = col.bounds;
                     Vector3 min = b.min - ext, max = b.max + ext;
