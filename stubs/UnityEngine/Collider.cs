@@ -15,16 +15,11 @@ namespace UnityEngine
         {
             get
             {
-                Bounds box = LocalBox;
-                Vector3 min = Vector3.one * float.MaxValue, max = Vector3.one * float.MinValue;
-                for (int i = 0; i < 8; i++)
-                {
-                    var e = box.extents;
-                    Vector3 p = transform.TransformPoint(box.center + new Vector3((i & 1) == 0 ? -e.x : e.x, (i & 2) == 0 ? -e.y : e.y, (i & 4) == 0 ? -e.z : e.z));
-                    min = new Vector3(Mathf.Min(min.x, p.x), Mathf.Min(min.y, p.y), Mathf.Min(min.z, p.z));
-                    max = new Vector3(Mathf.Max(max.x, p.x), Mathf.Max(max.y, p.y), Mathf.Max(max.z, p.z));
-                }
-                return new Bounds((min + max) / 2, max - min);
+                Bounds box = LocalBox, world = new Bounds(transform.TransformPoint(box.min), Vector3.zero);
+                Vector3 e = box.extents;
+                for (int i = 1; i < 8; i++)
+                    world.Encapsulate(transform.TransformPoint(box.center + new Vector3((i & 1) == 0 ? -e.x : e.x, (i & 2) == 0 ? -e.y : e.y, (i & 4) == 0 ? -e.z : e.z)));
+                return world;
             }
         }
     }
