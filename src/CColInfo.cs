@@ -1,4 +1,3 @@
-using ZalraLia;
 using UnityEngine;
 
 namespace IxroTix

@@ -1,4 +1,3 @@
-using ZalraLia;
 using UnityEngine;
 using System.Collections.Generic;
 namespace IxroTix

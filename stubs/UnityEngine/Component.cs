@@ -16,11 +16,22 @@ namespace UnityEngine
         public T GetComponentInChildren<T>(bool includeInactive = false) => m_GameObject.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => m_GameObject.GetComponentsInChildren<T>(includeInactive);
 
+        public T GetComponentInParent<T>()
+        {
+            for (Transform t = transform; t != null; t = t.parent)
+            {
+                T c = t.gameObject.GetComponent<T>();
+                if (c != null) return c;
+            }
+            return default;
+        }
+
         // 复制到另一个GameObject（Instantiate用）
         internal virtual Component CloneFor(GameObject go)
         {
             var c = (Component)MemberwiseClone();
             c.m_GameObject = go;
+            c.m_InstanceID = NextID();
             return c;
         }
     }

@@ -21,7 +21,13 @@ namespace UnityEngine
 
         public Transform transform => (Transform)m_Components[0];
         public GameObject gameObject => this;
-        public int layer { get; set; }
+        int m_Layer;
+
+        public int layer
+        {
+            get => m_Layer;
+            set => m_Layer = value >= 0 && value < 32 ? value : throw new ArgumentException("A game object can only be in one layer. The layer needs to be in the range [0...31]");
+        }
         public bool activeSelf => m_Active;
         public bool activeInHierarchy => m_Active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 

@@ -7,12 +7,13 @@ namespace UnityEngine
     public class Object
     {
         static int s_NextID;
-        int m_InstanceID = Interlocked.Increment(ref s_NextID);
+        internal int m_InstanceID = NextID();
         internal bool m_Destroyed;
 
         public string name { get; set; }
 
         public int GetInstanceID() => m_InstanceID;
+        internal static int NextID() => Interlocked.Increment(ref s_NextID);
 
         public override string ToString() => $"{name} ({GetType().FullName})";
         public override bool Equals(object other) => other is Object o ? this == o : other == null && !this;

@@ -3,7 +3,6 @@ using UnityEngine;
 using ASETool;
 using System.Collections.Generic;
 using SRInputInteractiveLib;
-using ASEInteractive;
 
 namespace IxroTix
 {
