@@ -1,9 +1,11 @@
-// Stand-in for UnityEngine.Collider and BoxCollider: marks an object as hit by the mouse and, with its world
-// bounds (an axis-aligned box) and isTrigger, takes part in the trigger messages of the frame loop.
+// Stand-in for UnityEngine.Collider and BoxCollider: marks an object as hit by the mouse; enabled, isTrigger and
+// the box (center, size in the object's local space) as state; its world bounds (an axis-aligned box) take part
+// in the trigger messages of the frame loop.
 namespace UnityEngine
 {
     public class Collider : Component
     {
+        public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
 
         /// <summary>The world axis-aligned box around the collider's local box.</summary>
@@ -23,9 +25,15 @@ namespace UnityEngine
             }
         }
 
-        // The collider's box in its object's own space: Unity's default shapes are a unit cube.
+        // The collider's box in its object's own space: Unity's default shapes fit in a unit cube.
         internal virtual Bounds LocalBounds => new Bounds(Vector3.zero, Vector3.one);
     }
 
-    public class BoxCollider : Collider { }
+    public class BoxCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public Vector3 size { get; set; } = Vector3.one;
+
+        internal override Bounds LocalBounds => new Bounds(center, size);
+    }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the trigger part of Unity's physics step. At the end of each frame two colliders touch when their
+// Stand-in for the trigger part of Unity's physics step. At the end of each frame two enabled colliders touch when their
 // world bounds overlap, at least one is a trigger, at least one has a Rigidbody (on itself or a parent) and they
 // are not on the same body. OnTriggerEnter goes to the behaviours of both objects on the first frame of touching,
 // OnTriggerStay on the frames after, OnTriggerExit on the frame they part (not when one of them is destroyed).
@@ -16,7 +16,7 @@ namespace UnityEngine
 
         internal static void Step()
         {
-            var colliders = GameObject.s_All.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Collider>()).ToList();
+            var colliders = GameObject.s_All.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Collider>()).Where(c => c.enabled).ToList();
             var touching = new Dictionary<(int, int), (Collider, Collider)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
