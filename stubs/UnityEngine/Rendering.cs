@@ -103,6 +103,7 @@ namespace UnityEngine
         /// <summary>As in Unity, reading gives a copy and writing copies in; bounds and normals follow on Recalculate*.</summary>
         public Vector3[] vertices { get => (Vector3[])m_Vertices.Clone(); set => m_Vertices = (Vector3[])value.Clone(); }
         public int[] triangles { get; set; } = new int[0];
+        public int vertexCount => m_Vertices.Length;
         public Vector3[] normals { get; set; } = new Vector3[0];
         public Bounds bounds { get; set; }
 
