@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using LitJson;
-using UnityEngine.SceneManagement;
 using ASETool;
 using NLua;
 using VLabGeneralAbility;

@@ -1,5 +1,5 @@
 using System;
-using NDVLab;
+using VLabGeneralAbility;
 using UnityEngine;
 using VLabGeneralAbility.PhoneScreenComp;
 
@@ -14,7 +14,7 @@ namespace IxroTix
             Transform _root = rootObject;
             if (!string.IsNullOrEmpty(path))
             {
-                _root = NDVLab.FindUtility.FindChild(_root, path);
+                _root = VLabGeneralAbility.FindUtility.FindChild(_root, path);
             }
 
             psc = ((GameObject)GameObject.Instantiate(Resources.Load("UI/Items/PhoneScreenItem"), _root)).AddComponent<PhoneScreenComp>();

@@ -1,4 +1,4 @@
-using NDVLab;
+using VLabGeneralAbility;
 using UnityEngine;
 using VLabGeneralAbility.ProjectorComp;
 
@@ -13,14 +13,14 @@ namespace IxroTix
             Transform tran = _root;
             if (!string.IsNullOrEmpty(_fanguangjingPath))
             {
-                tran = NDVLab.FindUtility.FindChild(_root, _fanguangjingPath);
+                tran = VLabGeneralAbility.FindUtility.FindChild(_root, _fanguangjingPath);
             }
 
             projector = tran.gameObject.AddComponent<ProjectorComp>();
 
             if (!string.IsNullOrEmpty(_toujingPath))
             {
-                projector.TouJing = NDVLab.FindUtility.FindChild(_root, _toujingPath);
+                projector.TouJing = VLabGeneralAbility.FindUtility.FindChild(_root, _toujingPath);
             }
         }
 

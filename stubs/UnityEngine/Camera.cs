@@ -21,6 +21,9 @@ namespace UnityEngine
         }
 
         public float fieldOfView { get; set; } = 60;
+        public float nearClipPlane { get; set; } = 0.3f;
+        public float farClipPlane { get; set; } = 1000;
+        public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
         public int pixelWidth => 1920;
         public int pixelHeight => 1080;
 

@@ -16,6 +16,9 @@ namespace UnityEngine
         public T GetComponentInChildren<T>(bool includeInactive = false) => m_GameObject.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => m_GameObject.GetComponentsInChildren<T>(includeInactive);
 
+        // 引擎自己的状态（动画等）每帧在 Update 与 LateUpdate 之间推进一次
+        internal virtual void Advance() { }
+
         // 复制到另一个GameObject（Instantiate用）
         internal virtual Component CloneFor(GameObject go)
         {

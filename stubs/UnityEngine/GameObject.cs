@@ -22,8 +22,11 @@ namespace UnityEngine
         public Transform transform => (Transform)m_Components[0];
         public GameObject gameObject => this;
         public int layer { get; set; }
+        public string tag { get; set; } = "Untagged";
         public bool activeSelf => m_Active;
         public bool activeInHierarchy => m_Active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+
+        public static GameObject[] FindGameObjectsWithTag(string tag) => s_All.Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
 
         public void SetActive(bool value)
         {
@@ -71,7 +74,7 @@ namespace UnityEngine
 
         internal GameObject Clone(Transform parent)
         {
-            var copy = new GameObject(name) { layer = layer, m_Active = m_Active };
+            var copy = new GameObject(name) { layer = layer, tag = tag, m_Active = m_Active };
             copy.transform.SetParent(parent, false);
             copy.transform.localPosition = transform.localPosition;
             copy.transform.localRotation = transform.localRotation;

@@ -44,6 +44,8 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
+        public static float unscaledDeltaTime { get; internal set; }
+        public static float timeScale { get; set; } = 1;
         public static float time { get; internal set; }
         public static int frameCount { get; internal set; }
     }

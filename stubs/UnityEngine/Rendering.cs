@@ -1,5 +1,7 @@
 // Stand-in for Unity's renderers, materials and meshes: plain state that the code sets and reads back.
 // Nothing is drawn. As in Unity, Renderer.material and MeshFilter.mesh give the object its own copy.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public class Shader : Object
@@ -17,7 +19,13 @@ namespace UnityEngine
             shader = source.shader;
             color = source.color;
             mainTextureOffset = source.mainTextureOffset;
+            m_Colors = new Dictionary<string, Color>(source.m_Colors);
         }
+
+        Dictionary<string, Color> m_Colors = new Dictionary<string, Color>();
+
+        public void SetColor(string name, Color value) => m_Colors[name] = value;
+        public Color GetColor(string name) => m_Colors.TryGetValue(name, out var c) ? c : new Color(0, 0, 0, 0);
 
         public Shader shader { get; set; }
         public Color color { get; set; } = Color.white;

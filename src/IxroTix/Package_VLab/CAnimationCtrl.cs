@@ -1,4 +1,3 @@
-using RalvoRo;
 using System;
 using VLabGeneralAbility;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using NDVLab;
 using VLabGeneralAbility;
 using VLabGeneralAbility.Hologram;
 
@@ -14,7 +13,7 @@ namespace IxroTix
             UnityEngine.Transform _subchild = _root;
 
             if (!string.IsNullOrEmpty(_CarPath))
-                _subchild = NDVLab.FindUtility.FindChild(_root, _CarPath);
+                _subchild = VLabGeneralAbility.FindUtility.FindChild(_root, _CarPath);
 
             bool haveChild = true;
             if (_subchild.gameObject.activeSelf == false)

@@ -1,6 +1,5 @@
 using ASETool;
 using UnityEngine;
-using AgentSystem.Def;
 using Autofac;
 
 namespace IxroTix
@@ -20,7 +19,7 @@ namespace IxroTix
         /// </summary>
         public int CreateProjector(ulong _entityID, string _CarPath)
         {
-            _work = new CHologram(AgentManagerExtension.GetAgentById(EntityMgr, _entityID).agentObj.transform, _CarPath);
+            _work = new CHologram(EntityMgr.GetAgentById(_entityID).agentObj.transform, _CarPath);
             return _work.GetID();
         }
 

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using VLabGeneralAbility;
-using VLabGeneralAbility.DataPackage;
-using VLabGeneralAbility.status;
 using ASETool;
 using System.Collections.Generic;
 

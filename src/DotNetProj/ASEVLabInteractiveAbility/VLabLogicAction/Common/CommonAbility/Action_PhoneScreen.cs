@@ -23,7 +23,7 @@ namespace IxroTix
         {
             if (_ps == null)
             {
-                _ps = new CPhoneScreen(GO.transform,_path);
+                _ps = new CPhoneScreen(EntityMgr.GetAgentById(_entityID).agentObj.transform,_path);
                 return _ps.GetID();
             }
             UnityEngine.Debug.Log("已在该元器件上创建该组件");

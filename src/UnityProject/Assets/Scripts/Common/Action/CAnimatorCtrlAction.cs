@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.AI;
 using SRVLLogicAction;
 using Autofac;
 using UnityEngine.UI;
