@@ -1,4 +1,4 @@
-using RalvoRo;
+using VLabGeneralAbility;
 using PicoGames.QuickRopes;
 using UnityEngine;
 using VLabGeneralAbility.Rope;
@@ -83,10 +83,10 @@ namespace SRVLAdapter.VLab
             ColliderSettings.Direction dire = ColliderSettings.Direction.Y;
             switch (_direction)
             {
-                case 0:
+                case 1:
                     dire = ColliderSettings.Direction.Y;
                     break;
-                case 1:
+                case 0:
                     dire = ColliderSettings.Direction.X;
                     break;
                 case 2:

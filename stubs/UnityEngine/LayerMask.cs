@@ -1,12 +1,12 @@
-// Stand-in for UnityEngine.LayerMask: the layer lookup by name, over Unity's built-in layers
-// (a lab's own layers are not defined here, so their names give -1, as an unknown name does in Unity).
+// Stand-in for UnityEngine.LayerMask: the layer lookup by name, over Unity's built-in layers and the lab's
+// "LabObject" layer (8, the first user layer); other names give -1, as an unknown name does in Unity.
 using System;
 
 namespace UnityEngine
 {
     public struct LayerMask
     {
-        static readonly string[] s_Names = { "Default", "TransparentFX", "Ignore Raycast", null, "Water", "UI" };
+        static readonly string[] s_Names = { "Default", "TransparentFX", "Ignore Raycast", null, "Water", "UI", null, null, "LabObject" };
 
         public static int NameToLayer(string layerName) => Array.IndexOf(s_Names, layerName);
     }

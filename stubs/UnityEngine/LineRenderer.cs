@@ -12,6 +12,7 @@ namespace UnityEngine
         public float startWidth { get; set; } = 1;
         public float endWidth { get; set; } = 1;
         public LineTextureMode textureMode { get; set; }
+        public bool useWorldSpace { get; set; } = true;
 
         public void SetPosition(int index, Vector3 position) => m_Positions[index] = position;
         public Vector3 GetPosition(int index) => m_Positions[index];

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Mathf, Time and Debug.
+// Stand-in for UnityEngine.Mathf, Time (lab time is scaled by timeScale, unscaledDeltaTime is not) and Debug.
 using System;
 
 namespace UnityEngine
@@ -30,6 +30,7 @@ namespace UnityEngine
         public static float Floor(float f) => (float)Math.Floor(f);
         public static float Round(float f) => (float)Math.Round(f);
         public static int FloorToInt(float f) => (int)Math.Floor(f);
+        public static int CeilToInt(float f) => (int)Math.Ceiling(f);
         public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
         public static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;
         public static float Clamp01(float v) => Clamp(v, 0, 1);
@@ -44,6 +45,8 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
+        public static float unscaledDeltaTime { get; internal set; }
+        public static float timeScale { get; set; } = 1;
         public static float time { get; internal set; }
         public static int frameCount { get; internal set; }
     }
@@ -52,5 +55,7 @@ namespace UnityEngine
     {
         public static void Log(object message) => Console.Error.WriteLine(message);
         public static void LogError(object message) => Console.Error.WriteLine("error: " + message);
+        public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
+        public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
     }
 }

@@ -75,6 +75,7 @@ namespace UnityEngine
     {
         public Vector3[] vertices { get; set; } = new Vector3[0];
         public int[] triangles { get; set; } = new int[0];
+        public Vector3[] normals { get; set; } = new Vector3[0];
 
         public Mesh() { }
 
@@ -83,6 +84,7 @@ namespace UnityEngine
             name = source.name;
             vertices = (Vector3[])source.vertices.Clone();
             triangles = (int[])source.triangles.Clone();
+            normals = (Vector3[])source.normals.Clone();
         }
 
         public void RecalculateBounds() { }

@@ -9,17 +9,18 @@ namespace UnityEngine
         static readonly Dictionary<string, Object> s_Assets = new Dictionary<string, Object>();
         static GameObject s_Store;
 
-        /// <summary>Registers a placeholder under an inactive store object, so it stays out of the frame loop;
-        /// its Instantiate'd copies keep its own active state.</summary>
-        public static void Register(string path, GameObject placeholder)
+        /// <summary>Registers a placeholder (a GameObject under an inactive store object, so it stays out of the
+        /// frame loop; its Instantiate'd copies keep its own active state) or another asset, e.g. a material.</summary>
+        public static void Register(string path, Object asset)
         {
+            s_Assets[path] = asset;
+            if (!(asset is GameObject placeholder)) return;
             if (s_Store == null)
             {
                 s_Store = new GameObject("Resources");
                 s_Store.SetActive(false);
             }
             placeholder.transform.SetParent(s_Store.transform, false);
-            s_Assets[path] = placeholder;
         }
 
         public static Object Load(string path) => s_Assets.TryGetValue(path, out var asset) && asset ? asset : null;

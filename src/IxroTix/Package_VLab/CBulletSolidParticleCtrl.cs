@@ -1,9 +1,6 @@
-using RalvoRo;
 using System;
 using UnityEngine;
-using SRInput;
 using VLabGeneralAbility;
-using Tomato;
 
 namespace IxroTix
 {

@@ -4,7 +4,6 @@ using ASEVLabMessageUnity;
 using AgentAttributeInCSharp;
 using AgentSystem;
 using UnityEngine;
-using ASEEvent;
 
 namespace AgentSystemExtension
 {

@@ -2,11 +2,9 @@ using AgentSystem;
 using ASETool;
 using IxroTix;
 using Autofac;
-using ChemistryReactionEngine;
 using Community.CsharpSqlite;
 using Community.CsharpSqlite.SQLiteClient;
 using Gas;
-using LabFramework;
 using NLua;
 using System;
 using UnityEngine;
@@ -310,7 +308,7 @@ namespace AgentSystemExtension
         /// </summary>
         /// <param name="callback">添加回调函数</param>
         [AgentAttributeInCSharp.AgentAttriInFunction(LuaAccess = AgentAttributeInCSharp.LUAACCESSTYPE.GET, FuncNetPro = AgentAttributeInCSharp.FUNCNETPRO.NULL)]
-        public void RegisterChargeQuantityCallback(LuaFunction callback)
+        public EventHandler<ChargeQuantityEventArgs> RegisterChargeQuantityCallback(LuaFunction callback)
         {
             EventHandler<ChargeQuantityEventArgs> del = (sender, args) =>
             {
@@ -325,6 +323,7 @@ namespace AgentSystemExtension
                 }
             };
             this.RegisterChargeQuantityCallback(del);
+            return del;
 
         }
 
@@ -332,7 +331,7 @@ namespace AgentSystemExtension
         ///  注册电荷量改变事件回调
         /// </summary>
         /// <param name="callback"></param>
-        public void RegisterChargeQuantityCallback(EventHandler<ChargeQuantityEventArgs> callback)
+        private void RegisterChargeQuantityCallback(EventHandler<ChargeQuantityEventArgs> callback)
         {
             action.RegisterChargeQuantityCallback(callback);
         }
@@ -342,7 +341,7 @@ namespace AgentSystemExtension
         /// </summary>
         /// <param name="callback"></param>
         [AgentAttributeInCSharp.AgentAttriInFunction(LuaAccess = AgentAttributeInCSharp.LUAACCESSTYPE.GET, FuncNetPro = AgentAttributeInCSharp.FUNCNETPRO.NULL)]
-        public void RegisterInductChargeQuantityCallback(LuaFunction callback)
+        public EventHandler<InductChargeQuantityEventArgs> RegisterInductChargeQuantityCallback(LuaFunction callback)
         {
             EventHandler<InductChargeQuantityEventArgs> del = (sender, args) =>
             {
@@ -358,13 +357,14 @@ namespace AgentSystemExtension
             };
 
             this.RegisterInductChargeQuantityCallback(del);
+            return del;
         }
 
         /// <summary>
         /// 注册CTC感应事件回调
         /// </summary>
         /// <param name="callback"></param>
-        public void RegisterInductChargeQuantityCallback(EventHandler<InductChargeQuantityEventArgs> callback)
+        private void RegisterInductChargeQuantityCallback(EventHandler<InductChargeQuantityEventArgs> callback)
         {
             action.RegisterInductChargeQuantityCallback(callback);
         }
