@@ -1,7 +1,7 @@
 // Replacement for PicoGames QuickRopes' QuickRope: a rope of link objects (each with a collider from its
 // ColliderSettings and a Rigidbody) laid from a start point, `linkSpacing` apart, in the rope object's local
 // space, with a line along the links for the rope mesh. Links are added or removed at the start. While the
-// links are not kinematic they hang under gravity from the first link (Verlet steps, fixed spacing); kinematic
+// links are not kinematic they hang under (world) gravity from the first link (Verlet steps, fixed spacing); kinematic
 // links are frozen where they are.
 using System.Collections.Generic;
 using UnityEngine;
@@ -118,10 +118,11 @@ namespace PicoGames.QuickRopes
             {
                 // Verlet: 第一节固定在起点，其余受重力下垂，节间距离保持 linkSpacing
                 var p = new Vector3[Links.Count];
+                Vector3 g = Quaternion.Inverse(transform.rotation) * Gravity;
                 for (int i = 0; i < p.Length; i++)
                 {
                     Vector3 cur = Links[i].transform.localPosition;
-                    p[i] = i == 0 ? m_Start : cur + (cur - m_Previous[i]) * 0.99f + Gravity * Time.deltaTime * Time.deltaTime;
+                    p[i] = i == 0 ? m_Start : cur + (cur - m_Previous[i]) * 0.99f + g * Time.deltaTime * Time.deltaTime;
                     m_Previous[i] = cur;
                 }
                 for (int k = 0; k < Iterations; k++)
