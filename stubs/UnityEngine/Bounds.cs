@@ -1,23 +1,30 @@
-// Stand-in for UnityEngine.Bounds: an axis-aligned box (centre and size) with the tests the code calls.
+// Stand-in for UnityEngine.Bounds: an axis-aligned box (centre and extents), computed for real.
+using System;
+
 namespace UnityEngine
 {
-    public struct Bounds
+    public struct Bounds : IEquatable<Bounds>
     {
-        public Vector3 center { get; set; }
-        public Vector3 size { get; set; }
+        public Vector3 center;
+        public Vector3 extents;
 
-        public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
+        public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
 
-        public Vector3 extents => size * 0.5f;
+        public Vector3 size => extents * 2;
         public Vector3 min => center - extents;
         public Vector3 max => center + extents;
 
-        public void Encapsulate(Vector3 p)
+        public void SetMinMax(Vector3 min, Vector3 max)
         {
-            Vector3 lo = new Vector3(Mathf.Min(min.x, p.x), Mathf.Min(min.y, p.y), Mathf.Min(min.z, p.z));
-            Vector3 hi = new Vector3(Mathf.Max(max.x, p.x), Mathf.Max(max.y, p.y), Mathf.Max(max.z, p.z));
-            center = (lo + hi) * 0.5f;
-            size = hi - lo;
+            extents = (max - min) * 0.5f;
+            center = min + extents;
+        }
+
+        public void Encapsulate(Vector3 point)
+        {
+            Vector3 lo = min, hi = max;
+            SetMinMax(new Vector3(Math.Min(lo.x, point.x), Math.Min(lo.y, point.y), Math.Min(lo.z, point.z)),
+                      new Vector3(Math.Max(hi.x, point.x), Math.Max(hi.y, point.y), Math.Max(hi.z, point.z)));
         }
 
         public bool Intersects(Bounds b) =>
@@ -27,5 +34,13 @@ namespace UnityEngine
             new Vector3(Mathf.Clamp(p.x, min.x, max.x), Mathf.Clamp(p.y, min.y, max.y), Mathf.Clamp(p.z, min.z, max.z));
 
         public float SqrDistance(Vector3 p) => (ClosestPoint(p) - p).sqrMagnitude;
+
+        public static bool operator ==(Bounds a, Bounds b) => a.center == b.center && a.extents == b.extents;
+        public static bool operator !=(Bounds a, Bounds b) => !(a == b);
+
+        public bool Equals(Bounds o) => center.Equals(o.center) && extents.Equals(o.extents);
+        public override bool Equals(object o) => o is Bounds b && Equals(b);
+        public override int GetHashCode() => HashCode.Combine(center, extents);
+        public override string ToString() => $"Center: {center}, Extents: {extents}";
     }
 }

@@ -1,5 +1,6 @@
-// Stand-in for UnityEngine.Collider and BoxCollider: marks an object as hit by the mouse, and gives its
-// world bounds (the collider's local box through the transform), ClosestPoint, isTrigger and its material.
+// Stand-in for UnityEngine.Collider and BoxCollider: a marker that an object can be hit by the mouse;
+// enabled, isTrigger, the material and the box (center, size in the object's local space) as plain state;
+// the world bounds (the collider's local box through the transform) and ClosestPoint, computed for real.
 namespace UnityEngine
 {
     public class Collider : Component
