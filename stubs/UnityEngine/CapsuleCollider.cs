@@ -9,7 +9,7 @@ namespace UnityEngine
         public float height { get; set; } = 2;
         public int direction { get; set; } = 1;
 
-        internal override Bounds LocalBounds
+        internal override Bounds LocalBox
         {
             get
             {

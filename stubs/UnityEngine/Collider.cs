@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.Collider and BoxCollider: a marker that an object can be hit by the mouse;
-// enabled, isTrigger, the material and the box (center, size in the object's local space) as plain state;
-// the world bounds (the collider's local box through the transform) and ClosestPoint, computed for real.
+// enabled, isTrigger, the material and the box (center, size in the object's local space) as plain state; the
+// world bounds (AABB) that Physics tests, and ClosestPoint on them.
 namespace UnityEngine
 {
     public class Collider : Component
@@ -9,18 +9,18 @@ namespace UnityEngine
         public bool isTrigger { get; set; }
         public PhysicMaterial sharedMaterial { get; set; }
 
-        internal virtual Bounds LocalBounds => new Bounds(Vector3.zero, Vector3.zero);
+        internal virtual Bounds LocalBox => new Bounds(Vector3.zero, Vector3.one);
 
+        /// <summary>The world AABB of the local box's eight corners.</summary>
         public Bounds bounds
         {
             get
             {
-                Bounds local = LocalBounds;
-                var b = new Bounds(transform.TransformPoint(local.center), Vector3.zero);
-                for (int i = 0; i < 8; i++)
-                    b.Encapsulate(transform.TransformPoint(local.center + Vector3.Scale(local.extents,
-                        new Vector3((i & 1) == 0 ? -1 : 1, (i & 2) == 0 ? -1 : 1, (i & 4) == 0 ? -1 : 1))));
-                return b;
+                Bounds box = LocalBox, world = new Bounds(transform.TransformPoint(box.min), Vector3.zero);
+                Vector3 e = box.extents;
+                for (int i = 1; i < 8; i++)
+                    world.Encapsulate(transform.TransformPoint(box.center + new Vector3((i & 1) == 0 ? -e.x : e.x, (i & 2) == 0 ? -e.y : e.y, (i & 4) == 0 ? -e.z : e.z)));
+                return world;
             }
         }
 
@@ -32,6 +32,6 @@ namespace UnityEngine
         public Vector3 center { get; set; }
         public Vector3 size { get; set; } = Vector3.one;
 
-        internal override Bounds LocalBounds => new Bounds(center, size);
+        internal override Bounds LocalBox => new Bounds(center, size);
     }
 }

@@ -6,6 +6,6 @@ namespace UnityEngine
         public Vector3 center { get; set; }
         public float radius { get; set; } = 0.5f;
 
-        internal override Bounds LocalBounds => new Bounds(center, Vector3.one * 2 * radius);
+        internal override Bounds LocalBox => new Bounds(center, Vector3.one * 2 * radius);
     }
 }
