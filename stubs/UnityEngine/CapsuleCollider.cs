@@ -1,8 +1,22 @@
-// Stand-in for UnityEngine.CapsuleCollider: Unity's default capsule (radius 0.5, height 2, along y).
+// Stand-in for UnityEngine.CapsuleCollider: centre, radius, height and direction (0 X, 1 Y, 2 Z); its
+// bounds are the capsule's box.
 namespace UnityEngine
 {
     public class CapsuleCollider : Collider
     {
-        internal override Bounds LocalBox => new Bounds(Vector3.zero, new Vector3(1, 2, 1));
+        public Vector3 center { get; set; }
+        public float radius { get; set; } = 0.5f;
+        public float height { get; set; } = 2;
+        public int direction { get; set; } = 1;
+
+        internal override Bounds LocalBox
+        {
+            get
+            {
+                Vector3 size = Vector3.one * 2 * radius;
+                size[direction] = Mathf.Max(height, 2 * radius);
+                return new Bounds(center, size);
+            }
+        }
     }
 }

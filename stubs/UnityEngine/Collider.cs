@@ -1,12 +1,13 @@
 // Stand-in for UnityEngine.Collider and BoxCollider: a marker that an object can be hit by the mouse;
-// enabled, isTrigger and the box (center, size in the object's local space) as plain state; the world
-// bounds (AABB) that Physics tests.
+// enabled, isTrigger, the material and the box (center, size in the object's local space) as plain state; the
+// world bounds (AABB) that Physics tests, and ClosestPoint on them.
 namespace UnityEngine
 {
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
+        public PhysicMaterial sharedMaterial { get; set; }
 
         internal virtual Bounds LocalBox => new Bounds(Vector3.zero, Vector3.one);
 
@@ -22,6 +23,8 @@ namespace UnityEngine
                 return world;
             }
         }
+
+        public Vector3 ClosestPoint(Vector3 position) => bounds.ClosestPoint(position);
     }
 
     public class BoxCollider : Collider
