@@ -18,5 +18,16 @@ namespace ASETool
                 dict[(K)Convert.ChangeType(key, typeof(K))] = (V)Convert.ChangeType(table[key], typeof(V));
             return dict;
         }
+
+        /// <summary>
+        /// Lua 数组表（键 1..n）转数组，值转换为 T
+        /// </summary>
+        public static T[] LuaTable2Array<T>(LuaTable table)
+        {
+            var list = new List<T>();
+            for (long i = 1; table[i] != null; i++)
+                list.Add((T)Convert.ChangeType(table[i], typeof(T)));
+            return list.ToArray();
+        }
     }
 }

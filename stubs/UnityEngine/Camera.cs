@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.Camera: Camera.main is a perspective camera at (0, 0, -10) looking along +z
-// onto a fixed 1920 x 1080 screen; WorldToScreenPoint projects for real (pixels, z = depth).
+// onto a fixed 1920 x 1080 screen; WorldToScreenPoint projects for real (pixels, z = depth) and
+// ScreenToWorldPoint is its inverse.
 namespace UnityEngine
 {
     public class Camera : Behaviour
@@ -32,6 +33,13 @@ namespace UnityEngine
             Vector3 v = Quaternion.Inverse(transform.rotation) * (position - transform.position);
             float half = pixelHeight / 2f, scale = half / (v.z * Mathf.Tan(fieldOfView * Mathf.Deg2Rad / 2));
             return new Vector3(pixelWidth / 2f + v.x * scale, half + v.y * scale, v.z);
+        }
+
+        public Vector3 ScreenToWorldPoint(Vector3 position)
+        {
+            float half = pixelHeight / 2f, scale = half / (position.z * Mathf.Tan(fieldOfView * Mathf.Deg2Rad / 2));
+            var v = new Vector3((position.x - pixelWidth / 2f) / scale, (position.y - half) / scale, position.z);
+            return transform.position + transform.rotation * v;
         }
     }
 }

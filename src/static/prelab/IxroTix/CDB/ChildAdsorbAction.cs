@@ -2,7 +2,6 @@ using System;
 using ASETool;
 using System.Collections.Generic;
 using UnityEngine;
-using ASEInteractive;
 using Autofac;
 namespace IxroTix
 {
