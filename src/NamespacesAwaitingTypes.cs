@@ -2,6 +2,5 @@
 // Delete a line here once a type of that namespace is in the build.
 namespace LitJson { }
 namespace PicoGames.QuickRopes { }
-namespace SRInputInteractiveLib { }
 namespace SRVLLogicAction { }
 namespace VLabGeneralAbility.Rope { }

@@ -3,8 +3,9 @@
 //   agent:AddChild("a/b")      -> the GameObject at that path under the agent (made if missing)
 //   agent:AddComponent("AgentComponent_VLabX") -> the component; its public methods are called from Lua
 //   Step(seconds)              -> runs frames of 0.02 s of lab time;  Frame(dt) -> one frame
-//   MouseDown(gameObject, x, y), MouseDrag(x, y), MouseUp(x, y) -> the user's mouse (screen pixels; the
-//                              object needs a collider: obj:AddComponent(luanet.ctype(BoxCollider)))
+//   MouseDown(gameObject, x, y), MouseDrag(x, y), MouseUp(x, y), MouseOver(gameObject or nil, x, y)
+//                              -> the user's mouse (screen pixels; the object needs a collider:
+//                              obj:AddComponent(luanet.ctype(BoxCollider)))
 //   UnityEngine types by name: Vector3(1, 2, 3), Color(1, 0, 0, 1), Quaternion.Euler(0, 90, 0)
 using System;
 using System.Text;
@@ -27,7 +28,7 @@ namespace AgentSystem
             Lua.RegisterFunction("CreateAgent", this, GetType().GetMethod(nameof(CreateAgent)));
             Lua.RegisterFunction("Step", GetType().GetMethod(nameof(Step)));
             Lua.RegisterFunction("Frame", GetType().GetMethod(nameof(Frame)));
-            foreach (var name in new[] { "MouseDown", "MouseDrag", "MouseUp" })
+            foreach (var name in new[] { "MouseDown", "MouseDrag", "MouseUp", "MouseOver" })
                 Lua.RegisterFunction(name, typeof(Input).GetMethod(name));
             Lua.RegisterFunction("__print", GetType().GetMethod(nameof(Print)));
             Lua.DoString(@"print = function(...)

@@ -1,10 +1,11 @@
 // Stand-in for UnityEngine.Input: Input.mousePosition, and the stand-in's own mouse calls that move the
-// mouse and send OnMouseDown / OnMouseDrag / OnMouseUp to the pressed object's behaviours (collider needed).
+// mouse and send OnMouseDown / OnMouseDrag / OnMouseUp to the pressed object's behaviours, and
+// OnMouseEnter / OnMouseExit when the object under the mouse changes (collider needed).
 namespace UnityEngine
 {
     public static class Input
     {
-        static GameObject s_Pressed;
+        static GameObject s_Pressed, s_Over;
 
         public static Vector3 mousePosition { get; private set; }
 
@@ -25,11 +26,27 @@ namespace UnityEngine
             s_Pressed = null;
         }
 
+        /// <summary>Stand-in only: moves the mouse to (x, y) over `target` (null: over nothing).</summary>
+        public static void MouseOver(GameObject target, float x, float y)
+        {
+            mousePosition = new Vector3(x, y, 0);
+            if (target != null && target.GetComponent<Collider>() == null) target = null;
+            if (target == s_Over) return;
+            SendTo(s_Over, "OnMouseExit");
+            s_Over = target;
+            SendTo(s_Over, "OnMouseEnter");
+        }
+
         static void Send(string message, float x, float y)
         {
             mousePosition = new Vector3(x, y, 0);
-            if (s_Pressed == null || !s_Pressed.activeInHierarchy) return;
-            foreach (var mb in s_Pressed.GetComponents<MonoBehaviour>())
+            SendTo(s_Pressed, message);
+        }
+
+        static void SendTo(GameObject target, string message)
+        {
+            if (target == null || !target.activeInHierarchy) return;
+            foreach (var mb in target.GetComponents<MonoBehaviour>())
                 if (mb.enabled) EngineLoop.Send(mb, message);
         }
     }

@@ -23,5 +23,7 @@ namespace UnityEngine
         }
 
         public static Object Load(string path) => s_Assets.TryGetValue(path, out var asset) && asset ? asset : null;
+
+        public static T Load<T>(string path) where T : Object => Load(path) as T;
     }
 }

@@ -1,5 +1,4 @@
 using Autofac;
-using ASEInteractive;
 using IxroTix;
 using AgentSystem;
 using AgentAttributeInCSharp;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using RalvoRo.LabFramework;
 namespace IxroTix
 {
     //链接效果动作

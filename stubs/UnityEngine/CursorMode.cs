@@ -1,0 +1,9 @@
+// Stand-in for UnityEngine.CursorMode.
+namespace UnityEngine
+{
+    public enum CursorMode
+    {
+        Auto,
+        ForceSoftware
+    }
+}
