@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using AgentSystem;
-using ZalraLia;
+using ASETool;
 using AgentAttributeInCSharp;
 using IxroTix;
 using NLua;

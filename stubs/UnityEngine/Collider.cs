@@ -1,7 +1,61 @@
-// Stand-in for UnityEngine.Collider and BoxCollider: a marker that an object can be hit by the mouse.
+// Stand-in for UnityEngine.Collider and BoxCollider: marks an object as hit by the mouse, and answers
+// ray queries (Collider.Raycast, used by Physics) against its shape, for real.
 namespace UnityEngine
 {
-    public class Collider : Component { }
+    public class Collider : Component
+    {
+        public virtual bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
+        {
+            hitInfo = default;
+            return false;
+        }
 
-    public class BoxCollider : Collider { }
+        // 射线转到本地空间（仿射变换，参数 t 与世界空间相同）
+        internal void ToLocal(Ray ray, out Vector3 origin, out Vector3 direction)
+        {
+            origin = transform.InverseTransformPoint(ray.origin);
+            direction = transform.InverseTransformPoint(ray.origin + ray.direction) - origin;
+        }
+
+        // 本地法线转世界法线（逆转置：旋转 × 缩放的倒数）
+        internal RaycastHit Hit(Ray ray, float t, Vector3 localNormal)
+        {
+            Vector3 s = transform.lossyScale;
+            Vector3 n = transform.rotation * new Vector3(localNormal.x / s.x, localNormal.y / s.y, localNormal.z / s.z);
+            return new RaycastHit { point = ray.origin + ray.direction * t, normal = n.normalized, distance = t, collider = this };
+        }
+    }
+
+    public class BoxCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public Vector3 size { get; set; } = Vector3.one;
+
+        // 本地空间的板块相交：只算从外面射入的命中
+        public override bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
+        {
+            hitInfo = default;
+            ToLocal(ray, out Vector3 o, out Vector3 d);
+            float tMin = float.NegativeInfinity, tMax = float.PositiveInfinity;
+            int axis = 0;
+            for (int i = 0; i < 3; i++)
+            {
+                float lo = center[i] - size[i] / 2, hi = center[i] + size[i] / 2;
+                if (Mathf.Abs(d[i]) < 1e-9f)
+                {
+                    if (o[i] < lo || o[i] > hi) return false;
+                    continue;
+                }
+                float t1 = (lo - o[i]) / d[i], t2 = (hi - o[i]) / d[i];
+                if (t1 > t2) (t1, t2) = (t2, t1);
+                if (t1 > tMin) { tMin = t1; axis = i; }
+                tMax = Mathf.Min(tMax, t2);
+            }
+            if (tMin > tMax || tMin < 0 || tMin > maxDistance) return false;
+            Vector3 n = Vector3.zero;
+            n[axis] = d[axis] > 0 ? -1 : 1;
+            hitInfo = Hit(ray, tMin, n);
+            return true;
+        }
+    }
 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.LayerMask: the layer lookup by name, over Unity's built-in layers
+// Stand-in for UnityEngine.LayerMask: the layer lookup by name and masks of names, over Unity's built-in layers
 // (a lab's own layers are not defined here, so their names give -1, as an unknown name does in Unity).
 using System;
 
@@ -9,5 +9,13 @@ namespace UnityEngine
         static readonly string[] s_Names = { "Default", "TransparentFX", "Ignore Raycast", null, "Water", "UI" };
 
         public static int NameToLayer(string layerName) => Array.IndexOf(s_Names, layerName);
+
+        public static int GetMask(params string[] layerNames)
+        {
+            int mask = 0;
+            foreach (var n in layerNames)
+                if (NameToLayer(n) >= 0) mask |= 1 << NameToLayer(n);
+            return mask;
+        }
     }
 }

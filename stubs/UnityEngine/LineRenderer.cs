@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.LineRenderer: the line's points, widths and texture mode as plain state; nothing is drawn.
+// Stand-in for UnityEngine.LineRenderer: the line's points, widths, colours and texture mode as plain state; nothing is drawn.
 namespace UnityEngine
 {
     public enum LineTextureMode { Stretch, Tile }
@@ -11,6 +11,8 @@ namespace UnityEngine
         public int positionCount { get => m_Positions.Length; set => System.Array.Resize(ref m_Positions, value); }
         public float startWidth { get; set; } = 1;
         public float endWidth { get; set; } = 1;
+        public Color startColor { get; set; } = Color.white;
+        public Color endColor { get; set; } = Color.white;
         public LineTextureMode textureMode { get; set; }
 
         public void SetPosition(int index, Vector3 position) => m_Positions[index] = position;

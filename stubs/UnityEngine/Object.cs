@@ -1,5 +1,6 @@
-// Stand-in for UnityEngine.Object: name, instance id, Destroy/Instantiate, and Unity's rule that a
+// Stand-in for UnityEngine.Object: name, instance id, Destroy/Instantiate, FindObjectsOfType, and Unity's rule that a
 // destroyed object compares equal to null.
+using System.Linq;
 using System.Threading;
 
 namespace UnityEngine
@@ -30,6 +31,10 @@ namespace UnityEngine
             else if (obj is Component c) c.gameObject.RemoveComponent(c);
             else obj.m_Destroyed = true;
         }
+
+        // 活动物体上的全部 T（含未启用的组件），如 Unity
+        public static T[] FindObjectsOfType<T>() where T : Object =>
+            GameObject.s_All.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).ToArray();
 
         public static T Instantiate<T>(T original) where T : Object => Instantiate(original, null);
 

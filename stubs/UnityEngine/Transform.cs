@@ -17,6 +17,7 @@ namespace UnityEngine
         public Transform parent { get => m_Parent; set => SetParent(value, true); }
         public Transform root => m_Parent == null ? this : m_Parent.root;
         public Transform GetChild(int index) => m_Children[index];
+        public bool IsChildOf(Transform p) => this == p || (m_Parent != null && m_Parent.IsChildOf(p));
         public IEnumerator GetEnumerator() => m_Children.GetEnumerator();
 
         public void SetParent(Transform p) => SetParent(p, true);

@@ -1,6 +1,5 @@
 using ASETool;
 using VLabGeneralAbility;
-using VLabGeneralAbility.VLabCommonAbility.InteractiveAttr;
 
 namespace IxroTix
 {

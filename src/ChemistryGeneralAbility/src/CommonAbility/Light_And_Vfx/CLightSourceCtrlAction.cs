@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using RalvoRo.LabFramework;
 namespace IxroTix
 {
     [Autofac.Register(Singleton = false)]

@@ -17,7 +17,7 @@ namespace IxroTix
         /// <param name="_type"></param>
         public CVLabLitComp(int _type, Transform _tran, string _path)
         {
-            if (!string.IsNullOrEmpty(_path)) { _tran = NDVLab.FindUtility.FindChild(_tran, _path); }
+            if (!string.IsNullOrEmpty(_path)) { _tran = VLabGeneralAbility.FindUtility.FindChild(_tran, _path); }
 
 
             switch (_type)
