@@ -1,9 +1,13 @@
-// Stand-in for UnityEngine.Collider and BoxCollider: marks an object as hit by the mouse, and answers
-// ray queries (Collider.Raycast, used by Physics) against its shape, for real.
+// Stand-in for UnityEngine.Collider and BoxCollider: a marker that an object can be hit by the mouse;
+// enabled, isTrigger and the box (center, size in the object's local space); each collider answers ray
+// queries (Collider.Raycast, used by Physics) against its shape, for real.
 namespace UnityEngine
 {
     public class Collider : Component
     {
+        public bool enabled { get; set; } = true;
+        public bool isTrigger { get; set; }
+
         public virtual bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
         {
             hitInfo = default;

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Physics, Ray and RaycastHit: ray and line queries against the colliders of
+// Stand-in for UnityEngine.Physics, Ray and RaycastHit: ray and line queries against the enabled colliders of
 // active objects (each collider answers for its own shape), nearest hit first.
 namespace UnityEngine
 {
@@ -33,7 +33,7 @@ namespace UnityEngine
                 if (!go.activeInHierarchy || (layerMask & (1 << go.layer)) == 0) continue;
                 foreach (var col in go.GetComponents<Collider>())
                 {
-                    if (col.Raycast(ray, out RaycastHit hit, maxDistance) && (!found || hit.distance < hitInfo.distance))
+                    if (col.enabled && col.Raycast(ray, out RaycastHit hit, maxDistance) && (!found || hit.distance < hitInfo.distance))
                     {
                         hitInfo = hit;
                         found = true;
