@@ -38,6 +38,7 @@ namespace VLabGeneralAbility.LitComp
 
         internal static void Register(ReLitObj body)
         {
+            s_Bodies.RemoveAll(b => b == null);
             if (!s_Bodies.Contains(body)) s_Bodies.Add(body);
         }
 
