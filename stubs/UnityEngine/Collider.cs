@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.Collider and BoxCollider: a marker that an object can be hit by the mouse;
-// enabled, isTrigger and the box (center, size in the object's local space); each collider answers ray
-// queries (Collider.Raycast, used by Physics) against its shape, for real.
+// enabled, isTrigger and the box (center, size in the object's local space) as plain state; the world
+// bounds (AABB) that Physics' shape casts test, and Collider.Raycast against the turned box itself.
 namespace UnityEngine
 {
     public class Collider : Component
@@ -8,10 +8,47 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
 
+        internal virtual Bounds LocalBox => new Bounds(Vector3.zero, Vector3.one);
+
+        /// <summary>The world AABB of the local box's eight corners.</summary>
+        public Bounds bounds
+        {
+            get
+            {
+                Bounds box = LocalBox, world = new Bounds(transform.TransformPoint(box.min), Vector3.zero);
+                Vector3 e = box.extents;
+                for (int i = 1; i < 8; i++)
+                    world.Encapsulate(transform.TransformPoint(box.center + new Vector3((i & 1) == 0 ? -e.x : e.x, (i & 2) == 0 ? -e.y : e.y, (i & 4) == 0 ? -e.z : e.z)));
+                return world;
+            }
+        }
+
+        /// <summary>The ray's hit on this collider's shape (the local box, turned and scaled with the object);
+        /// as in Unity, a ray starting inside does not hit it.</summary>
         public virtual bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
         {
             hitInfo = default;
-            return false;
+            ToLocal(ray, out Vector3 o, out Vector3 d);
+            Bounds box = LocalBox;
+            float tMin = float.NegativeInfinity, tMax = float.PositiveInfinity;
+            int axis = 0;
+            for (int i = 0; i < 3; i++)
+            {
+                if (Mathf.Abs(d[i]) < 1e-9f)
+                {
+                    if (o[i] < box.min[i] || o[i] > box.max[i]) return false;
+                    continue;
+                }
+                float t1 = (box.min[i] - o[i]) / d[i], t2 = (box.max[i] - o[i]) / d[i];
+                if (t1 > t2) (t1, t2) = (t2, t1);
+                if (t1 > tMin) { tMin = t1; axis = i; }
+                tMax = Mathf.Min(tMax, t2);
+            }
+            if (tMin > tMax || tMin < 0 || tMin > maxDistance) return false;
+            Vector3 n = Vector3.zero;
+            n[axis] = d[axis] > 0 ? -1 : 1;
+            hitInfo = Hit(ray, tMin, n);
+            return true;
         }
 
         // 射线转到本地空间（仿射变换，参数 t 与世界空间相同）
@@ -35,31 +72,6 @@ namespace UnityEngine
         public Vector3 center { get; set; }
         public Vector3 size { get; set; } = Vector3.one;
 
-        // 本地空间的板块相交：只算从外面射入的命中
-        public override bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
-        {
-            hitInfo = default;
-            ToLocal(ray, out Vector3 o, out Vector3 d);
-            float tMin = float.NegativeInfinity, tMax = float.PositiveInfinity;
-            int axis = 0;
-            for (int i = 0; i < 3; i++)
-            {
-                float lo = center[i] - size[i] / 2, hi = center[i] + size[i] / 2;
-                if (Mathf.Abs(d[i]) < 1e-9f)
-                {
-                    if (o[i] < lo || o[i] > hi) return false;
-                    continue;
-                }
-                float t1 = (lo - o[i]) / d[i], t2 = (hi - o[i]) / d[i];
-                if (t1 > t2) (t1, t2) = (t2, t1);
-                if (t1 > tMin) { tMin = t1; axis = i; }
-                tMax = Mathf.Min(tMax, t2);
-            }
-            if (tMin > tMax || tMin < 0 || tMin > maxDistance) return false;
-            Vector3 n = Vector3.zero;
-            n[axis] = d[axis] > 0 ? -1 : 1;
-            hitInfo = Hit(ray, tMin, n);
-            return true;
-        }
+        internal override Bounds LocalBox => new Bounds(center, size);
     }
 }

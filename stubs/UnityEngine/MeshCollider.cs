@@ -1,9 +1,20 @@
-// Stand-in for UnityEngine.MeshCollider: ray queries against the triangles of its mesh (front faces only, as Unity).
+// Stand-in for UnityEngine.MeshCollider: its mesh's box as bounds, and ray queries against the mesh's triangles (front faces only, as Unity).
 namespace UnityEngine
 {
     public class MeshCollider : Collider
     {
         public Mesh sharedMesh { get; set; }
+
+        internal override Bounds LocalBox
+        {
+            get
+            {
+                Vector3[] v = sharedMesh == null ? new Vector3[0] : sharedMesh.vertices;
+                var box = new Bounds(v.Length > 0 ? v[0] : Vector3.zero, Vector3.zero);
+                foreach (var p in v) box.Encapsulate(p);
+                return box;
+            }
+        }
 
         public override bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
         {
