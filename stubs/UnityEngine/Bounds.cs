@@ -20,6 +20,9 @@ namespace UnityEngine
             center = min + extents;
         }
 
+        public bool Intersects(Bounds b) =>
+            min.x <= b.max.x && max.x >= b.min.x && min.y <= b.max.y && max.y >= b.min.y && min.z <= b.max.z && max.z >= b.min.z;
+
         public void Encapsulate(Vector3 point)
         {
             Vector3 lo = min, hi = max;

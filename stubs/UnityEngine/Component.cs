@@ -32,6 +32,7 @@ namespace UnityEngine
         {
             var c = (Component)MemberwiseClone();
             c.m_GameObject = go;
+            c.m_InstanceID = NextID();
             return c;
         }
     }

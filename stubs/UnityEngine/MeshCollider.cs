@@ -1,18 +1,20 @@
-// Stand-in for UnityEngine.MeshCollider: its mesh's box as bounds, and ray queries against the mesh's triangles (front faces only, as Unity).
+// Stand-in for UnityEngine.MeshCollider: bounded by the box around its mesh's vertices; convex is state only;
+// ray queries against the mesh's triangles (front faces only, as Unity).
 namespace UnityEngine
 {
     public class MeshCollider : Collider
     {
         public Mesh sharedMesh { get; set; }
+        public bool convex { get; set; }
 
         internal override Bounds LocalBox
         {
             get
             {
-                Vector3[] v = sharedMesh == null ? new Vector3[0] : sharedMesh.vertices;
-                var box = new Bounds(v.Length > 0 ? v[0] : Vector3.zero, Vector3.zero);
-                foreach (var p in v) box.Encapsulate(p);
-                return box;
+                if (sharedMesh == null || sharedMesh.vertexCount == 0) return new Bounds();
+                var b = new Bounds(sharedMesh.vertices[0], Vector3.zero);
+                foreach (Vector3 v in sharedMesh.vertices) b.Encapsulate(v);
+                return b;
             }
         }
 

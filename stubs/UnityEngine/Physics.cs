@@ -3,6 +3,7 @@
 // a box or sphere against their world bounds (AABB). A cast box is swept as
 // its world AABB and a sphere as its bounding cube. As in Unity, a ray starting inside a collider does not
 // hit it, a cast shape that overlaps one at the start hits it at distance 0 (point zero).
+// IgnoreCollision keeps a pair of colliders out of the trigger messages.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -10,6 +11,15 @@ namespace UnityEngine
 {
     public static class Physics
     {
+        internal static readonly HashSet<(int, int)> s_Ignored = new HashSet<(int, int)>();
+
+        public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore = true)
+        {
+            var key = TriggerDispatch.Key(collider1, collider2);
+            if (ignore) s_Ignored.Add(key);
+            else s_Ignored.Remove(key);
+        }
+
         public const int DefaultRaycastLayers = ~(1 << 2);
 
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
