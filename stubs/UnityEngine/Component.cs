@@ -27,6 +27,9 @@ namespace UnityEngine
             return default;
         }
 
+        // 引擎自己的状态（动画等）每帧在 Update 与 LateUpdate 之间推进一次
+        internal virtual void Advance() { }
+
         // 复制到另一个GameObject（Instantiate用）
         internal virtual Component CloneFor(GameObject go)
         {

@@ -32,6 +32,8 @@ namespace UnityEngine
         public bool activeSelf => m_Active;
         public bool activeInHierarchy => m_Active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
+        public static GameObject[] FindGameObjectsWithTag(string tag) => s_All.Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
+
         public void SetActive(bool value)
         {
             if (m_Active == value) return;
