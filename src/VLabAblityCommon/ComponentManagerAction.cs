@@ -23,6 +23,13 @@ namespace IxroTix
             return id;
         }
 
+        public T GetComponent<T>(string componentId) where T : Component
+        {
+            Component component;
+            _Components.TryGetValue(componentId, out component);
+            return component as T;
+        }
+
         Dictionary<string, Component> _Components = new Dictionary<string, Component>();
     }
 }

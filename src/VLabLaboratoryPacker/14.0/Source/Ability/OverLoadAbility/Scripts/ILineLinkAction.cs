@@ -1,8 +1,6 @@
 using ASETool;
 using UnityEngine;
 using VLabGeneralAbility;
-using VLabGeneralAbility.DataPackage;
-using VLabGeneralAbility.status;
 
 namespace IxroTix
 {
