@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.Events.UnityEvent and UnityAction: listeners added at run time, called by Invoke.
+// Stand-in for UnityEngine.Events.UnityEvent, UnityEvent<T0> and UnityAction: listeners added at run time,
+// called by Invoke in the order they were added.
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
@@ -14,6 +15,19 @@ namespace UnityEngine.Events
         public void Invoke()
         {
             foreach (var call in m_Listeners.ToArray()) call();
+        }
+    }
+
+    public class UnityEvent<T0>
+    {
+        readonly List<UnityAction<T0>> m_Listeners = new List<UnityAction<T0>>();
+
+        public void AddListener(UnityAction<T0> call) => m_Listeners.Add(call);
+        public void RemoveListener(UnityAction<T0> call) => m_Listeners.Remove(call);
+
+        public void Invoke(T0 arg0)
+        {
+            foreach (var call in m_Listeners.ToArray()) call(arg0);
         }
     }
 }
