@@ -20,6 +20,18 @@ namespace UnityEngine
             center = min + extents;
         }
 
+        public bool Contains(Vector3 p) =>
+            p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && p.z >= min.z && p.z <= max.z;
+
+        // 局部空间的盒子（center、size）经 t 变换后的世界轴对齐包围盒
+        internal static Bounds World(Transform t, Vector3 center, Vector3 size)
+        {
+            var b = new Bounds(t.TransformPoint(center), Vector3.zero);
+            for (int i = 0; i < 8; i++)
+                b.Encapsulate(t.TransformPoint(center + Vector3.Scale(size * 0.5f, new Vector3((i & 1) * 2 - 1, (i & 2) - 1, (i & 4) / 2 - 1))));
+            return b;
+        }
+
         public void Encapsulate(Vector3 point)
         {
             Vector3 lo = min, hi = max;

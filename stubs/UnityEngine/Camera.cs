@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.Camera: Camera.main is a perspective camera at (0, 0, -10) looking along +z
-// onto a fixed 1920 x 1080 screen; WorldToScreenPoint projects for real (pixels, z = depth).
+// onto a fixed 1920 x 1080 screen; WorldToScreenPoint projects for real (pixels, z = depth). Field of view,
+// culling mask (layers seen) and viewport rect are plain state.
 namespace UnityEngine
 {
     public class Camera : Behaviour
@@ -21,6 +22,8 @@ namespace UnityEngine
         }
 
         public float fieldOfView { get; set; } = 60;
+        public int cullingMask { get; set; } = -1;
+        public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
         public int pixelWidth => 1920;
         public int pixelHeight => 1080;
 

@@ -32,6 +32,9 @@ namespace UnityEngine
             if (value) EngineLoop.AwakeAll(this);
         }
 
+        /// <summary>The first active object of that name in the scene, or null.</summary>
+        public static GameObject Find(string name) => s_All.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
         public Component AddComponent(Type type)

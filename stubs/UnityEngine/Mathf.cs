@@ -53,5 +53,6 @@ namespace UnityEngine
     {
         public static void Log(object message) => Console.Error.WriteLine(message);
         public static void LogError(object message) => Console.Error.WriteLine("error: " + message);
+        public static void LogWarning(object message) => Console.Error.WriteLine("warning: " + message);
     }
 }

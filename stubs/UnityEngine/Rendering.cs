@@ -56,6 +56,16 @@ namespace UnityEngine
         public int sortingOrder { get; set; }
         public Material[] sharedMaterials { get; set; } = new Material[0];
 
+        /// <summary>World bounds of the object's mesh (MeshFilter.sharedMesh.bounds), or a point at its position.</summary>
+        public Bounds bounds
+        {
+            get
+            {
+                Mesh m = GetComponent<MeshFilter>()?.sharedMesh;
+                return m == null ? new Bounds(transform.position, Vector3.zero) : Bounds.World(transform, m.bounds.center, m.bounds.size);
+            }
+        }
+
         public Material sharedMaterial
         {
             get => sharedMaterials.Length > 0 ? sharedMaterials[0] : null;

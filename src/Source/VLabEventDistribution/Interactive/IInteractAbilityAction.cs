@@ -1,6 +1,5 @@
 using ASETool;
 using System;
-using VLabGeneralAbility.InteractiveAttr;
 
 namespace IxroTix
 {
