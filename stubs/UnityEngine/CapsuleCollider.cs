@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.CapsuleCollider: a capsule (center, radius, height, axis 0/1/2 = x/y/z) as plain state.
+// Stand-in for UnityEngine.CapsuleCollider: Unity's default capsule (radius 0.5, height 2, along y);
+// center, radius, height and direction (0/1/2 = x/y/z) as plain state, bounded by its box.
 namespace UnityEngine
 {
     public class CapsuleCollider : Collider
@@ -7,5 +8,15 @@ namespace UnityEngine
         public float radius { get; set; } = 0.5f;
         public float height { get; set; } = 2;
         public int direction { get; set; } = 1;
+
+        internal override Bounds LocalBox
+        {
+            get
+            {
+                Vector3 size = Vector3.one * (2 * radius);
+                size[direction] = Mathf.Max(height, 2 * radius);
+                return new Bounds(center, size);
+            }
+        }
     }
 }

@@ -62,7 +62,12 @@ namespace UnityEngine
             get
             {
                 Mesh m = GetComponent<MeshFilter>()?.sharedMesh;
-                return m == null ? new Bounds(transform.position, Vector3.zero) : Bounds.World(transform, m.bounds.center, m.bounds.size);
+                if (m == null) return new Bounds(transform.position, Vector3.zero);
+                Bounds box = m.bounds, world = new Bounds(transform.TransformPoint(box.min), Vector3.zero);
+                Vector3 e = box.extents;
+                for (int i = 1; i < 8; i++)
+                    world.Encapsulate(transform.TransformPoint(box.center + new Vector3((i & 1) == 0 ? -e.x : e.x, (i & 2) == 0 ? -e.y : e.y, (i & 4) == 0 ? -e.z : e.z)));
+                return world;
             }
         }
 
@@ -113,6 +118,7 @@ namespace UnityEngine
         /// <summary>As in Unity, reading gives a copy and writing copies in; bounds and normals follow on Recalculate*.</summary>
         public Vector3[] vertices { get => (Vector3[])m_Vertices.Clone(); set => m_Vertices = (Vector3[])value.Clone(); }
         public int[] triangles { get; set; } = new int[0];
+        public int vertexCount => m_Vertices.Length;
         public Vector3[] normals { get; set; } = new Vector3[0];
         public Bounds bounds { get; set; }
 
