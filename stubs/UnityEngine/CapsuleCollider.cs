@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine.CapsuleCollider: Unity's default capsule (radius 0.5, height 2, along y);
-// center, radius, height and direction (0/1/2 = x/y/z) as plain state, bounded by its box.
+// Stand-in for UnityEngine.CapsuleCollider: centre, radius, height and direction (0 X, 1 Y, 2 Z); its
+// bounds are the capsule's box.
 namespace UnityEngine
 {
     public class CapsuleCollider : Collider
@@ -13,7 +13,7 @@ namespace UnityEngine
         {
             get
             {
-                Vector3 size = Vector3.one * (2 * radius);
+                Vector3 size = Vector3.one * 2 * radius;
                 size[direction] = Mathf.Max(height, 2 * radius);
                 return new Bounds(center, size);
             }

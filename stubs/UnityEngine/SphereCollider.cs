@@ -1,5 +1,4 @@
-// Stand-in for UnityEngine.SphereCollider: Unity's default sphere (radius 0.5), bounded by its cube;
-// center and radius (in the object's local space) as plain state.
+// Stand-in for UnityEngine.SphereCollider: centre and radius; its bounds are the sphere's box.
 namespace UnityEngine
 {
     public class SphereCollider : Collider
@@ -7,6 +6,6 @@ namespace UnityEngine
         public Vector3 center { get; set; }
         public float radius { get; set; } = 0.5f;
 
-        internal override Bounds LocalBox => new Bounds(center, Vector3.one * (2 * radius));
+        internal override Bounds LocalBox => new Bounds(center, Vector3.one * 2 * radius);
     }
 }
