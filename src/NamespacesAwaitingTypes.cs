@@ -4,4 +4,3 @@ namespace ASEVLabMessageUnity { }
 namespace Community.CsharpSqlite { }
 namespace Community.CsharpSqlite.SQLiteClient { }
 namespace Gas { }
-namespace LitJson { }

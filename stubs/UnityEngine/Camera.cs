@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.Camera: Camera.main is a perspective camera at (0, 0, -10) looking along +z
 // onto a fixed 1920 x 1080 screen; WorldToScreenPoint projects for real (pixels, z = depth) and
-// ScreenToWorldPoint is its inverse.
+// ScreenToWorldPoint is its inverse. Field of view, clip planes, culling mask (layers seen) and viewport rect
+// are plain state.
 namespace UnityEngine
 {
     public class Camera : Behaviour
@@ -22,6 +23,7 @@ namespace UnityEngine
         }
 
         public float fieldOfView { get; set; } = 60;
+        public int cullingMask { get; set; } = -1;
         public float nearClipPlane { get; set; } = 0.3f;
         public float farClipPlane { get; set; } = 1000;
         public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
