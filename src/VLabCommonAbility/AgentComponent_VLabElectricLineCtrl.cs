@@ -76,7 +76,7 @@ namespace AgentSystemExtension
                     points.Add((Vector3)item);
                 }
             }
-            action.DrawElectrofield(electId, points, maxPoints, 0.01f);
+            action.DrawElectrofield(electId, points, maxPoints, stepDistance);
         }
 
         [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.Write)]
@@ -90,7 +90,7 @@ namespace AgentSystemExtension
                     points.Add((Vector3)item);
                 }
             }
-            action.DrawMagneticfield(electId, points, maxPoints, 0.01f);
+            action.DrawMagneticfield(electId, points, maxPoints, stepDistance);
         }
 
         [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.Write)]
@@ -104,7 +104,7 @@ namespace AgentSystemExtension
                     points.Add((Vector3)item);
                 }
             }
-            action.DrawElectroTouFaXie(electId, points, maxPoints, 0.01f);
+            action.DrawElectroTouFaXie(electId, points, maxPoints, stepDistance);
         }
 
         [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.Write)]

@@ -11,7 +11,7 @@ namespace VLabGeneralAbility
         public bool effectEnable;
         public JieXianZhu mJieXianZhu;
         // 接在此点的导线头（由导线头自己加入、移除）
-        public readonly List<Component> connectedDaoXianTou = new List<Component>();
+        public readonly List<DaoXianTou> connectedDaoXianTou = new List<DaoXianTou>();
 
         private void Awake()
         {

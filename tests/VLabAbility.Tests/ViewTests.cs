@@ -29,7 +29,7 @@ namespace VLabAbility.Tests
             using var lab = NewBoard();
             lab.Run("lp:SetShowWireColling(id, true) Step(0.02)");
             Assert.Equal(false, lab.Get("board.agentObj.transform:Find('Post/Coil').gameObject.activeSelf"));
-            ((DaoXianConnectPoint)lab.Get("point")).connectedDaoXianTou.Add(new GameObject("Plug").transform);
+            ((DaoXianConnectPoint)lab.Get("point")).connectedDaoXianTou.Add(new GameObject("Plug").AddComponent<DaoXianTou>());
             lab.Run("Step(0.02)");
             Assert.Equal(true, lab.Get("board.agentObj.transform:Find('Post/Coil').gameObject.activeSelf"));
             Assert.Equal(1, lab.Num("lp:GetConnectedDaoXianTou(id).Count"));

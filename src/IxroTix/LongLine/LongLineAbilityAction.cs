@@ -1,5 +1,4 @@
 using Autofac;
-using QualaTraGeneralAbility;
 using System.Collections.Generic;
 using UnityEngine;
 using ASETool;

@@ -2,8 +2,6 @@ using ASETool;
 using System;
 using UnityEngine;
 using VLabGeneralAbility;
-using VLabGeneralAbility.DataPackage;
-using VLabGeneralAbility.status;
 
 namespace IxroTix
 {

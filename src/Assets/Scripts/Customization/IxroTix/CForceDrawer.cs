@@ -20,7 +20,7 @@ namespace IxroTix
             if (!string.IsNullOrEmpty(_path))
             {
 
-                _tran = RalvoRo.FindUtility.FindChild(_tran.transform, _path);
+                _tran = VLabGeneralAbility.FindUtility.FindChild(_tran.transform, _path);
             }
             return fd.CreateForceSystem(_tran, _vec); 
         }

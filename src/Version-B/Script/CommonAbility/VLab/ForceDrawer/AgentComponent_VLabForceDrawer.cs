@@ -159,7 +159,7 @@ namespace AgentSystemExtension
                         _v.forceName = (string)_o;
                         break;
                     case 3:
-                        _v.width = (float)((double)_o);
+                        _v.width = Convert.ToSingle(_o);
                         break;
                     case 4:
                         _v.color = (Color)_o;

@@ -1,7 +1,6 @@
 using ASETool;
 using System;
 using Autofac;
-using ASEInteractive;
 using SRInputInteractiveLib;
 using LitJson;
 using UnityEngine;
