@@ -5,5 +5,3 @@ namespace Community.CsharpSqlite { }
 namespace Community.CsharpSqlite.SQLiteClient { }
 namespace Gas { }
 namespace LitJson { }
-namespace SRInputInteractiveLib { }
-namespace VLabInteractiveAbility { }

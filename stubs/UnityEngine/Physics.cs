@@ -1,5 +1,6 @@
-// Stand-in for UnityEngine.Physics: ray, line, box and sphere casts, tested for real against the world
-// bounds (AABB) of the enabled colliders of active objects on the masked layers. A cast box is swept as
+// Stand-in for UnityEngine.Physics: ray, line, box and sphere casts, tested for real against the enabled
+// colliders of active objects on the masked layers: a ray against each collider's shape (Collider.Raycast),
+// a box or sphere against their world bounds (AABB). A cast box is swept as
 // its world AABB and a sphere as its bounding cube. As in Unity, a ray starting inside a collider does not
 // hit it, a cast shape that overlaps one at the start hits it at distance 0 (point zero).
 // IgnoreCollision keeps a pair of colliders out of the trigger messages.
@@ -30,6 +31,9 @@ namespace UnityEngine
         public static bool Linecast(Vector3 start, Vector3 end, int layerMask = DefaultRaycastLayers) =>
             Raycast(start, end - start, out _, (end - start).magnitude, layerMask);
 
+        public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo, int layerMask = DefaultRaycastLayers) =>
+            Raycast(start, end - start, out hitInfo, (end - start).magnitude, layerMask);
+
         public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) =>
             Cast(ray.origin, ray.direction, Vector3.zero, maxDistance, DefaultRaycastLayers);
 
@@ -53,6 +57,12 @@ namespace UnityEngine
             foreach (var go in GameObject.s_All.Where(g => g.activeInHierarchy && (layerMask & (1 << g.layer)) != 0))
                 foreach (var col in go.GetComponents<Collider>().Where(c => c.enabled))
                 {
+                    // 射线按碰撞体自身的形状求交（转动的盒、网格）
+                    if (!shape)
+                    {
+                        if (col.Raycast(new Ray(origin, dir), out RaycastHit hit, maxDistance)) hits.Add(hit);
+                        continue;
+                    }
                     Bounds b = col.bounds;
                     Vector3 min = b.min - ext, max = b.max + ext;
                     float tIn = float.NegativeInfinity, tOut = float.PositiveInfinity;
