@@ -53,12 +53,14 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1;
         public static float time { get; internal set; }
         public static int frameCount { get; internal set; }
+        public static float realtimeSinceStartup { get; internal set; }
     }
 
     public static class Debug
     {
         public static void Log(object message) => Console.Error.WriteLine(message);
         public static void LogError(object message) => Console.Error.WriteLine("error: " + message);
+        public static void LogWarning(object message) => Console.Error.WriteLine("warning: " + message);
         public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
         public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
     }

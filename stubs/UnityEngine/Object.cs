@@ -33,6 +33,9 @@ namespace UnityEngine
             else obj.m_Destroyed = true;
         }
 
+        /// <summary>Destroy here is already immediate.</summary>
+        public static void DestroyImmediate(Object obj) => Destroy(obj);
+
         /// <summary>Every live component (or GameObject) of type T on active objects.</summary>
         public static T[] FindObjectsOfType<T>() where T : Object =>
             GameObject.s_All.Where(g => g.activeInHierarchy).SelectMany(g => g is T t ? new[] { t } : g.GetComponents<T>()).ToArray();

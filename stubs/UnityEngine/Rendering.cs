@@ -85,6 +85,21 @@ namespace UnityEngine
             set => materials = new[] { value };
         }
 
+        /// <summary>The world AABB of the object's mesh (its MeshFilter's), or a point at its position.</summary>
+        public Bounds bounds
+        {
+            get
+            {
+                Mesh mesh = GetComponent<MeshFilter>()?.sharedMesh;
+                if (mesh == null) return new Bounds(transform.position, Vector3.zero);
+                Bounds box = mesh.bounds, world = new Bounds(transform.TransformPoint(box.min), Vector3.zero);
+                Vector3 e = box.extents;
+                for (int i = 1; i < 8; i++)
+                    world.Encapsulate(transform.TransformPoint(box.center + new Vector3((i & 1) == 0 ? -e.x : e.x, (i & 2) == 0 ? -e.y : e.y, (i & 4) == 0 ? -e.z : e.z)));
+                return world;
+            }
+        }
+
         internal override Component CloneFor(GameObject go)
         {
             var c = (Renderer)base.CloneFor(go);

@@ -1,5 +1,4 @@
 using UnityEngine;
-using VLabGeneralAbility.ChemistryReaction;
 
 namespace IxroTix
 {
