@@ -27,6 +27,9 @@ namespace UnityEngine
         public bool isPaused => m_State == State.Paused;
         public bool isStopped => m_State == State.Stopped;
         public int particleCount => m_Particles.Count;
+        // Unity 的旧属性，即 main 模块的起始颜色与大小
+        public Color startColor { get => main.startColor.color; set => main.startColor = value; }
+        public float startSize { get => main.startSize.constant; set => main.startSize = value; }
 
         public void Play() => m_State = State.Playing;
         public void Pause() { if (m_State == State.Playing) m_State = State.Paused; }
