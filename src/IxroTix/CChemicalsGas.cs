@@ -25,6 +25,7 @@ namespace IxroTix
                 Init(rootGo,GasTran);
                 _Gas.Init();
                 SetContent(airMatPath);
+                _LastMatPath = string.Empty;
                 SetLevel(0.0f);
             }
             else

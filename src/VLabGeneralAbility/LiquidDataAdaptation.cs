@@ -1,20 +1,24 @@
 using System.Collections.Generic;
+using System.Reflection;
 using LitJson;
+using LiquidVolumeFX;
+using NDVLab.LabFramework;
 using UnityEngine;
 
 namespace VLabGeneralAbility
 {
     /// <summary>
-    /// 液体外观：容器形状（0 球、1 圆柱、2 立方、10 不规则）、液位（0..最大液位）、按数据库数据设置的液体参数
+    /// 液体外观：在同一物体上的 LiquidVolume 上设置容器形状（0 球、1 圆柱、2 立方、10 不规则）、
+    /// 液位（0..最大液位）和按数据库数据设置的同名液体参数
     /// </summary>
     public class LiquidDataAdaptation : MonoBehaviour
     {
+        private LiquidVolume _liquid;
+        private bool _added;
         private float _level = 0;
         private float _maxLevel = 1;
 
-        public int Topology { get; private set; } = 1;
-        public float DoubleSidedBias { get; private set; }
-        public float RippleStrength { get; private set; }
+        public LiquidVolume Liquid { get { return _liquid; } }
         /// <summary>
         /// 最后一次设置的液体参数
         /// </summary>
@@ -29,32 +33,55 @@ namespace VLabGeneralAbility
 
         public void Init()
         {
-            Data = new JsonData();
+            _liquid = GetComponent<LiquidVolume>();
+            if (_liquid == null)
+            {
+                _liquid = gameObject.AddComponent<LiquidVolume>();
+                _added = true;
+            }
             SetLiquidLevel(_level);
         }
 
         public void SetContainerType(int containerType)
         {
-            Topology = containerType;
+            _liquid.topology = containerType;
         }
 
+        /// <summary>
+        /// 把数据的每个键设到 LiquidVolume 的同名参数上
+        /// </summary>
         public void LiquidAdaptation(JsonData data)
         {
             foreach (string key in data.Keys)
             {
-                Data[key] = data[key];
+                FieldInfo f = typeof(LiquidVolume).GetField(key);
+                JsonData v = data[key];
+                if (f == null || v == null)
+                {
+                    continue;
+                }
+                if (f.FieldType == typeof(int)) f.SetValue(_liquid, v.AsInt);
+                else if (f.FieldType == typeof(float)) f.SetValue(_liquid, v.AsFloat);
+                else if (f.FieldType == typeof(bool)) f.SetValue(_liquid, v.AsBool);
+                else if (v.IsObject) f.SetValue(_liquid, JsonHelper.ToInstanDataByInfo(v, f.FieldType));
             }
+            Data = data;
         }
 
         public void Destroy()
         {
-            Data = null;
-            Content = null;
+            if (_added && _liquid)
+            {
+                Object.Destroy(_liquid);
+            }
+            _liquid = null;
+            _added = false;
         }
 
         public void SetLiquidLevel(float level)
         {
             _level = Mathf.Clamp(level, 0, _maxLevel);
+            if (_liquid) _liquid.level = _level;
         }
 
         public float GetLiquidLevel()
@@ -70,12 +97,12 @@ namespace VLabGeneralAbility
 
         public void SetDoubleSidedBias(float bias)
         {
-            DoubleSidedBias = bias;
+            _liquid.doubleSidedBias = bias;
         }
 
         public void SetLiquidRippleStrength(float strength)
         {
-            RippleStrength = strength;
+            _liquid.turbulence1 = strength;
         }
 
         /// <summary>

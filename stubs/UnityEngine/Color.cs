@@ -13,6 +13,7 @@ namespace UnityEngine
         public static Color red => new Color(1, 0, 0);
         public static Color blue => new Color(0, 0, 1);
         public static Color white => new Color(1, 1, 1);
+        public static Color black => new Color(0, 0, 0);
 
         public static Color Lerp(Color a, Color b, float t)
         {

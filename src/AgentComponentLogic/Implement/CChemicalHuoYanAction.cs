@@ -10,12 +10,13 @@ namespace IxroTix.AgentComponentLogic.Implement
 
         public override bool Bind(ulong entityID)
         {
+            bool ok = base.Bind(entityID);
             _agent = GO.GetComponent<VLabGeneralAbility.ChemicalHuoYanAgent>();
             if (null == _agent)
             {
                 _agent = GO.AddComponent<VLabGeneralAbility.ChemicalHuoYanAgent>();
             }
-            return base.Bind(entityID);
+            return ok;
         }
 
         public int CreateFire(string path, int type)

@@ -5,7 +5,6 @@ using AgentAttributeInCSharp;
 using AgentSystem;
 using System;
 using UnityEngine;
-using ASEEvent;
 
 namespace AgentSystemExtension
 {

@@ -59,7 +59,7 @@ namespace AgentSystemExtension
                 {
                     data.Add(key.ToString(), System.Convert.ToString(table[key]));
                 }
-                else if (table[key] is double && key is string)
+                else if ((table[key] is double || table[key] is long) && key is string)
                 {
                     data.Add(key.ToString(), System.Convert.ToString(table[key]));
                 }

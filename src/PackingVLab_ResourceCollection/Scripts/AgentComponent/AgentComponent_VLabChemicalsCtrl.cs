@@ -109,9 +109,9 @@ namespace AgentSystemExtension
                     float value = (float)table[key];
                     if (value > 0.000001f) data.Add(key.ToString(), value);
                 }
-                else if (table[key] is double && key is string)
+                else if ((table[key] is double || table[key] is long) && key is string)
                 {
-                    float value = (float)(double)table[key];
+                    float value = System.Convert.ToSingle(table[key]);
                     if (value > 0.000001f) data.Add(key.ToString(), value);
                 }
             }

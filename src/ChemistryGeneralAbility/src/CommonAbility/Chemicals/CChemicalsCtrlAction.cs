@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using AgentSystem;
-using QualaTraChemistryContainer;
 using ASETool;
 using UnityEngine;
-using RalvoRo.LabFramework;
+using NDVLab.LabFramework;
 using LitJson;
 
 namespace IxroTix

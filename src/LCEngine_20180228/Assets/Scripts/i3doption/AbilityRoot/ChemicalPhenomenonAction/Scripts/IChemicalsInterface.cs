@@ -1,5 +1,4 @@
 using ASETool;
-using VLabGeneralAbility.ChemistryReaction;
 using System.Collections.Generic;
 
 namespace IxroTix
