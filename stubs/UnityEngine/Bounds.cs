@@ -23,6 +23,15 @@ namespace UnityEngine
         public bool Intersects(Bounds b) =>
             min.x <= b.max.x && max.x >= b.min.x && min.y <= b.max.y && max.y >= b.min.y && min.z <= b.max.z && max.z >= b.min.z;
 
+        // 本地盒的八个角变换到世界后的轴对齐包围盒
+        internal Bounds ToWorld(Transform t)
+        {
+            var world = new Bounds(t.TransformPoint(min), Vector3.zero);
+            for (int i = 1; i < 8; i++)
+                world.Encapsulate(t.TransformPoint(center + new Vector3((i & 1) == 0 ? -extents.x : extents.x, (i & 2) == 0 ? -extents.y : extents.y, (i & 4) == 0 ? -extents.z : extents.z)));
+            return world;
+        }
+
         public void Encapsulate(Vector3 point)
         {
             Vector3 lo = min, hi = max;

@@ -13,17 +13,7 @@ namespace UnityEngine
         internal virtual Bounds LocalBox => new Bounds(Vector3.zero, Vector3.one);
 
         /// <summary>The world AABB of the local box's eight corners.</summary>
-        public Bounds bounds
-        {
-            get
-            {
-                Bounds box = LocalBox, world = new Bounds(transform.TransformPoint(box.min), Vector3.zero);
-                Vector3 e = box.extents;
-                for (int i = 1; i < 8; i++)
-                    world.Encapsulate(transform.TransformPoint(box.center + new Vector3((i & 1) == 0 ? -e.x : e.x, (i & 2) == 0 ? -e.y : e.y, (i & 4) == 0 ? -e.z : e.z)));
-                return world;
-            }
-        }
+        public Bounds bounds => LocalBox.ToWorld(transform);
 
         public Vector3 ClosestPoint(Vector3 position) => bounds.ClosestPoint(position);
 

@@ -63,12 +63,7 @@ namespace UnityEngine
             get
             {
                 Mesh m = GetComponent<MeshFilter>()?.sharedMesh;
-                if (m == null) return new Bounds(transform.position, Vector3.zero);
-                Bounds box = m.bounds, world = new Bounds(transform.TransformPoint(box.min), Vector3.zero);
-                Vector3 e = box.extents;
-                for (int i = 1; i < 8; i++)
-                    world.Encapsulate(transform.TransformPoint(box.center + new Vector3((i & 1) == 0 ? -e.x : e.x, (i & 2) == 0 ? -e.y : e.y, (i & 4) == 0 ? -e.z : e.z)));
-                return world;
+                return m == null ? new Bounds(transform.position, Vector3.zero) : m.bounds.ToWorld(transform);
             }
         }
 
