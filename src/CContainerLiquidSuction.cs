@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
-using QualaTraChemistryContainer;
-using ZalraLia;
+using ASEVLabChemistryContainer;
+using ASETool;
 using UnityEngine;
-using RalvoRo.ChemistryEngine.Interface;
+using NDVLab.ChemistryEngine.Interface;
 namespace IxroTix
 {
     [Autofac.RegisterAttribute(Singleton = false)]

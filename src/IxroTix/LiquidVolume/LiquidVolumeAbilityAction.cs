@@ -1,5 +1,4 @@
 using ASETool;
-using QualaTraGeneralAbility;
 using Autofac;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ASEIIC;
 using AgentAttributeInCSharp;
 using IxroTix;
 
