@@ -53,6 +53,7 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1;
         public static float time { get; internal set; }
         public static int frameCount { get; internal set; }
+        public static float realtimeSinceStartup { get; internal set; }
     }
 
     public static class Debug
