@@ -85,6 +85,12 @@ namespace IxroTix
             }
         }
 
+        public void ChangeModel(LuaTable table)
+        {
+            foreach (object path in table.Keys)
+                FindUtility.FindChildGameObject(GO.transform, path.ToString()).SetActive((bool)table[path]);
+        }
+
         void Init()
         {
             if(!string.IsNullOrEmpty(LiquidMeshPath))    //液体
@@ -244,7 +250,7 @@ namespace IxroTix
                                 }
                             }
 
-                            if (Datas[0].TryGetValue("PH", out phobj))
+                            if (data.TryGetValue("PH", out phobj))
                             {
                                 float phValue = System.Single.Parse(phobj.ToString());
                                 _YaoPinHelper.SetLiquidPhValue(phValue);
