@@ -1,6 +1,6 @@
 using System;
 using AgentSystem;
-using ZalraLia;
+using ASETool;
 using AgentAttributeInCSharp;
 using IxroTix;
 namespace AgentSystemExtension

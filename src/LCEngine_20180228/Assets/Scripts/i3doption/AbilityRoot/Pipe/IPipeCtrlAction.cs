@@ -1,7 +1,4 @@
 using VLabGeneralAbility;
-using VLabGeneralAbility.ChemistryReaction;
-using VLabGeneralAbility.DataPackage;
-using VLabGeneralAbility.VLabCommonAbility.InteractiveAttr;
 using ASETool;
 using UnityEngine;
 
