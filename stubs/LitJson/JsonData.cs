@@ -42,6 +42,7 @@ namespace LitJson
         public bool IsBoolean => m_Value is bool;
         public bool IsInt => m_Value is int;
         public bool IsDouble => m_Value is double;
+        public bool IsString => m_Value is string;
 
         public int AsInt => Convert.ToInt32(m_Value, CultureInfo.InvariantCulture);
         public float AsFloat => Convert.ToSingle(m_Value, CultureInfo.InvariantCulture);
@@ -71,6 +72,10 @@ namespace LitJson
                 return Inst_object;
             }
         }
+
+        public static explicit operator bool(JsonData data) => (bool)data.m_Value;
+        public static explicit operator string(JsonData data) => (string)data.m_Value;
+        public static explicit operator double(JsonData data) => Convert.ToDouble(data.m_Value);
 
         public string ToJson()
         {

@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine.Projector: the projection frustum (near/far clip planes, field of view) and the
-// layers it ignores, as plain state; nothing is projected.
+// Stand-in for UnityEngine.Projector: the projection frustum (near/far clip planes, field of view, orthographic
+// size), the layers it ignores and the projected material, as plain state; nothing is projected.
 namespace UnityEngine
 {
     public class Projector : Behaviour
@@ -8,5 +8,7 @@ namespace UnityEngine
         public float farClipPlane { get; set; } = 100;
         public float fieldOfView { get; set; } = 60;
         public int ignoreLayers { get; set; }
+        public float orthographicSize { get; set; } = 10;
+        public Material material { get; set; }
     }
 }

@@ -56,6 +56,21 @@ namespace UnityEngine
         public int sortingOrder { get; set; }
         public Material[] sharedMaterials { get; set; } = new Material[0];
 
+        /// <summary>World bounds of the object's mesh (MeshFilter.sharedMesh.bounds), or a point at its position.</summary>
+        public Bounds bounds
+        {
+            get
+            {
+                Mesh m = GetComponent<MeshFilter>()?.sharedMesh;
+                if (m == null) return new Bounds(transform.position, Vector3.zero);
+                Bounds box = m.bounds, world = new Bounds(transform.TransformPoint(box.min), Vector3.zero);
+                Vector3 e = box.extents;
+                for (int i = 1; i < 8; i++)
+                    world.Encapsulate(transform.TransformPoint(box.center + new Vector3((i & 1) == 0 ? -e.x : e.x, (i & 2) == 0 ? -e.y : e.y, (i & 4) == 0 ? -e.z : e.z)));
+                return world;
+            }
+        }
+
         public Material sharedMaterial
         {
             get => sharedMaterials.Length > 0 ? sharedMaterials[0] : null;
@@ -83,21 +98,6 @@ namespace UnityEngine
         {
             get => materials.Length > 0 ? materials[0] : null;
             set => materials = new[] { value };
-        }
-
-        /// <summary>The world AABB of the object's mesh (its MeshFilter's), or a point at its position.</summary>
-        public Bounds bounds
-        {
-            get
-            {
-                Mesh mesh = GetComponent<MeshFilter>()?.sharedMesh;
-                if (mesh == null) return new Bounds(transform.position, Vector3.zero);
-                Bounds box = mesh.bounds, world = new Bounds(transform.TransformPoint(box.min), Vector3.zero);
-                Vector3 e = box.extents;
-                for (int i = 1; i < 8; i++)
-                    world.Encapsulate(transform.TransformPoint(box.center + new Vector3((i & 1) == 0 ? -e.x : e.x, (i & 2) == 0 ? -e.y : e.y, (i & 4) == 0 ? -e.z : e.z)));
-                return world;
-            }
         }
 
         internal override Component CloneFor(GameObject go)
