@@ -145,5 +145,97 @@ namespace VLabAbility.Tests
             Assert.False(go.GetComponent<LiquidVolume>().enabled);
             Assert.Equal(0.5f, go.GetComponent<LiquidVolume>().level);
         }
+            static Lab Bottle()
+        {
+            var lab = new Lab();
+            lab.Run(@"
+                import('VLabAbility', 'VLabGeneralAbility')
+                import('VLabAbility', 'ASEVLabChemistryContainer')
+                bottle = CreateAgent('YaoPin')
+                liquid = bottle:AddChild('Liquid')
+                heap = bottle:AddChild('Heap')
+                cap = bottle:AddChild('Cap')
+                c = bottle.agentObj:AddComponent(luanet.ctype(ChemistryContainer))
+                c:SetContainerProperty('LiquidMeshPath', 'Liquid')
+                c:SetContainerProperty('PowderHeapMeshPath', 'Heap')
+                yp = bottle:AddComponent('AgentComponent_VLabContainerYaoPinCtrl')
+                yp:Bind(bottle.ownerID)
+                yp:Create()");
+            return lab;
+        }
+
+        [Fact]
+        public void YaoPin_liquid_level_and_look_follow_the_bottles_contents()
+        {
+            using var lab = Bottle();
+            lab.Run("c:SetArtifact('s', {PhyType='Solution', Volume=50.0, OperateTypes={'Add'}, MatterInfos={{matName='CuSO4', volumePercent=1.0}}})");
+            Assert.Equal(0.5, lab.Num("yp:GetLiquidLevel('Liquid')"), 4);
+            var lv = ((GameObject)lab.Get("liquid")).GetComponent<LiquidVolume>();
+            Assert.Equal(0.6f, lv.alpha, 4);
+            Assert.Equal(Color.blue, lv.liquidColor1);
+        }
+
+        [Fact]
+        public void YaoPin_reads_each_liquids_own_pH_and_ChangeModel_shows_or_hides_children()
+        {
+            using var lab = Bottle();
+            lab.Run(@"
+                c:SetArtifact('w', {PhyType='Liquid', Volume=10.0, OperateTypes={'Add'}})
+                c:SetArtifact('p', {PhyType='Liquid', Volume=10.0, OperateTypes={'Add'}, PH=10.0, MatterInfos={{matName='C20H14O4', volumePercent=0.1}}})
+                yp:ChangeModel({Cap = false})");
+            var lv = ((GameObject)lab.Get("liquid")).GetComponent<LiquidVolume>();
+            Assert.Equal(new Color(1, 0.2f, 0.6f, 1), lv.liquidColor1);
+            Assert.False(((GameObject)lab.Get("cap")).activeSelf);
+            lab.Run("yp:ChangeModel({Cap = true})");
+            Assert.True(((GameObject)lab.Get("cap")).activeSelf);
+        }
+
+        [Fact]
+        public void YaoPin_powder_heap_grows_with_mass_and_takes_the_chemicals_texture()
+        {
+            using var lab = Bottle();
+            lab.Run("c:SetArtifact('cuo', {PhyType='Solid', ShapeType='Powder', Mass=1.25, OperateTypes={'Add'}, MatterInfos={{matName='CuO', volumePercent=1.0}}})");
+            var heap = ((GameObject)lab.Get("heap")).GetComponent<PowderHeapper>();
+            Assert.Equal(1.25, heap.Mass);
+            Assert.Equal(0.5f, heap.transform.localScale.y, 4);
+            Assert.Equal("ElementResource/YaoPin/Textures/Powder_CuO", heap.TexturePaths[0]);
+        }
+
+        [Fact]
+        public void LiquidDataAdaptation_gives_a_child_liquid_the_database_look_at_a_concentration()
+        {
+            using var lab = new Lab();
+            lab.Run(@"
+                pipe = CreateAgent('Pipe')
+                liquid = pipe:AddChild('Liquid')
+                a = pipe:AddComponent('AgentComponent_VLabLiquidDataAdaptation')
+                a:Bind(pipe.ownerID)
+                a:LiquidAdaptation('Liquid', 'CuSO4', 0.5)");
+            var lv = ((GameObject)lab.Get("liquid")).GetComponent<LiquidVolume>();
+            Assert.Equal(0.4f, lv.alpha, 4);
+            Assert.Equal(new Color(0, 0, 0.5f, 1), lv.liquidColor1);
+            lab.Run("a:LiquidAdaptation('Liquid', 'CuSO4', 2)");
+            Assert.Equal(0.6f, lv.alpha, 4);
+        }
+
+        [Fact]
+        public void LiquidDataAdaptation_smoke_takes_its_material_and_shows_only_above_zero()
+        {
+            using var lab = new Lab();
+            lab.Run(@"
+                Resources.Register('ElementResource/YaoPin/sunmingde/Materials/Gas_Colorless_Blend', Material(Shader.Find('Air')))
+                Resources.Register('ElementResource/YaoPin/Materials/Gas_Cl2', Material(Shader.Find('Cl2')))
+                pipe = CreateAgent('Pipe')
+                smoke = pipe:AddChild('Smoke')
+                smoke:AddComponent(luanet.ctype(MeshRenderer))
+                a = pipe:AddComponent('AgentComponent_VLabLiquidDataAdaptation')
+                a:Bind(pipe.ownerID)
+                a:SmokeAdaptation('Smoke', 'Cl2', 0.8)");
+            var smoke = (GameObject)lab.Get("smoke");
+            Assert.True(smoke.activeSelf);
+            Assert.Equal("Cl2", smoke.GetComponent<MeshRenderer>().material.shader.name);
+            lab.Run("a:SmokeAdaptation('Smoke', 'Cl2', 0)");
+            Assert.False(smoke.activeSelf);
+        }
     }
 }
