@@ -49,6 +49,10 @@ namespace LitJson
         public bool AsBool => (bool)m_Value;
         public string AsString => m_Value as string ?? (IsObject ? ToJson() : Convert.ToString(m_Value, CultureInfo.InvariantCulture));
 
+        public static explicit operator bool(JsonData data) => (bool)data.m_Value;
+        public static explicit operator string(JsonData data) => (string)data.m_Value;
+        public static explicit operator double(JsonData data) => Convert.ToDouble(data.m_Value, CultureInfo.InvariantCulture);
+
         public ICollection<string> Keys => Object.Keys;
 
         public bool ContainsKey(string key) => IsObject && Inst_object.ContainsKey(key);
@@ -72,10 +76,6 @@ namespace LitJson
                 return Inst_object;
             }
         }
-
-        public static explicit operator bool(JsonData data) => (bool)data.m_Value;
-        public static explicit operator string(JsonData data) => (string)data.m_Value;
-        public static explicit operator double(JsonData data) => Convert.ToDouble(data.m_Value);
 
         public string ToJson()
         {
