@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
-using UnityEngine.AI;
 using SRVLLogicAction;
 using Autofac;
 using UnityEngine.UI;
