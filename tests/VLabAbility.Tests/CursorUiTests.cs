@@ -9,12 +9,10 @@ namespace VLabAbility.Tests
     {
         static void Near(Vector3 expected, object actual) => Assert.True((expected - (Vector3)actual).magnitude < 1e-4f, $"{expected} != {actual}");
 
-        // 光标注册表（CursorUtility、容器里的 CursorMgr）是全程序单例：每个光标测试从新的程序状态开始
+        // 光标注册表（CursorUtility、容器里的 CursorMgr）是全程序单例：每个光标测试从新的程序状态开始（容器由 Lab 换新）
         static Lab CursorLab()
         {
-            const BindingFlags Static = BindingFlags.NonPublic | BindingFlags.Static;
-            Type.GetType("IxroTix.CursorUtility, VLabAbility").GetField("manager", Static).SetValue(null, null);
-            typeof(Autofac.DependencyInjection).GetField("_container", Static).SetValue(null, null);
+            Type.GetType("IxroTix.CursorUtility, VLabAbility").GetField("manager", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             return new Lab();
         }
 
