@@ -1,4 +1,3 @@
-using RalvoRo;
 using UnityEngine;
 using VLabGeneralAbility;
 namespace IxroTix

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.AI;
 using SRVLLogicAction;
 using Autofac;
 using UnityEngine.UI;
