@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.Resources: the art is missing, so a test or lab script registers a blank placeholder
 // (a GameObject, Material, Texture2D…) under a path; Load(path) gives it back, and an unregistered path gives
-// null, as a missing asset does.
+// null, as a missing asset does, except a material: Load<Material> of a path that nobody registered gives a blank
+// placeholder material (named by the path), as the chemicals' looks name materials that the art would hold.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -28,6 +29,11 @@ namespace UnityEngine
 
         public static Object Load(string path) => s_Assets.TryGetValue(path, out var asset) && asset ? asset : null;
 
-        public static T Load<T>(string path) where T : Object => Load(path) as T;
+        public static T Load<T>(string path) where T : Object
+        {
+            if (typeof(T) == typeof(Material) && Load(path) == null)
+                Register(path, new Material(Shader.Find("Standard")) { name = path });
+            return Load(path) as T;
+        }
     }
 }

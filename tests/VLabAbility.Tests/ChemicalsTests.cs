@@ -68,17 +68,11 @@ namespace VLabAbility.Tests
             lab.Run(@"
                 smoke = beaker:AddChild('Smoke')
                 smoke:AddComponent(luanet.ctype(MeshRenderer))
-                air = Material(Shader.Find('Air'))
-                air.name = 'Colorless'
-                cl2 = Material(Shader.Find('Smoke'))
-                cl2.name = 'Cl2'
-                Resources.Register('ElementResource/YaoPin/sunmingde/Materials/Gas_Colorless_Blend', air)
-                Resources.Register('ElementResource/YaoPin/Materials/Gas_Cl2', cl2)
                 sid = cc:CreateSmoke('Smoke', 1)
                 cc:SetSmokeContent(sid, {Cl2 = 1})
                 Step(0.2)
                 gas = smoke:GetComponent(luanet.ctype(luanet.import_type('Gas.Gas')))");
-            Assert.Equal("Cl2", lab.Get("smoke:GetComponent(luanet.ctype(MeshRenderer)).material.name"));
+            Assert.Equal("ElementResource/YaoPin/Materials/Gas_Cl2", lab.Get("smoke:GetComponent(luanet.ctype(MeshRenderer)).material.name"));
             Assert.Equal(1.0, lab.Num("gas.GaoDu"), 4);
             Assert.Equal(0.1, lab.Num("gas.Height"), 4);
         }
