@@ -27,6 +27,12 @@ namespace UnityEngine
             s_Assets[path] = placeholder;
         }
 
+        internal static void Clear()
+        {
+            s_Assets.Clear();
+            s_Store = null;
+        }
+
         public static Object Load(string path) => s_Assets.TryGetValue(path, out var asset) && asset ? asset : null;
 
         public static T Load<T>(string path) where T : Object
