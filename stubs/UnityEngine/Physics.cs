@@ -47,7 +47,7 @@ namespace UnityEngine
         public static RaycastHit[] SphereCastAll(Vector3 origin, float radius, Vector3 direction, float maxDistance) =>
             Cast(origin, direction, Vector3.one * radius, maxDistance, DefaultRaycastLayers);
 
-        // 沿 dir 扫过半尺寸为 ext 的轴对齐盒（ext 为零即射线），按距离排序
+        // 沿 dir 扫过半尺寸为 ext 的轴对齐盒（ext 为零即射线，按碰撞体形状求交），按距离排序
         static RaycastHit[] Cast(Vector3 origin, Vector3 direction, Vector3 ext, float maxDistance, int layerMask)
         {
             Vector3 dir = direction.normalized;
@@ -77,12 +77,12 @@ namespace UnityEngine
                         tOut = Mathf.Min(tOut, t2);
                         miss = tIn > tOut;
                     }
-                    if (miss || tOut < 0 || tIn > maxDistance || (tIn < 0 && !shape)) continue;
+                    if (miss || tOut < 0 || tIn > maxDistance) continue;
                     var normal = Vector3.zero;
                     normal[axis] = -Mathf.Sign(dir[axis]);
                     Vector3 p = origin + dir * tIn;
                     if (tIn < 0) hits.Add(new RaycastHit { collider = col, normal = -dir });
-                    else hits.Add(new RaycastHit { collider = col, distance = tIn, normal = normal, point = shape ? Clamp(p, b.min, b.max) : p });
+                    else hits.Add(new RaycastHit { collider = col, distance = tIn, normal = normal, point = Clamp(p, b.min, b.max) });
                 }
             return hits.OrderBy(h => h.distance).ToArray();
         }
