@@ -5,12 +5,12 @@ namespace VLabInteractiveAbility
 {
     /// <summary>
     /// 物体各操作阶段的光标：鼠标进入显示开始光标，按下/拖动显示操作光标，松开或未按下时离开显示结束光标。
-    /// 显示 = 在 ICursorMgr 中激活该光标并关闭上一阶段的光标
+    /// 显示 = 在 ICursorMgr 中激活该光标并关闭上一阶段的光标；所有物体共用一个显示中的阶段光标
     /// </summary>
     public class BaseOperateCursorObj : MonoBehaviour
     {
         internal string Begin, Operate, End;
-        private string _shown;
+        private static string _shown;
         private bool _pressed;
 
         private void OnMouseEnter()

@@ -178,8 +178,8 @@ namespace VLabAbility.Tests
             Assert.Equal(false, lab.Get("proj.enabled"));
             Assert.Equal(4, lab.Num("screen.layer"));
             Assert.Equal(~(1 << 4), lab.Num("proj.ignoreLayers"));
-            lab.Run("pc:SetProjectorLayer(id, 'ProjectorObj', 'ProjectorTag')");
-            Assert.Equal(4, lab.Num("screen.layer"));
+            lab.Run("pc:SetProjectorLayer(id)");
+            Assert.Equal(9, lab.Num("screen.layer"));
         }
 
         const string Phone = @"

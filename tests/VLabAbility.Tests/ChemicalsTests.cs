@@ -142,10 +142,10 @@ namespace VLabAbility.Tests
                 ph = cup:AddComponent('AgentComponent_VLabChemicalPhenomenon')
                 assert(ph:Bind(cup.ownerID))
                 Step(0.1)
-                -- Bind 了两次（取得能力时一次），气体过滤器登记两次：每次转入计两遍
-                box:SetArtifact('o2', {PhyType = 'Gas', OperateTypes = {'TransIn'}, ChangeVolume = 0.25, LinkContainerID = 'L1'})
+                -- Bind 了两次（取得能力时一次），气体过滤器只登记一次：转入共计 1 才冒泡
+                box:SetArtifact('o2', {PhyType = 'Gas', OperateTypes = {'TransIn'}, ChangeVolume = 0.5, LinkContainerID = 'L1'})
                 before = ph:GetCount(7)
-                box:SetArtifact('o2', {PhyType = 'Gas', OperateTypes = {'TransIn'}, ChangeVolume = 0.25, LinkContainerID = 'L1'})");
+                box:SetArtifact('o2', {PhyType = 'Gas', OperateTypes = {'TransIn'}, ChangeVolume = 0.5, LinkContainerID = 'L1'})");
             Assert.Equal(0, lab.Num("before"));
             Assert.Equal(1, lab.Num("ph:GetCount(7)"));
             Assert.Equal(new Vector3(0.2f, 0.5f, 0), (Vector3)lab.Get("liq.transform:GetChild(0).localPosition"));

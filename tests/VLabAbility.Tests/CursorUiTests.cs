@@ -13,6 +13,7 @@ namespace VLabAbility.Tests
         static Lab CursorLab()
         {
             Type.GetType("IxroTix.CursorUtility, VLabAbility").GetField("manager", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            Type.GetType("VLabInteractiveAbility.BaseOperateCursorObj, VLabAbility").GetField("_shown", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             return new Lab();
         }
 
@@ -70,6 +71,25 @@ namespace VLabAbility.Tests
             lab.Run("MouseOver(nil, 50, 50)");
             Assert.Equal("b", lab.Get("cs:currentCursor(0)"));
             lab.Run("MouseUp(50, 50)");
+            Assert.Equal("c", lab.Get("cs:currentCursor(0)"));
+            // 另一物体的结束光标不残留；共用光标的物体不重复激活
+            lab.Run(@"
+                for i = 11, 13 do cs:AddCursor(tostring(i), 'Cursor/' .. i, Vector2(0, 0), '', '', Vector3(0, 0, 0), 1) end
+                function Device(name, path, b, o, e)
+                    local d = CreateAgent(name)
+                    local child = d:AddChild(path)
+                    child:AddComponent(luanet.ctype(BoxCollider))
+                    d:AddComponent('AgentComponent_VLabCursorObj'):Init(path, b, o, e)
+                    return child
+                end
+                knob = Device('Dial', 'Knob', 11, 12, 13)
+                btn2 = Device('Device2', 'Btn2', 'a', 'b', 'c')
+                MouseDown(knob, 10, 10)
+                MouseUp(10, 10)");
+            Assert.Equal("13", lab.Get("cs:currentCursor(0)"));
+            lab.Run("MouseOver(btn, 10, 10)");
+            Assert.Equal("a", lab.Get("cs:currentCursor(0)"));
+            lab.Run("MouseDown(btn2, 10, 10) MouseUp(10, 10)");
             Assert.Equal("c", lab.Get("cs:currentCursor(0)"));
         }
 

@@ -120,7 +120,7 @@ namespace IxroTix
         private void Init()
         {
             _vlgoMgr = DependencyInjection.Container.Resolve<IVLabSceneMgr>();
-            if (!string.IsNullOrEmpty(LiquidMeshPath))
+            if (_GasFilter == null && !string.IsNullOrEmpty(LiquidMeshPath))
             {
                 _GasFilter = new DataEventsFilter(OnGasChange, ArtifactProperty.Gas, ArtifactProperty.TransIn, new List<string>
                 {
