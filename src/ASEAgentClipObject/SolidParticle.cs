@@ -87,9 +87,9 @@ namespace ASEAgentClipObject
         }
 
         /// <summary>
-        /// 移入容器 c（成为其子物体），以容器物体名为 guid 回调
+        /// 移入容器 c（成为其子物体），以容器的 guid 回调
         /// </summary>
-        public bool TransToContainer(Container c)
+        public bool TransToContainer(Container c, string guid)
         {
             if (c == null)
             {
@@ -97,7 +97,7 @@ namespace ASEAgentClipObject
             }
             transform.SetParent(c.transform, true);
             Container = c;
-            _transCallback?.Invoke(c.gameObject.name);
+            _transCallback?.Invoke(guid);
             return true;
         }
 

@@ -9,7 +9,7 @@ namespace VLabGeneralAbility
 {
     /// <summary>
     /// 液体外观：在同一物体上的 LiquidVolume 上设置容器形状（0 球、1 圆柱、2 立方、10 不规则）、
-    /// 液位（0..最大液位）和按数据库数据设置的同名液体参数
+    /// 液位（0..最大液位；已有的 LiquidVolume 保留其液位，新加的从 0 开始）和按数据库数据设置的同名液体参数
     /// </summary>
     public class LiquidDataAdaptation : MonoBehaviour
     {
@@ -39,7 +39,7 @@ namespace VLabGeneralAbility
                 _liquid = gameObject.AddComponent<LiquidVolume>();
                 _added = true;
             }
-            SetLiquidLevel(_level);
+            SetLiquidLevel(_added ? _level : _liquid.level);
         }
 
         public void SetContainerType(int containerType)

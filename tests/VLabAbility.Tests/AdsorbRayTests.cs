@@ -96,6 +96,17 @@ namespace VLabAbility.Tests
         }
 
         [Fact]
+        public void A_slot_keeps_its_DIST_radius_when_another_mode_is_set_on_it()
+        {
+            using var lab = new Lab();
+            lab.Run(RackAndTube + @"
+                pa:InitDistAdsorb('Slot', {ShiGuan = 1}, 0.5)
+                pa:InitViewAdsorb('Slot', {ShiGuan = 1})
+                drop(tb, ca, 1.4)");
+            Assert.Equal(1, lab.Num("tb.agentObj.transform.position.x"), 4);
+        }
+
+        [Fact]
         public void Dragging_a_snapped_child_again_detaches_it_and_tells_the_parent()
         {
             using var lab = new Lab();

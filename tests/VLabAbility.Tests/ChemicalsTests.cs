@@ -200,21 +200,21 @@ namespace VLabAbility.Tests
             using var lab = new Lab();
             lab.Run(Imports + @"
                 zn = CreateAgent('Zn')
-                b1 = CreateAgent('B1')
+                b1 = CreateAgent('BeakerB')
                 b1.agentObj:AddComponent(luanet.ctype(Container))
-                VLabSceneMgr.Register('B1', b1.agentObj)
+                VLabSceneMgr.Register('c-2', b1.agentObj)
                 sp = zn:AddComponent('AgentComponent_VLabSolidParticle')
                 sp:Bind(zn.ownerID)
                 ok = sp:Init(3, 2.5, 'art-1')
                 calls = {}
                 sp:TransToContainerCallback(function(self, id) calls[#calls + 1] = id end)
-                moved = sp:TransToContainer('B1')");
+                moved = sp:TransToContainer('c-2')");
             Assert.Equal(true, lab.Get("ok"));
             Assert.Equal("art-1", lab.Get("sp:GetArtComponentID()"));
             Assert.Equal(true, lab.Get("moved"));
-            Assert.Equal("B1", lab.Get("zn.agentObj.transform.parent.name"));
+            Assert.Equal("BeakerB", lab.Get("zn.agentObj.transform.parent.name"));
             Assert.Equal(1, lab.Num("#calls"));
-            Assert.Equal("B1", lab.Get("calls[1]"));
+            Assert.Equal("c-2", lab.Get("calls[1]"));
             Assert.Equal(false, lab.Get("sp:TransToContainer('nowhere')"));
         }
 

@@ -207,11 +207,14 @@ namespace VLabAbility.Tests
             using var lab = new Lab();
             lab.Run(@"
                 pipe = CreateAgent('Pipe')
-                liquid = pipe:AddChild('Liquid')
+                liquid = pipe:AddChild('Liquid')");
+            var lv = ((GameObject)lab.Get("liquid")).AddComponent<LiquidVolume>();
+            lv.level = 0.8f;
+            lab.Run(@"
                 a = pipe:AddComponent('AgentComponent_VLabLiquidDataAdaptation')
                 a:Bind(pipe.ownerID)
                 a:LiquidAdaptation('Liquid', 'CuSO4', 0.5)");
-            var lv = ((GameObject)lab.Get("liquid")).GetComponent<LiquidVolume>();
+            Assert.Equal(0.8f, lv.level);
             Assert.Equal(0.4f, lv.alpha, 4);
             Assert.Equal(new Color(0, 0, 0.5f, 1), lv.liquidColor1);
             lab.Run("a:LiquidAdaptation('Liquid', 'CuSO4', 2)");

@@ -16,7 +16,7 @@ namespace VLabGeneralAbility.Adsorb
         private bool canAdsorb = true;
 
         /// <summary>
-        /// DIST 方式的吸附半径，-1 用子物体的
+        /// DIST 方式的吸附半径，-1 用子物体的（半径与检测标签只由 DIST 方式设置）
         /// </summary>
         internal float Param = -1;
 
@@ -31,6 +31,8 @@ namespace VLabGeneralAbility.Adsorb
         public void Init(AdsorbType type, Dictionary<string, int> childNameAndCounts, float param, string detectTag)
         {
             counts[type] = childNameAndCounts;
+            if (type != AdsorbType.Distance)
+                return;
             Param = param;
             this.detectTag = detectTag;
         }

@@ -70,7 +70,7 @@ namespace IxroTix
         }
 
         public bool TransToContainer(string guid) {
-            return _obj.TransToContainer(GetContaier(guid));
+            return _obj.TransToContainer(GetContaier(guid), guid);
         }
 
         public void Destroy()
