@@ -86,7 +86,7 @@ namespace VLabGeneralAbility
         public bool SelfDestroy()
         {
             Destroy(this);
-            return this == null;
+            return true;
         }
 
         public bool Remove()

@@ -50,8 +50,8 @@ namespace AgentSystem
         public static void Frame(double deltaTime) => EngineLoop.Frame((float)deltaTime);
         public static void Print(string line) => Console.WriteLine(line);
 
-        public object[] Run(string chunk) => Lua.DoString(chunk);
-        public object[] RunFile(string path) => Lua.DoFile(path);
+        public object[] Run(string chunk) { try { return Lua.DoString(chunk); } finally { UnityEngine.Object.EndOfFrame(); } }
+        public object[] RunFile(string path) { try { return Lua.DoFile(path); } finally { UnityEngine.Object.EndOfFrame(); } }
 
         public void Dispose() => Lua.Dispose();
     }

@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine.Object: name, instance id, Destroy/Instantiate, FindObjectsOfType, and Unity's rule that a
-// destroyed object compares equal to null.
+// Stand-in for UnityEngine.Object: name, instance id, Destroy (a component at the end of the frame)/DestroyImmediate,
+// Instantiate, FindObjectsOfType, and Unity's rule that a destroyed object compares equal to null.
 using System.Linq;
 using System.Threading;
 
@@ -25,7 +25,16 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) => !(a == b);
         public static implicit operator bool(Object o) => !IsNull(o);
 
+        static readonly System.Collections.Generic.List<Component> s_Pending = new System.Collections.Generic.List<Component>();
+
+        /// <summary>A component goes at the end of the frame (EndOfFrame), as in Unity; other objects at once.</summary>
         public static void Destroy(Object obj)
+        {
+            if (obj is Component c && !IsNull(c)) s_Pending.Add(c);
+            else DestroyImmediate(obj);
+        }
+
+        public static void DestroyImmediate(Object obj)
         {
             if (IsNull(obj)) return;
             if (obj is GameObject go) go.DestroyHierarchy();
@@ -33,8 +42,12 @@ namespace UnityEngine
             else obj.m_Destroyed = true;
         }
 
-        /// <summary>Destroy here is already immediate.</summary>
-        public static void DestroyImmediate(Object obj) => Destroy(obj);
+        /// <summary>The end of a frame, or of a lab script's call: the components destroyed in it go.</summary>
+        public static void EndOfFrame()
+        {
+            foreach (var c in s_Pending.ToList()) DestroyImmediate(c);
+            s_Pending.Clear();
+        }
 
         /// <summary>Every live component (or GameObject) of type T on active objects.</summary>
         public static T[] FindObjectsOfType<T>() where T : Object =>

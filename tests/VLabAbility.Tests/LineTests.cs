@@ -150,9 +150,10 @@ namespace VLabAbility.Tests
             using var lab = new Lab();
             lab.Run(Ruler + @"
                 id = il:CreateIndicatorLine('', 1, Vector3(0, 0, 0.01), Vector3(0.5, 0, 0.03), Vector3(0, 0, 0), 1)
-                il:SetText(id, Color(1, 0, 0, 1), Color(0, 0, 1, 1), 24, Vector2(1, 1))
-                il:SetLine(id, Color(1, 0, 0, 1), Color(0, 0, 1, 1), 0.01)");
+                il:SetText(id, Color(1, 0, 0, 1), Color(0, 0, 1, 1), 24, Vector2(1, 1))");
             var ind = Go(lab, "r.agentObj").GetComponentInChildren<VLabGeneralAbility.IndicatorLine.IndicatorLine>();
+            Assert.Equal((1f, Color.white), (ind.GetComponent<LineRenderer>().startWidth, ind.GetComponent<LineRenderer>().startColor));
+            lab.Run("il:SetLine(id, Color(1, 0, 0, 1), Color(0, 0, 1, 1), 0.01)");
             Assert.Equal(20, ind.Value, 3);
             Assert.Equal((24, Color.red), (ind.PartSizes[0].x, ind.PartColors[0]));
             Assert.Equal(new Vector2(0, 0.01f), ind.PartSizes[1]);

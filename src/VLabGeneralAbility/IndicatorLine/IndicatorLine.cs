@@ -6,7 +6,7 @@ namespace VLabGeneralAbility.IndicatorLine
     /// <summary>
     /// 尺寸标注线（挂在预制体 UI/Items/IndicatorLine 的实例上）：标注线位于父物体局部坐标的 origin，按 rot 旋转，
     /// 沿 X 或 Z 轴画到 terminus 在该轴上的位置；标签显示该轴上的长度（米、毫米×1000、厘米×100）。
-    /// 各部件（0 文字、1/2 左/右线、3/4 左/右边框、5 文字描边）的颜色、尺寸按槽记录，−1 表示不变。
+    /// 各部件（0 文字、1/2 左/右线、3/4 左/右边框、5 文字描边）的颜色、尺寸按槽记录，−1 表示不变；设置一槽只改该部件。
     /// </summary>
     public class IndicatorLine : MonoBehaviour
     {
@@ -72,12 +72,9 @@ namespace VLabGeneralAbility.IndicatorLine
             int i = (int)slot;
             PartColors[i] = color;
             PartSizes[i] = new Vector2(size.x == -1 ? PartSizes[i].x : size.x, size.y == -1 ? PartSizes[i].y : size.y);
-            line.startColor = PartColors[1];
-            line.endColor = PartColors[2];
-            line.startWidth = PartSizes[1].y;
-            line.endWidth = PartSizes[2].y;
-            label.color = PartColors[0];
-            label.fontSize = (int)PartSizes[0].x;
+            if (i == 1) { line.startColor = color; line.startWidth = PartSizes[1].y; }
+            if (i == 2) { line.endColor = color; line.endWidth = PartSizes[2].y; }
+            if (i == 0) { label.color = color; label.fontSize = (int)PartSizes[0].x; }
         }
 
         private void Refresh()
