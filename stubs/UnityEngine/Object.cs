@@ -45,8 +45,9 @@ namespace UnityEngine
         /// <summary>The end of a frame, or of a lab script's call: the components destroyed in it go.</summary>
         public static void EndOfFrame()
         {
-            foreach (var c in s_Pending.ToList()) DestroyImmediate(c);
+            var due = s_Pending.ToList();
             s_Pending.Clear();
+            foreach (var c in due) DestroyImmediate(c);
         }
 
         /// <summary>Every live component (or GameObject) of type T on active objects.</summary>
