@@ -7,7 +7,7 @@ namespace IxroTix
         private VLabGeneralAbility.CloseTouch touch;
         public CCloseTouch(GameObject obj, string path)
         {
-            Transform child = obj.transform.Find(path);
+            Transform child = string.IsNullOrEmpty(path) ? null : obj.transform.Find(path);
 
             if (string.IsNullOrEmpty(path))
             {

@@ -7,7 +7,7 @@ namespace IxroTix
         private VLabGeneralAbility.ColInfo info;
         public CColInfo(GameObject obj, string path)
         {
-            Transform child = obj.transform.Find(path);
+            Transform child = string.IsNullOrEmpty(path) ? null : obj.transform.Find(path);
             if (string.IsNullOrEmpty(path))
             {
                 if (obj.GetComponent<VLabGeneralAbility.ColInfo>() != null)

@@ -8,7 +8,7 @@ namespace IxroTix
 
 		public CColTouch(GameObject obj, string path)
         {
-            Transform child = obj.transform.Find(path);
+            Transform child = string.IsNullOrEmpty(path) ? null : obj.transform.Find(path);
 
             if (string.IsNullOrEmpty(path))
             {

@@ -9,7 +9,7 @@ namespace IxroTix
 
         public CCloseInfo(GameObject obj, string path)
         {
-            Transform tran = obj.transform.Find(path);
+            Transform tran = string.IsNullOrEmpty(path) ? null : obj.transform.Find(path);
             if (string.IsNullOrEmpty(path))
             {
                 if (!CheckPath(obj.transform))

@@ -9,7 +9,7 @@ namespace IxroTix
 
         public CMicroscopeCtrl(GameObject obj, string path)
         {
-            Transform tran = obj.transform.Find(path);
+            Transform tran = string.IsNullOrEmpty(path) ? null : obj.transform.Find(path);
             if (string.IsNullOrEmpty(path))
             {
                 //创建microscope组件

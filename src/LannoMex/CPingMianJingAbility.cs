@@ -9,7 +9,7 @@ namespace IxroTix
 
         public CPingMianJingAbility(GameObject obj, string path)
         {
-            Transform tran = obj.transform.Find(path);
+            Transform tran = string.IsNullOrEmpty(path) ? null : obj.transform.Find(path);
             if (string.IsNullOrEmpty(path))
             {
                 //创建pingmianjing组件

@@ -45,6 +45,7 @@ namespace VLabAbility.Tests
         {
             using var lab = Gauge();
             Assert.Equal((long)int.MinValue, lab.Get("yq:InitYaQiangJi('Empty')"));
+            Assert.Equal((long)int.MinValue, lab.Get("yq:InitYaQiangJi(nil)"));   // 根物体也没有网格
             lab.Run("id = yq:InitYaQiangJi('Liquid') yq:SetPress(id, 1.5)");
             Assert.Equal(new float[] { 0, 0, 1, 1, 0, 0, 1, 1 }, Heights(lab));
         }

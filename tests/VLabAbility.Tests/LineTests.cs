@@ -266,7 +266,7 @@ namespace VLabAbility.Tests
             using var lab = new Lab();
             lab.Run(Rig + @"
                 bad = bp:Init('', 'Pipe', 'P1', 'P2', Vector3(0, 1, 0), Vector3(0, 1, 0), 0.3, 101, 8, 0.05, false)
-                id = bp:Init('', 'Pipe', 'P1', 'P2', Vector3(0, 1, 0), Vector3(0, 1, 0), 0.3, 4, 8, 0.05, false)
+                id = bp:Init(nil, 'Pipe', 'P1', 'P2', Vector3(0, 1, 0), Vector3(0, 1, 0), 0.3, 4, 8, 0.05, false)
                 again = bp:Init('', 'Pipe', 'P1', 'P2', Vector3(0, 1, 0), Vector3(0, 1, 0), 0.3, 4, 8, 0.05, false)
                 p2.transform.localPosition = Vector3(2, 0, 0)
                 bp:UpdateMesh(id)");

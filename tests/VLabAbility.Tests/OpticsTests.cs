@@ -32,6 +32,7 @@ namespace VLabAbility.Tests
             Assert.True(new Vector3(0, 0, 10) == (Vector3)lab.Get("cam.position"));   // 主相机 (0,0,-10) 关于 z=0 镜面的像
             Assert.True(Vector3.back == (Vector3)lab.Get("cam.forward"));
             Assert.Equal(int.MinValue, Convert.ToInt32(lab.Get("again")));
+            Assert.NotEqual(int.MinValue, lab.Num("c:InitCreate(nil)"));   // nil：挂到根物体上
         }
 
         [Fact]
@@ -57,6 +58,7 @@ namespace VLabAbility.Tests
             lab.Run("c:RemoveMicroscopeEffect(id)");
             Assert.False(ms.EffectOn);
             Assert.False(cam.enabled);
+            Assert.NotEqual(int.MinValue, lab.Num("c:InitMicroscope(nil)"));   // nil：挂到根物体上
         }
 
         [Fact]

@@ -124,6 +124,7 @@ namespace VLabAbility.Tests
             lab.Run(TwoBodies + FrictionPair + " fi:SetOnBenginByFriction(i, rec('begin')) ft:SetFrictionMode(t, 1) moveB(0.3) Frame(0.02) rub(50)");
             Assert.Equal(1, lab.Num("#log"));
             Assert.Equal("begin,2,Tip,", lab.Get("log[1]"));
+            Assert.Equal(0, lab.Num("fi:CreateFrictionInfo(1, nil)"));   // nil 同 ''：根物体上已有一个
         }
 
         [Fact]

@@ -63,6 +63,7 @@ namespace VLabAbility.Tests
             Assert.True(first == null);
             Assert.Null(((GameObject)lab.Get("box.agentObj")).GetComponent<BrownianMotion>());
             Assert.Equal(p, (Vector3)lab.Get("p.transform.localPosition"));
+            Assert.NotEqual(int.MinValue, lab.Num("bm:InitBrownianMotion(nil, 'P', 'L')"));   // nil：再挂到根物体上
         }
 
         [Fact]

@@ -80,7 +80,7 @@ namespace VLabAbility.Tests
                 c:AddChild('Minus').transform.localPosition = Vector3(0.2, 0, 0)
                 el = c:AddComponent('AgentComponent_VLabElectricLineCtrl')
                 el:Bind(c.ownerID)
-                id = el:CreateElectric('', 0.01, 0.02)
+                id = el:CreateElectric(nil, 0.01, 0.02)
                 el:InitTouPiXie(id, {'Plus', 'Minus'})
                 log = {}
                 el:SetOnXSDCXChange(id, function(self, gap) log[#log + 1] = 'change ' .. string.format('%.2f', gap) end)

@@ -11,7 +11,7 @@ namespace IxroTix
 
         public CInterferenceFBCtrl(GameObject obj, string subpath, string fabopath)
         {
-            Transform subtra = obj.transform.Find(subpath);
+            Transform subtra = string.IsNullOrEmpty(subpath) ? null : obj.transform.Find(subpath);
             Transform fabotra = obj.transform.Find(fabopath);
 
             if (fabotra == null)

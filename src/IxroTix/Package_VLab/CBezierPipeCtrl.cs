@@ -19,7 +19,7 @@ namespace IxroTix
                 body = obj.transform.Find(bodyGoPath);
                 start = obj.transform.Find(point1Path);
                 end = obj.transform.Find(point2Path);
-                Transform child = obj.transform.Find(path);
+                Transform child = string.IsNullOrEmpty(path) ? null : obj.transform.Find(path);
                 if (string.IsNullOrEmpty(path))
                 {
                     if (CheckBUGInInit(obj.transform))

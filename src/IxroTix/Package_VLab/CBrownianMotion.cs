@@ -17,7 +17,7 @@ namespace IxroTix
         {
             if (!CheckPathBUG(obj, brownianObj,lineObj))
             {
-                Transform tran = obj.transform.Find(path);
+                Transform tran = string.IsNullOrEmpty(path) ? null : obj.transform.Find(path);
                 if (string.IsNullOrEmpty(path))
                 {
                     if (CheckInitToBUG(obj.transform))

@@ -8,7 +8,7 @@ namespace IxroTix
 
         public CCameraInfoCtrl(GameObject obj, string path)
         {
-            Transform tran = obj.transform.Find(path);
+            Transform tran = string.IsNullOrEmpty(path) ? null : obj.transform.Find(path);
             if (string.IsNullOrEmpty(path))
             {
                 if (CheckBUG(obj.transform))

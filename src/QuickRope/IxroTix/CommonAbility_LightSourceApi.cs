@@ -8,7 +8,7 @@ namespace IxroTix
         LightSourceCtrl source;
         public CLightSourceCtrl(GameObject obj,string path)
         {
-            Transform t = obj.transform.Find(path);
+            Transform t = string.IsNullOrEmpty(path) ? null : obj.transform.Find(path);
             if (string.IsNullOrEmpty(path))
             {
                 if (obj.GetComponent<LightSourceCtrl>() != null)

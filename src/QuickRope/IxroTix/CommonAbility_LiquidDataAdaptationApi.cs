@@ -14,7 +14,7 @@ namespace IxroTix
         }
         public CLiquidDataAdaptation(GameObject obj, string path)
         {
-            Transform t = obj.transform.Find(path);
+            Transform t = string.IsNullOrEmpty(path) ? null : obj.transform.Find(path);
             if (string.IsNullOrEmpty(path))
             {
                 if (obj.GetComponent<VLabGeneralAbility.LiquidDataAdaptation>() != null)

@@ -9,7 +9,7 @@ namespace IxroTix
         public CLongLineAbility(GameObject obj, string path)
         {
 
-            Transform t = obj.transform.Find(path);
+            Transform t = string.IsNullOrEmpty(path) ? null : obj.transform.Find(path);
             if (string.IsNullOrEmpty(path))
             {
                 if (!CheckPath(obj.transform))

@@ -8,7 +8,7 @@ namespace IxroTix
         public CLorentzForce(GameObject obj, string path)
         {
 
-            Transform t = obj.transform.Find(path);
+            Transform t = string.IsNullOrEmpty(path) ? null : obj.transform.Find(path);
             if (string.IsNullOrEmpty(path))
             {
 

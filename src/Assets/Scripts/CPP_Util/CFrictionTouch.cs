@@ -12,7 +12,7 @@ namespace IxroTix
 
         public CFrictionTouch(GameObject obj, string path)
         {
-            Transform objTran = obj.transform.Find(path);
+            Transform objTran = string.IsNullOrEmpty(path) ? null : obj.transform.Find(path);
             if (string.IsNullOrEmpty(path))
             {
                 if (!CheckPath(obj.transform))

@@ -10,7 +10,7 @@ namespace IxroTix
         private InterferenceCtrl inter;
         public CInterferenceCtrl(GameObject obj, string path)
         {
-            Transform objTran = obj.transform.Find(path);
+            Transform objTran = string.IsNullOrEmpty(path) ? null : obj.transform.Find(path);
             if (string.IsNullOrEmpty(path))
             {
                 if (CheckInitToBUG(obj.transform))

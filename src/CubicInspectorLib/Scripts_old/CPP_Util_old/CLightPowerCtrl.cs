@@ -10,7 +10,7 @@ namespace IxroTix
 
         public CLightPowerCtrl(GameObject obj, string path)
         {
-            Transform objTran = obj.transform.Find(path);
+            Transform objTran = string.IsNullOrEmpty(path) ? null : obj.transform.Find(path);
             if (string.IsNullOrEmpty(path))
             {
                 if (obj.GetComponent<LightPowerCtrl>() != null)

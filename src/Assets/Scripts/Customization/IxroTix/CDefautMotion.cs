@@ -17,7 +17,7 @@ namespace IxroTix
                 return;
             }
 
-            var parent = obj.transform.Find(path);
+            var parent = string.IsNullOrEmpty(path) ? null : obj.transform.Find(path);
             if (string.IsNullOrEmpty(path))
             {
                 if (CheckInitToBUG(obj.transform))

@@ -14,7 +14,7 @@ namespace IxroTix
 
         public CElectricLineCtrl(GameObject obj, string path)
         {
-            var tran = obj.transform.Find(path);
+            var tran = string.IsNullOrEmpty(path) ? null : obj.transform.Find(path);
             if (string.IsNullOrEmpty(path))
             {
                 if (!CheckPath(obj.transform))
