@@ -17,6 +17,7 @@ public class CSpringAbility {
             if (child == null)
             {
                 Debug.LogError("没有找到子物体");
+                return;
             }
             spring = child.gameObject.AddComponent<SpringAbility>();
         }
@@ -29,6 +30,8 @@ public class CSpringAbility {
 
     public int GetID()
     {
+        if (spring == null)
+            return int.MinValue;
         return spring.GetInstanceID();
     }
     public void SetPressureSpring(float pressure)

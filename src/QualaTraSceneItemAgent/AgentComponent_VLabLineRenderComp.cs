@@ -80,6 +80,7 @@ namespace AgentSystemExtension
                     i++;
                 }
             }
+            System.Array.Resize(ref _array, i);
             action.SetPositions(_path, _array);
         }
         /// <summary>

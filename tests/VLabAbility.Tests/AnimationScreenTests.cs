@@ -32,6 +32,7 @@ namespace VLabAbility.Tests
             Assert.Equal(false, lab.Get("anim:IsPlaying('open')"));
             lab.Run("ac:Play(id, 'open') Step(0.6)");
             Assert.Equal(2, lab.Num("n"));
+            Assert.Equal(0, lab.Num("ac:CreateAnimation('Nope')"));   // 没有这个子物体
         }
 
         [Fact]
@@ -85,6 +86,7 @@ namespace VLabAbility.Tests
             lab.Run("sub = at:SubInit('Body') at:SetActivate(sub, true) at:SetUseVirtualtime(sub, false) Time.timeScale = 0.5 Step(0.4)");
             Assert.Equal(0.2, lab.Num("am:GetCurrentAnimatorStateInfo(0).normalizedTime"), 3);
             Assert.Equal(1, lab.Num("n"));
+            Assert.Equal(int.MinValue, lab.Num("at:SubInit('Nope')"));   // 没有这个子物体
         }
 
         [Fact]

@@ -144,6 +144,7 @@ namespace VLabAbility.Tests
             Assert.False(go.GetComponent<LiquidVolumeAbility>().enabled);
             Assert.False(go.GetComponent<LiquidVolume>().enabled);
             Assert.Equal(0.5f, go.GetComponent<LiquidVolume>().level);
+            Assert.Equal(0, lab.Num("lv:Create('Nope')"));   // 没有这个子物体
         }
             static Lab Bottle()
         {

@@ -115,6 +115,7 @@ namespace VLabAbility.Tests
                 Frame(0.02)");
             Near(new Vector3(1, 0, -2), lab.Get("b.agentObj.transform.position"));
             Assert.Equal(90, lab.Num("b.agentObj.transform.eulerAngles.y"), 3);
+            Assert.Equal(0, lab.Num("la:CreateParentLink('Nope')") + lab.Num("lb:CreateChildLink('Nope')"));   // 没有这个子物体
         }
 
         [Fact]

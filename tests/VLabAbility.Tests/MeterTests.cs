@@ -84,6 +84,7 @@ namespace VLabAbility.Tests
             lab.Run("sp:SetPressureSpring(id, 5)");
             Near(new Vector3(0, 0, -0.5f), lab.Get("spring.transform.localPosition"));
             Near(new Vector3(1, 1, 0.5f), lab.Get("spring.transform.localScale"));
+            Assert.Equal(0, lab.Num("sp:Create('Nope', 10, Vector3(0, 0, -1), Vector3(0, 0, 0.5))"));   // 没有这个子物体
         }
 
         [Fact]

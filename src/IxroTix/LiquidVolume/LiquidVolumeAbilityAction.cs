@@ -443,7 +443,7 @@ namespace IxroTix
         public int Create(string path)
         {
             CLiquidVolumeAbility Ability = new CLiquidVolumeAbility(GO, path);
-            if (Ability != null)
+            if (Ability != null && Ability.GetID() != int.MinValue)
             {
                 LiqList.Add(Ability.GetID(), Ability);
                 Ability.Init();

@@ -24,6 +24,8 @@ namespace IxroTix
 
         public int GetID()
         {
+            if (_obj == null)
+                return int.MinValue;
             return _obj.GetInstanceID();
         }
         public void InitSetting(string path, int type)

@@ -18,6 +18,7 @@ namespace IxroTix
                 if (child == null)
                 {
                     Debug.LogError("没有找到子物体");
+                    return;
                 }
                 this._obj = child.gameObject.AddComponent<AnimationCtrl>();
             }
@@ -34,6 +35,8 @@ namespace IxroTix
         }
         public int GetID()
         {
+            if (_obj == null)
+                return int.MinValue;
             return _obj.GetInstanceID();
         }
         public void Init()

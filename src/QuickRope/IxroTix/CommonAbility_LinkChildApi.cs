@@ -18,7 +18,7 @@ namespace IxroTix
                  if (t == null)
                  {
                      Debug.LogError("没有找到子物体");
-               
+                     return;
                  }
                  child = t.gameObject.AddComponent<LinkRelationChild>();
             }
@@ -26,6 +26,8 @@ namespace IxroTix
         }
         public int GetID()
         {
+            if (child == null)
+                return int.MinValue;
             return child.GetInstanceID();
         }
 

@@ -20,6 +20,7 @@ namespace IxroTix
                  if (t == null)
                  {
                     Debug.LogError("没有找到子物体");
+                    return;
                  }
                 parent = t.gameObject.AddComponent<LinkRelationParent>();
             }
@@ -28,6 +29,8 @@ namespace IxroTix
 
         public int GetID()
         {
+            if (parent == null)
+                return int.MinValue;
             return parent.GetInstanceID();
         }
 

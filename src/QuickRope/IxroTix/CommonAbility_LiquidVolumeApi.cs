@@ -20,6 +20,7 @@ namespace IxroTix
                 if (t == null)
                 {
                     Debug.LogError("没有找到子物体");
+                    return;
                 }
 
                 liq = t.gameObject.AddComponent<VLabGeneralAbility.LiquidVolumeAbility>();
@@ -97,6 +98,8 @@ namespace IxroTix
 
         public int GetID()
         {
+            if (liq == null)
+                return int.MinValue;
             return liq.GetInstanceID();
         }
         public void Init()

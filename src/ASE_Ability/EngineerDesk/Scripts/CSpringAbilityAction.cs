@@ -13,7 +13,7 @@ namespace IxroTix
         public int Create(string path, float maxPressure, Vector3 pullPos, Vector3 hitPos)
         {
             CSpringAbility spring = new CSpringAbility(GO, path);
-            if (spring != null)
+            if (spring != null && spring.GetID() != int.MinValue)
             {
                 _col.Add(spring.GetID(), spring);
                 spring.Init(maxPressure, pullPos, hitPos);

@@ -47,7 +47,7 @@ namespace AgentSystemExtension
                 if (!CheckType(_terminus, 4)) return -1;
                 if (!CheckType(_rot, 5)) return -1;
                 if (!CheckType(_type, 6)) return -1;
-                return _action.CreateIndicatorLine(_path, _dir, _origin, _terminus, _rot, _type);
+                return action.CreateIndicatorLine(_path, _dir, _origin, _terminus, _rot, _type);
             }
             catch (Exception e)
             {
@@ -63,7 +63,7 @@ namespace AgentSystemExtension
             if (!CheckType(_origin, 2)) return;
             try
             {
-                _action.SetOrigin(_id, _origin);
+                action.SetOrigin(_id, _origin);
             }
             catch (Exception e)
             {
@@ -78,7 +78,7 @@ namespace AgentSystemExtension
             if (!CheckType(_r, 2)) return;
             try
             {
-                _action.SetRotation(_id, _r);
+                action.SetRotation(_id, _r);
             }
             catch (Exception e)
             {
@@ -93,7 +93,7 @@ namespace AgentSystemExtension
             if (!CheckType(_terminus, 2)) return;
             try
             {
-                _action.SetTerminus(_id, _terminus);
+                action.SetTerminus(_id, _terminus);
             }
             catch (Exception e)
             {
@@ -107,7 +107,7 @@ namespace AgentSystemExtension
             if (!CheckType(_id, 1)) return;
             try
             {
-                _action.DisposeObject(_id);
+                action.DisposeObject(_id);
             }
             catch (Exception e)
             {
@@ -121,7 +121,7 @@ namespace AgentSystemExtension
             if (!CheckType(_id, 1)) return;
             try
             {
-                _action.SetActive(_id, _t);
+                action.SetActive(_id, _t);
             }
             catch (Exception e)
             {
@@ -139,7 +139,7 @@ namespace AgentSystemExtension
             if (!CheckType(_rSize, 5)) return;
             try
             {
-                _action.SetBorder(_iid, _lc, _rc, _lSize, _rSize);
+                action.SetBorder(_iid, _lc, _rc, _lSize, _rSize);
             }
             catch (Exception e)
             {
@@ -156,7 +156,7 @@ namespace AgentSystemExtension
             if (!CheckType(_h, 4)) return;
             try
             {
-                _action.SetLine(_id, _lc, _rc, _h);
+                action.SetLine(_id, _lc, _rc, _h);
             }
             catch (Exception e)
             {
@@ -174,7 +174,7 @@ namespace AgentSystemExtension
             if (!CheckType(_oSize, 4)) return;
             try
             {
-                _action.SetText(_id, _c, _oc, _size, _oSize);
+                action.SetText(_id, _c, _oc, _size, _oSize);
             }
             catch (Exception e)
             {

@@ -20,6 +20,7 @@ namespace IxroTix
                 if(tran == null)
                 {
                     Debug.LogError("子物体没有找到");
+                    return;
                 }
                 _obj = tran.gameObject.AddComponent<DaPointAbility>();
             }

@@ -16,7 +16,7 @@ namespace IxroTix
         public int CreateChildLink(string path)
         {
             CLinkChild childclink = new CLinkChild(base.GO, path);
-            if (childclink != null)
+            if (childclink != null && childclink.GetID() != int.MinValue)
             {
                 _linkchild.Add(childclink.GetID(),childclink);
                 return childclink.GetID();
@@ -30,7 +30,7 @@ namespace IxroTix
         public int CreateParentLink(string path)
         {
             CLinkParent parentlink=new CLinkParent(base.GO,path);
-            if (parentlink != null)
+            if (parentlink != null && parentlink.GetID() != int.MinValue)
             {
                 _linkparent.Add(parentlink.GetID(),parentlink);
                 return parentlink.GetID();

@@ -18,7 +18,7 @@ class CIndicatorLineAction : CommonAbilityBase, IIndicatorLineAction, ISRBindEnt
 
     public void DisposeObject(int _iid)
     {
-        if (this.ilDic.ContainsKey(_iid)) this.ilDic[_iid].DisposeObject();
+        if (this.ilDic.ContainsKey(_iid)) { this.ilDic[_iid].DisposeObject(); this.ilDic.Remove(_iid); }
     }    
 
     public void SetActive(int _iid, bool _t)

@@ -21,7 +21,7 @@ namespace IxroTix
         public int InitSetting(string path, int type)
         {
             var temp = new CAngleAssistCtrl(GO, path, type);
-            if (temp != null)
+            if (temp != null && temp.GetID() != int.MinValue)
             {
                 _cache.Add(temp.GetID(), temp);
 

@@ -17,7 +17,7 @@ namespace IxroTix
         public int CreateAnimation(string Path)
         {
             var temp = new CAnimationCtrl(GO, Path);
-            if (temp != null)
+            if (temp != null && temp.GetID() != int.MinValue)
             {
                 _anim.Add(temp.GetID(), temp);
                 temp.Init();
