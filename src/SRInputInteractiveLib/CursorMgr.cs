@@ -148,11 +148,12 @@ namespace SRInputInteractiveLib
             _changed += action;
         }
 
-        // CursorUtility 换图时热点为零，这里按光标的热点重新设置
+        // CursorUtility 换图时热点为零，这里按光标的热点重新设置（没有当前光标时 CursorUtility 已换回默认光标）
         private void Apply()
         {
-            CursorInfo info = _infos[Registry.currentCursor()];
-            Cursor.SetCursor(Resources.Load<Texture2D>(info.texPath), info.hotspot, CursorMode.Auto);
+            string cur = Registry.currentCursor();
+            if (cur != null && _infos.TryGetValue(cur, out CursorInfo info))
+                Cursor.SetCursor(Resources.Load<Texture2D>(info.texPath), info.hotspot, CursorMode.Auto);
         }
 
         private static bool HasPart(CursorInfo info, int type)

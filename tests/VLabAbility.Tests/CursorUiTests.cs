@@ -52,6 +52,52 @@ namespace VLabAbility.Tests
         }
 
         [Fact]
+        public void CursorStyle_activates_a_cursor_twice_and_shows_the_default_cursor_when_none_is_active()
+        {
+            using var lab = CursorLab();
+            lab.Run(Cursors + @"
+                Resources.Register('Cursor/a', Texture2D(8, 8))
+                cs:AddCursorChangeAction(function(self, last, cur) got = {last, cur} end)
+                cs:SetActiveCursor('a')
+                cs:SetActiveCursor('a')
+                cs:DisactiveCursor('a')");
+            Assert.Null(lab.Get("cs:currentCursor(0)"));
+            Assert.Equal("a", lab.Get("got[1]"));
+            Assert.Null(lab.Get("got[2]"));
+            Assert.Null(Cursor.texture);
+            lab.Run("cs:SetActiveCursor('b')");
+            Assert.Equal("b", lab.Get("cs:currentCursor(0)"));
+        }
+
+        // 旧接口（ICursorManagerAction、ICursorStyleAction）没有组件，如组件的 GetAction 一样从容器取得
+        static T Action<T>() => Autofac.ResolutionExtensions.Resolve<T>(Autofac.DependencyInjection.Container);
+
+        [Fact]
+        public void CursorManager_changes_the_cursor_with_no_change_listener()
+        {
+            using var lab = CursorLab();
+            var cm = Action<IxroTix.ICursorManagerAction>();
+            cm.AddCursor("a", "Cursor/a", 2);
+            cm.AddCursor("b", "Cursor/b", 1);
+            cm.SetActiveCursor("a");
+            cm.SetActiveCursor("b");
+            Assert.Equal("b", cm.currentCursor());
+            cm.DisactiveCursor("b");
+            Assert.Equal("a", cm.currentCursor());
+        }
+
+        [Fact]
+        public void CursorStyleAction_deletes_a_cursor_by_name()
+        {
+            using var lab = CursorLab();
+            var st = Action<IxroTix.ICursorStyleAction>();
+            st.Init();
+            st.RigisterCursor("x", "Cursor/x", 0);
+            Assert.True(st.DeleteCursor("x"));
+            Assert.False(st.CheckStyleExit("x"));
+        }
+
+        [Fact]
         public void CursorObj_shows_the_cursor_of_each_phase_of_operating_the_child()
         {
             using var lab = CursorLab();

@@ -50,7 +50,7 @@ namespace IxroTix
         /// <returns></returns>
         public bool DeleteCursor(string _name)
         {
-            return _work.CheckStyleExit(_name);
+            return _work.DeleteCursor(_name);
         }
 
         /// <summary>

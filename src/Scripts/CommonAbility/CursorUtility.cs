@@ -114,11 +114,11 @@ namespace IxroTix
         {
             if (dics.ContainsKey(name))
             {
-                dicsActive.Add(name, dics[name].level);
+                dicsActive[name] = dics[name].level;
                 string newName = dicsActive.Keys.Select(x => new { x, y = dics[x] }).OrderBy(x => x.y.level).First().x;
                 if (newName != current)
                 {
-                    callBack.Invoke(current, newName);
+                    callBack?.Invoke(current, newName);
                     current = newName;
                     Cursor.SetCursor(Resources.Load<Texture2D>(dics[newName].path), Vector2.zero, GetCursorMode());
                 }
@@ -134,12 +134,12 @@ namespace IxroTix
             if (dicsActive.ContainsKey(name))
             {
                 dicsActive.Remove(name);
-                string newName = dicsActive.Keys.Select(x => new { x, y = dics[x] }).OrderBy(x => x.y.level).First().x;
+                string newName = dicsActive.Keys.Select(x => new { x, y = dics[x] }).OrderBy(x => x.y.level).FirstOrDefault()?.x;
                 if (newName != current)
                 {
-                    callBack.Invoke(current, newName);
+                    callBack?.Invoke(current, newName);
                     current = newName;
-                    Cursor.SetCursor(Resources.Load<Texture2D>(dics[newName].path), Vector2.zero, GetCursorMode());
+                    Cursor.SetCursor(newName == null ? null : Resources.Load<Texture2D>(dics[newName].path), Vector2.zero, GetCursorMode());
                 }
             }
             else
