@@ -100,6 +100,14 @@ namespace VLabAbility.Tests
             Assert.Equal("Liquid/zn1", lab.Get("cc:GetSolidFullPath(sid)"));
             Assert.Equal("zn1", lab.Get("liq.transform:GetChild(0).name"));
             Assert.Throws<LuaScriptException>(() => lab.Run("cc:CreateSolid('Liquid', 'Unobtainium', 'u')"));
+            // 写入数据库后再读，得到刚写入的数据
+            lab.Run(@"
+                import('VLabAbility', 'IxroTix')
+                db = ChemicalsDataBase(Application.streamingAssetsPath .. '/DataBase/Chemicals.db')
+                before = db:GetSolidData('Fe')
+                db:WriteChemicalsSolidData(ChemicalSolidData('ElementResource/YaoPin/Solid/Fe', 'NoScript', nil), 'Fe')");
+            Assert.Null(lab.Get("before"));
+            Assert.Equal("ElementResource/YaoPin/Solid/Fe", lab.Get("db:GetSolidData('Fe')[0].ResURL"));
         }
 
         [Fact]

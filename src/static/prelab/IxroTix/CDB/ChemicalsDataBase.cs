@@ -214,21 +214,25 @@ public class ChemicalsDataBase:  IChemicalsDataBaseReader, IChemicalsDataBaseWri
     public void WriteChemicalsLiquidData(ChemicalFlowData flowData, string ResID)
     {
         int count = WriteFlowData(flowData, ResID, (int)EChemicalFlowType.Liquid);
+        _LiquidDataCache.Remove(ResID);
         UnityEngine.Debug.Log("LineAffected " + count);
     }
     public void WriteChemicalsSmokeData(ChemicalFlowData flowData, string ResID)
     {
         int count = WriteFlowData(flowData, ResID, (int)EChemicalFlowType.Smoke);
+        _SmokeDataCache.Remove(ResID);
         UnityEngine.Debug.Log("LineAffected " + count);
     }
     public void WriteChemicalsFlowSolidData(ChemicalFlowData flowData, string ResID)
     {
         int count = WriteFlowData(flowData, ResID, (int)EChemicalFlowType.FlowSolid);
+        _FlowSolidCache.Remove(ResID);
         UnityEngine.Debug.Log("LineAffected " + count);
     }
     public void WriteChemicalsSolidData(ChemicalSolidData solidData, string ResID)
     {
         int count = WriteSolidData(solidData, ResID);
+        _SolidDataCache.Remove(ResID);
         UnityEngine.Debug.Log("LineAffected " + count);
     }
     private int WriteFlowData(ChemicalFlowData flowData, string ResID, int type)
@@ -256,6 +260,10 @@ public class ChemicalsDataBase:  IChemicalsDataBaseReader, IChemicalsDataBaseWri
     {
         string sql = "delete from  Tbsolid;delete from  Tbflow;";
         _DBHelper.ExecuteNonQuery(sql, null);
+        _LiquidDataCache.Clear();
+        _SmokeDataCache.Clear();
+        _FlowSolidCache.Clear();
+        _SolidDataCache.Clear();
     }
     #endregion
     private string _DBPath = string.Empty;
