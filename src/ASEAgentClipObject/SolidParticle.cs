@@ -126,7 +126,11 @@ namespace ASEAgentClipObject
                 Debug.LogError("SolidParticle: no child " + path);
                 return false;
             }
-            _bullet = t.GetComponent<Collider>() ?? t.gameObject.AddComponent<BoxCollider>();
+            _bullet = t.GetComponent<Collider>();
+            if (_bullet == null)
+            {
+                _bullet = t.gameObject.AddComponent<BoxCollider>();
+            }
             BulletGuid = guid;
             BulletPhysics.SetBody(_bullet, true);
             return true;

@@ -35,7 +35,9 @@ namespace VLabGeneralAbility
                 Debug.LogWarning("Container: no child " + childName);
                 return;
             }
-            ChildContainer = child.GetComponent<ChemistryContainer>() ?? child.gameObject.AddComponent<ChemistryContainer>();
+            ChildContainer = child.GetComponent<ChemistryContainer>();
+            if (ChildContainer == null)
+                ChildContainer = child.gameObject.AddComponent<ChemistryContainer>();
         }
 
         public bool AddPourWater(string path, PourWaterEffect.PouringType type)
@@ -43,7 +45,9 @@ namespace VLabGeneralAbility
             Transform point = FindUtility.FindChild(transform, path);
             if (point == null)
                 return false;
-            PourWaterEffect effect = point.GetComponent<PourWaterEffect>() ?? point.gameObject.AddComponent<PourWaterEffect>();
+            PourWaterEffect effect = point.GetComponent<PourWaterEffect>();
+            if (effect == null)
+                effect = point.gameObject.AddComponent<PourWaterEffect>();
             effect.Type = type;
             return true;
         }
@@ -79,7 +83,9 @@ namespace VLabGeneralAbility
 
         public bool InitBulletPhysicsSystem(string path, int type, float friction, string guid)
         {
-            _physics = GetComponent<PhysicsSystem>() ?? gameObject.AddComponent<PhysicsSystem>();
+            _physics = GetComponent<PhysicsSystem>();
+            if (_physics == null)
+                _physics = gameObject.AddComponent<PhysicsSystem>();
             PhysicsGuid = guid;
             return _physics.InitPhysicsSystem(path, type, friction);
         }
