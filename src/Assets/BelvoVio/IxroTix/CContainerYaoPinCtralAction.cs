@@ -478,7 +478,7 @@ namespace IxroTix
             {
                 return;
             }
-            LiquidDataAdaptation liquid = GO.transform.Find(path).GetComponent<LiquidDataAdaptation>();
+            LiquidDataAdaptation liquid = GO.transform.Find(path)?.GetComponent<LiquidDataAdaptation>();
             if (liquid == null)
             {
                 Debug.LogError("ChangeLiquidTopology error :LiquidDataAdaptation is null");
@@ -500,7 +500,7 @@ namespace IxroTix
             {
                 return;
             }
-            LiquidDataAdaptation liquid = GO.transform.Find(path).GetComponent<LiquidDataAdaptation>();
+            LiquidDataAdaptation liquid = GO.transform.Find(path)?.GetComponent<LiquidDataAdaptation>();
             if (liquid == null)
             {
                 Debug.LogError("ChangeDoubleSidedBias error :LiquidDataAdaptation is null");
@@ -522,7 +522,7 @@ namespace IxroTix
                 Debug.LogError("GetLiquidLevel error :GO is null");
                 return -1f;
             }
-            LiquidDataAdaptation liquid = GO.transform.Find(path).GetComponent<LiquidDataAdaptation>();
+            LiquidDataAdaptation liquid = GO.transform.Find(path)?.GetComponent<LiquidDataAdaptation>();
             if (liquid == null)
             {
                 Debug.LogError("GetLiquidLevel error :LiquidDataAdaptation is null");
@@ -545,7 +545,7 @@ namespace IxroTix
                 Debug.LogError("GetLiquidSurfaceYPosition error :GO is null");
                 return -1f;
             }
-            LiquidDataAdaptation liquid = GO.transform.Find(path).GetComponent<LiquidDataAdaptation>();
+            LiquidDataAdaptation liquid = GO.transform.Find(path)?.GetComponent<LiquidDataAdaptation>();
             if (liquid == null)
             {
                 Debug.LogError("GetLiquidSurfaceYPosition error :LiquidDataAdaptation is null");
@@ -561,6 +561,7 @@ namespace IxroTix
             if (string.IsNullOrEmpty(path))
             {
                 Debug.LogError("SetLiquidMaxLevel error :path is null");
+                return;
             }
             if (null == GO)
             {
@@ -571,7 +572,7 @@ namespace IxroTix
             {
                 Debug.LogError("SetLiquidMaxLevel error :maxLevel lessThan 0");
             }
-            LiquidDataAdaptation liquid = GO.transform.Find(path).GetComponent<LiquidDataAdaptation>();
+            LiquidDataAdaptation liquid = GO.transform.Find(path)?.GetComponent<LiquidDataAdaptation>();
             if (liquid == null)
             {
                 Debug.LogError("SetLiquidMaxLevel error :LiquidDataAdaptation is null");
@@ -586,13 +587,14 @@ namespace IxroTix
             if (string.IsNullOrEmpty(path))
             {
                 Debug.LogError("SetLiquidMaxLevel error :path is null");
+                return;
             }
             if (null == GO)
             {
                 Debug.LogError("SetLiquidMaxLevel error :GO is null");
                 return;
             }
-            LiquidDataAdaptation liquid = GO.transform.Find(path).GetComponent<LiquidDataAdaptation>();
+            LiquidDataAdaptation liquid = GO.transform.Find(path)?.GetComponent<LiquidDataAdaptation>();
             if (liquid == null)
             {
                 Debug.LogError("SetLiquidMaxLevel error :LiquidDataAdaptation is null");
@@ -616,13 +618,14 @@ namespace IxroTix
             if (string.IsNullOrEmpty(path))
             {
                 Debug.LogError("SetFlowSolidMiniShowLevel error :path is null");
+                return;
             }
             if (null == GO)
             {
                 Debug.LogError("SetFlowSolidMiniShowLevel error :GO is null");
                 return;
             }
-            FenmoWrapper fenmo = GO.transform.Find(path).GetComponent<FenmoWrapper>();
+            FenmoWrapper fenmo = GO.transform.Find(path)?.GetComponent<FenmoWrapper>();
             if (fenmo == null)
             {
                 Debug.LogError("SetFlowSolidMiniShowLevel error :fenmo is null");
