@@ -150,13 +150,15 @@ namespace IxroTix
                         MatPath = MatPath.Substring(0, MatPath.Length - ext.Length);
                     }
                 }
-                m = new Material(Resources.Load<Material>(MatPath));
+                Material res = Resources.Load<Material>(MatPath);
+                if (res != null) m = new Material(res);
             }
             else
                 using (var AssetLoader = new NDVLab.ElementAssetLoader("HuaXueYaoPin"))
                     if (AssetLoader != null)
                     {
-                        m = new Material(AssetLoader.LoadAsset<Material>(MatPath));
+                        Material res = AssetLoader.LoadAsset<Material>(MatPath);
+                        if (res != null) m = new Material(res);
                     }
             return m;
         }

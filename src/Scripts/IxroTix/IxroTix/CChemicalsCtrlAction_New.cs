@@ -178,6 +178,7 @@ public class YaoPinHelper
 
         foreach (string _value in list[0].Inst_object.Keys)
         {
+            r = g = b = a = x = y = z = 0;
             for (int i = 0; i < list.Count; i++)
             {
                 if (_value == "topology" || _value == "detail")
@@ -525,7 +526,7 @@ public class YaoPinHelper
                     var dataList = ChemicalsDB.GetFlowSolidData(key);
                     if (dataList == null || dataList.Length == 0)
                     {
-                        break;
+                        throw new InvalidDataException($"No data found for chemicals name {key}");
                     }
                     if (dataList[0].Data.ContainsKey("TexturePath"))
                     {
