@@ -79,6 +79,7 @@ namespace VLabGeneralAbility
                 up *= high / 2;
                 verts.AddRange(new[] { points[i] + side + up, points[i] - side + up, points[i] - side - up, points[i] + side - up });
             }
+            mesh.Clear();
             mesh.vertices = verts.ToArray();
             mesh.triangles = TubeMesh.Triangles(rings, 4);
             for (int i = 0; i + 1 < rings; i++)

@@ -21,6 +21,7 @@ namespace VLabGeneralAbility
             public bool rubbing;
             public float lastMove;
             public float next;
+            public int contacts;
         }
 
         private float time;     // 间隔时间
@@ -69,12 +70,14 @@ namespace VLabGeneralAbility
             {
                 rubs.Add(info, new Rub());
             }
+            if (info != null)
+                rubs[info].contacts++;
         }
 
         private void OnTriggerExit(Collider other)
         {
             FrictionInfo info = other.GetComponentInParent<FrictionInfo>();
-            if (info != null && rubs.TryGetValue(info, out Rub rub))
+            if (info != null && rubs.TryGetValue(info, out Rub rub) && --rub.contacts == 0)
             {
                 rubs.Remove(info);
                 if (rub.rubbing)

@@ -55,6 +55,7 @@ namespace VLabGeneralAbility
         public void CleanLine()
         {
             joints.Clear();
+            mesh.Clear();
             mesh.vertices = new Vector3[0];
             mesh.triangles = new int[0];
             foreach (BoxCollider col in colliders)

@@ -111,8 +111,17 @@ namespace UnityEngine
     {
         Vector3[] m_Vertices = new Vector3[0];
 
-        /// <summary>As in Unity, reading gives a copy and writing copies in; bounds and normals follow on Recalculate*.</summary>
-        public Vector3[] vertices { get => (Vector3[])m_Vertices.Clone(); set => m_Vertices = (Vector3[])value.Clone(); }
+        /// <summary>As in Unity, reading gives a copy and writing copies in, but an array too small for the triangles already
+        /// set is refused with an error (Clear first); bounds and normals follow on Recalculate*.</summary>
+        public Vector3[] vertices
+        {
+            get => (Vector3[])m_Vertices.Clone();
+            set
+            {
+                if (System.Array.Exists(triangles, t => t >= value.Length)) { Debug.LogError("Mesh.vertices is too small. The supplied vertex array has less vertices than are referenced by the triangles array."); return; }
+                m_Vertices = (Vector3[])value.Clone();
+            }
+        }
         public int[] triangles { get; set; } = new int[0];
         public int vertexCount => m_Vertices.Length;
         public Vector3[] normals { get; set; } = new Vector3[0];
@@ -127,6 +136,14 @@ namespace UnityEngine
             triangles = (int[])source.triangles.Clone();
             normals = (Vector3[])source.normals.Clone();
             bounds = source.bounds;
+        }
+
+        public void Clear()
+        {
+            m_Vertices = new Vector3[0];
+            triangles = new int[0];
+            normals = new Vector3[0];
+            bounds = default;
         }
 
         public void RecalculateBounds()

@@ -135,6 +135,28 @@ namespace VLabAbility.Tests
         }
 
         [Fact]
+        public void A_child_with_its_priorities_cleared_still_snaps_onto_a_slot_in_reach()
+        {
+            using var lab = new Lab();
+            lab.Run(RackAndTube + @"
+                assert(not ca:SetPriority('', nil))
+                drop(tb, ca, 1.1)");
+            Assert.Equal(1, lab.Num("tb.agentObj.transform.position.x"), 4);
+        }
+
+        [Fact]
+        public void A_slot_keeps_its_DIST_tag_to_DIST_and_takes_an_untagged_child_in_another_mode()
+        {
+            using var lab = new Lab();
+            lab.Run(RackAndTube + @"
+                pa:InitDistAdsorb('Slot', {ShiGuan = 1}, -1, 'Glass')
+                pa:InitSurfaceAdsorb('Slot', {ShiGuan = 1})
+                ca:InitSurfaceAdsorb('', {'Rack'}, 0, 0.05, 1, 0)
+                drop(tb, ca, 1.3)");
+            Assert.Equal(1, lab.Num("tb.agentObj.transform.position.x"), 4);
+        }
+
+        [Fact]
         public void In_view_mode_the_camera_ray_finds_the_slot_and_the_ghost_shows_until_release()
         {
             using var lab = new Lab();

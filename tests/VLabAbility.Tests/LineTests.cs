@@ -234,6 +234,16 @@ namespace VLabAbility.Tests
             Assert.Empty(Go(lab, "tape").GetComponentsInChildren<BoxCollider>());
         }
 
+        [Fact]
+        public void DrawZhiDai_set_again_with_fewer_points_lays_only_the_new_strip()
+        {
+            using var lab = new Lab();
+            lab.Run(Tape + "zd:SetAllPosition({Vector3(2, 0, 0), Vector3(3, 0, 0)})");
+            Vector3[] v = Go(lab, "tape").GetComponent<MeshFilter>().sharedMesh.vertices;
+            Assert.Equal(8, v.Length);
+            Assert.Equal((2f, 3f), (v.Min(p => p.x), v.Max(p => p.x)));
+        }
+
         const string Rig = @"
             rig = CreateAgent('Rig')
             pipe = rig:AddChild('Pipe')

@@ -143,6 +143,20 @@ namespace VLabAbility.Tests
         }
 
         [Fact]
+        public void FrictionTouch_keeps_rubbing_when_it_leaves_one_of_two_colliders_of_the_same_object()
+        {
+            using var lab = new Lab();
+            lab.Run(TwoBodies + FrictionPair + @"
+                side = a:AddChild('Side') side:AddComponent(luanet.ctype(BoxCollider)) side.transform.position = Vector3(1.2, 0, 0)
+                ft:SetFrictionMode(t, 1) ft:SetOnFriction(t, rec('on')) ft:SetOnEndFriction(t, rec('end'))
+                for k = 1, 20 do moveB(k % 2 == 0 and 0.6 or 0.7) Frame(0.02) end
+                before = count('on')
+                for k = 1, 20 do moveB(k % 2 == 0 and -0.3 or 0) Frame(0.02) end");
+            Assert.Equal(0, lab.Num("count('end')"));
+            Assert.True(lab.Num("count('on')") > lab.Num("before"));
+        }
+
+        [Fact]
         public void FrictionTouch_in_button_mode_rubs_only_while_the_mouse_is_held()
         {
             using var lab = new Lab();

@@ -248,6 +248,7 @@ namespace VLabAbility.Tests
             Assert.True(new Vector3(0, 0.5f, 0) == line.transform.TransformPoint(line.GetPosition(0)));
             Assert.True(new Vector3(1, 0.5f, 0) == line.transform.TransformPoint(line.GetPosition(1)));
             Assert.Equal(Color.red, line.startColor);
+            Assert.Equal(Color.red, line.sharedMaterial.color);
             Assert.Equal(1, line.startWidth);
             Assert.Equal(LineTextureMode.Stretch, line.textureMode);
         }

@@ -213,7 +213,7 @@ namespace VLabGeneralAbility.Adsorb
             }
             return found.Where(x => x.p != null && parents.Contains(x.p.TypeName) && x.p.Accepts(this, mode)
                     && (string.IsNullOrEmpty(detectTag) || x.p.tag == detectTag))
-                .OrderByDescending(x => priorities.TryGetValue(x.p.TypeName, out int v) ? v : 0).ThenBy(x => x.d)
+                .OrderByDescending(x => priorities != null && priorities.TryGetValue(x.p.TypeName, out int v) ? v : 0).ThenBy(x => x.d)
                 .Select(x => x.p).FirstOrDefault();
         }
 

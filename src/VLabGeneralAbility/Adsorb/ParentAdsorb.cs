@@ -54,13 +54,13 @@ namespace VLabGeneralAbility.Adsorb
         }
 
         /// <summary>
-        /// 该方式下还能吸附这个子物体：接受吸附、类型名有空余数量、标签相符
+        /// 该方式下还能吸附这个子物体：接受吸附、类型名有空余数量、（DIST 方式）标签相符
         /// </summary>
         internal bool Accepts(AdsorbObj child, AdsorbType type)
         {
             return canAdsorb && counts.TryGetValue(type, out Dictionary<string, int> c) && c.TryGetValue(child.TypeName, out int max)
                 && adsorbChildren.Count(a => a.TypeName == child.TypeName) < max
-                && (string.IsNullOrEmpty(detectTag) || child.tag == detectTag);
+                && (type != AdsorbType.Distance || string.IsNullOrEmpty(detectTag) || child.tag == detectTag);
         }
 
         /// <summary>

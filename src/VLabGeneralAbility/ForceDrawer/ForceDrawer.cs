@@ -146,6 +146,7 @@ namespace VLabGeneralAbility.ForceDrawer
             line.startColor = line.endColor = force.setting.color;
             line.textureMode = force.setting.type == LineType.DASH ? LineTextureMode.Tile : LineTextureMode.Stretch;
             line.sharedMaterial = new Material(Shader.Find(force.style == LineType.LightShine ? "Particles/Additive" : "Unlit/Color"));
+            line.sharedMaterial.color = force.setting.color;
         }
     }
 }

@@ -43,7 +43,9 @@ namespace VLabGeneralAbility
             var ctc = t.gameObject.AddComponent<ChargeTriggerComponent>();
             ctc.owner = this;
             ctc.index = _nextIndex++;
-            ctc.col = t.GetComponent<Collider>() ?? t.gameObject.AddComponent<BoxCollider>();
+            ctc.col = t.GetComponent<Collider>();
+            if (ctc.col == null)
+                ctc.col = t.gameObject.AddComponent<BoxCollider>();
             ctc.col.isTrigger = true;
             ctc.transfer = chargeTransfer;
             ctc.chargeType = chargeType;
