@@ -63,6 +63,7 @@ namespace AgentSystemExtension
                     cout++;
                 }
             }
+            System.Array.Resize(ref points, cout);
             action.SetAllPosition(points);
         }
 

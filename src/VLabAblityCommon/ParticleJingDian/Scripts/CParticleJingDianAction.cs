@@ -14,7 +14,7 @@ namespace IxroTix
         public int CreateParticleJingDian(string path)
         {
             CVLabParticleJingDian particle = new CVLabParticleJingDian(GO, path);
-            if (particle != null)
+            if (particle != null && particle.GetID() != 0)
             {
                 _cache.Add(particle.GetID(), particle);
                 return particle.GetID();

@@ -20,6 +20,7 @@ namespace IxroTix
                 if (tran == null)
                 {
                     Debug.LogError("子物体不存在");
+                    return;
                 }
                 _obj = tran.gameObject.AddComponent<DrawZhiDai>();
             }
@@ -34,6 +35,8 @@ namespace IxroTix
 
         public void Init(float lenght, float wide, float high)
         {
+            if (_obj == null)
+                return;
             _obj.Init(lenght, wide, high);
         }
 

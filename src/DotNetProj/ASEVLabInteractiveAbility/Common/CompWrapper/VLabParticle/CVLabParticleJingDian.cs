@@ -20,6 +20,8 @@ namespace IxroTix
             {
                 rootObject = gameObject;
                 particleParent = FindUtility.FindChildGameObject(gameObject.transform, path);
+                if (particleParent == null)
+                    return;
                 // 初始化特效发射器形状设置
                 SphereEffectShape _shapeSetting = new SphereEffectShape(0.0f);
                 ChargeEffectGenerator.EffectSetting setting =
@@ -78,6 +80,8 @@ namespace IxroTix
             if (rootObject != null)
             {
                 Transform searchInTransform = FindUtility.FindChild(rootObject.transform, meshPath);
+                if (searchInTransform == null)
+                    return;
                 MeshFilter meshFilter = searchInTransform.gameObject.GetComponent<MeshFilter>();
                 if (meshFilter != null && chargeEffect != null)
                 {
