@@ -87,6 +87,7 @@ namespace VLabAbility.Tests
             Assert.Equal(0.2, lab.Num("am:GetCurrentAnimatorStateInfo(0).normalizedTime"), 3);
             Assert.Equal(1, lab.Num("n"));
             Assert.Equal(int.MinValue, lab.Num("at:SubInit('Nope')"));   // 没有这个子物体
+            lab.Run("bad = CreateAgent('B'):AddComponent('AgentComponent_VLabAnimatorCtrl') bad:Init('Nope')");   // 没有这个子物体: 只记错误
         }
 
         [Fact]

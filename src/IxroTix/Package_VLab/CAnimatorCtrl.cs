@@ -49,6 +49,8 @@ namespace IxroTix
         }
         public void Init()
         {
+            if (_obj == null)
+                return;
             this._obj.Init();
         }
         public void SetBool(string name, bool b)

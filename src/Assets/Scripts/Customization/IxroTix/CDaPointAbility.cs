@@ -33,6 +33,8 @@ namespace IxroTix
 
         public void Init(float rat, float pointBeginValue, float pointEndValue, int action)
         {
+            if (_obj == null)
+                return;
             _obj.Init(rat, pointBeginValue, pointEndValue, action);
         }
 
