@@ -32,9 +32,9 @@ namespace IxroTix
         {
             return work.SetScrollBarPosition(ScrollbarPosition);
         }
-        public bool SetScrollbarAcitve(bool scrollbarScale)
+        public bool SetScrollbarAcitve(bool state)
         {
-            return work.SetScrollbarAcitve(scrollbarScale);
+            return work.SetScrollbarAcitve(state);
         }
         public bool SetScrollbarTextActive(bool isActive)
         {
