@@ -10,13 +10,13 @@ namespace IxroTix
     {
         public int InitYaQiangJi(string path)
         {
-            CYaQiangJiCtrl skin = new CYaQiangJiCtrl(GO, path);
-            if (skin != null && skin.GetID() != int.MinValue)
+            CYaQiangJiCtrl yaQiangJi = new CYaQiangJiCtrl(GO, path);
+            if (yaQiangJi != null && yaQiangJi.GetID() != int.MinValue)
             {
-                SkinList.Add(skin.GetID(), skin);
-                skin.InitYaQiangJi();
+                YaQiangJiDic.Add(yaQiangJi.GetID(), yaQiangJi);
+                yaQiangJi.InitYaQiangJi();
 
-                return skin.GetID();
+                return yaQiangJi.GetID();
             }
             return int.MinValue;
         }
@@ -30,23 +30,23 @@ namespace IxroTix
             }
 
             //这里的press是压强计的百分比
-            var item = GetSkin(id);
+            var item = GetYaQiangJi(id);
             if (item != null)
             {
                 item.SetPress(press);
             }
         }
 
-        CYaQiangJiCtrl GetSkin(int id)
+        CYaQiangJiCtrl GetYaQiangJi(int id)
         {
-            if (!SkinList.ContainsKey(id))
+            if (!YaQiangJiDic.ContainsKey(id))
             {
                 return null;
             }
-            return SkinList[id];
+            return YaQiangJiDic[id];
         }
 
 
-        Dictionary<int, CYaQiangJiCtrl> SkinList = new Dictionary<int, CYaQiangJiCtrl>();
+        Dictionary<int, CYaQiangJiCtrl> YaQiangJiDic = new Dictionary<int, CYaQiangJiCtrl>();
     }
 }
