@@ -60,21 +60,21 @@ namespace IxroTix
             return false;
         }
 
-        public void SetConnectEnable(int leapID, bool flag)
+        public void SetConnectEnable(int leapID, bool enable)
         {
             CLeap item = GetItem(leapID);
             if (item != null)
             {
-                item.IsConnectEnable = flag;
+                item.IsConnectEnable = enable;
             }
         }
 
-        public void SetShowWireColling(int leapID, bool flag)
+        public void SetShowWireColling(int leapID, bool show)
         {
             CLeap item = GetItem(leapID);
             if (item != null)
             {
-                item.IsShowWireColling = flag;
+                item.IsShowWireColling = show;
             }
         }
 
