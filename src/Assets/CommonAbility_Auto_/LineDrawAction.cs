@@ -22,45 +22,45 @@ namespace IxroTix
             return 0;
         }
 
-        public void ReCaculatePoint(int leapID, Vector3[] JointPositions)
+        public void ReCaculatePoint(int lineID, Vector3[] JointPositions)
         {
-            CLineDraw item = GetItem(leapID);
+            CLineDraw item = GetItem(lineID);
             if (item != null)
             {
                 item.ReCaculatePoint(JointPositions);
             }
         }
 
-        public void CleanLine(int leapID)
+        public void CleanLine(int lineID)
         {
-            CLineDraw item = GetItem(leapID);
+            CLineDraw item = GetItem(lineID);
             if (item != null)
             {
                 item.CleanLine();
             }
         }
 
-        public void SetMaterial(int leapID, int input)
+        public void SetMaterial(int lineID, int input)
         {
-            CLineDraw item = GetItem(leapID);
+            CLineDraw item = GetItem(lineID);
             if (item != null)
             {
                 item.SetMaterial(input);
             }
         }
 
-        public void SetNodeRotation(int leapID, string node, int type)
+        public void SetNodeRotation(int lineID, string node, int type)
         {
-            CLineDraw item = GetItem(leapID);
+            CLineDraw item = GetItem(lineID);
             if (item != null)
             {
                 item.SetNodeRotation(node, type);
             }
         }
 
-        public int GetCurrentNodeInsertIndex(int leapID, Vector3 pos)
+        public int GetCurrentNodeInsertIndex(int lineID, Vector3 pos)
         {
-            CLineDraw item = GetItem(leapID);
+            CLineDraw item = GetItem(lineID);
             if (item != null)
             {
                 return item.GetCurrentNodeInsertIndex(pos);
@@ -68,9 +68,9 @@ namespace IxroTix
             return 0;
         }
 
-        public Vector3 CutDownLineWhenBreakAdsorbent(int leapID, Vector3 pos, int type)
+        public Vector3 CutDownLineWhenBreakAdsorbent(int lineID, Vector3 pos, int type)
         {
-            CLineDraw item = GetItem(leapID);
+            CLineDraw item = GetItem(lineID);
             if (item != null)
             {
                 return item.CutDownLineWhenBreakAdsorbent(pos, type);
@@ -78,18 +78,18 @@ namespace IxroTix
             return Vector3.zero;
         }
 
-        public void SetColliderTrigger(int leapID, bool value)
+        public void SetColliderTrigger(int lineID, bool value)
         {
-            CLineDraw item = GetItem(leapID);
+            CLineDraw item = GetItem(lineID);
             if (item != null)
             {
                 item.SetColliderTrigger(value);
             }
         }
 
-        public float GetEleLineScale(int leapID)
+        public float GetEleLineScale(int lineID)
         {
-            CLineDraw item = GetItem(leapID);
+            CLineDraw item = GetItem(lineID);
             if (item != null)
             {
                 return item.GetEleLineScale();
@@ -97,10 +97,10 @@ namespace IxroTix
             return 0f;
         }
 
-        protected CLineDraw GetItem(int leapID)
+        protected CLineDraw GetItem(int lineID)
         {
             CLineDraw item = null;
-            _cache.TryGetValue(leapID, out item);
+            _cache.TryGetValue(lineID, out item);
             return item;
         }
         #endregion
