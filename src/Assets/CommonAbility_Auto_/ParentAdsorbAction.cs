@@ -78,16 +78,16 @@ namespace IxroTix
             string cacheKey = new StringBuilder(entityID.ToString()).Append(_path).ToString();
             if (paDic.ContainsKey(cacheKey))
             {
-                List<Transform> lt = new List<Transform>();
+                List<Transform> transforms = new List<Transform>();
                 foreach (ulong id in _ids)
                 {
                     GameObject go = EntityMgr.GetAgentById(id).agentObj;
                     if (go != null)
                     {
-                        lt.Add(go.transform);
+                        transforms.Add(go.transform);
                     }
                 }
-                paDic[cacheKey].Load(lt, _paths, _type);
+                paDic[cacheKey].Load(transforms, _paths, _type);
             }
         }
 
@@ -107,13 +107,13 @@ namespace IxroTix
             {
                 return false;
             }
-            GameObject gogo = EntityMgr.GetAgentById(_entityID_1).agentObj;
-            GameObject gogo2 = EntityMgr.GetAgentById(_entityID_2).agentObj;
-            if (gogo == null || gogo2 == null)
+            GameObject agentObj1 = EntityMgr.GetAgentById(_entityID_1).agentObj;
+            GameObject agentObj2 = EntityMgr.GetAgentById(_entityID_2).agentObj;
+            if (agentObj1 == null || agentObj2 == null)
             {
                 return false;
             }
-            return paDic[cacheKey].IsAdsorbRelation(gogo.transform, _path_1, gogo2.transform, _path_2);
+            return paDic[cacheKey].IsAdsorbRelation(agentObj1.transform, _path_1, agentObj2.transform, _path_2);
         }
         #endregion
     }
