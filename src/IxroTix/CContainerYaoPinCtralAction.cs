@@ -32,7 +32,7 @@ namespace IxroTix
             "Ca5F(PO4)3_P2O5|Ca5F(PO4)3-P2O5"
         };
 
-        private List<SpecialDrugData> SpecialDrugDic = new List<SpecialDrugData>();
+        private List<SpecialDrugData> SpecialDrugDatas = new List<SpecialDrugData>();
 
         private float liquidMagnification = 1.0f;
 
@@ -195,12 +195,12 @@ namespace IxroTix
         }
         private void InitSpecialDrugList()
         {
-            SpecialDrugDic.Clear();
+            SpecialDrugDatas.Clear();
             for (int i = 0; i < SpecialDrugList.Count; i++)
             {
-                var tmpdata= new SpecialDrugData();
-                tmpdata.SetData(SpecialDrugList[i]);
-                SpecialDrugDic.Add(tmpdata);
+                var drugData= new SpecialDrugData();
+                drugData.SetData(SpecialDrugList[i]);
+                SpecialDrugDatas.Add(drugData);
             }
         }
 
@@ -237,8 +237,8 @@ namespace IxroTix
                                 && matterInfos != null
                                 && matterInfos is List<ChemMatterInfo>)
                             {
-                                List<ChemMatterInfo> temp = matterInfos as List<ChemMatterInfo>;
-                                foreach(var item in temp)
+                                List<ChemMatterInfo> matters = matterInfos as List<ChemMatterInfo>;
+                                foreach(var item in matters)
                                 {
                                     string drugName = item.matName;
                                     float drugContent = (float)item.volumePercent* liquidMagnification;
@@ -277,9 +277,9 @@ namespace IxroTix
         {
             if (DrugContent.Count < 2)
                 return;
-            for (int i = 0; i < SpecialDrugDic.Count; i++)
+            for (int i = 0; i < SpecialDrugDatas.Count; i++)
             {
-                SpecialDrugDic[i].MatchData(ref DrugContent);
+                SpecialDrugDatas[i].MatchData(ref DrugContent);
             }
         }
 
@@ -318,8 +318,8 @@ namespace IxroTix
                             && matterInfos != null
                             && matterInfos is List<ChemMatterInfo>)
                         {
-                            List<ChemMatterInfo> temp = matterInfos as List<ChemMatterInfo>;
-                            foreach (var item in temp)
+                            List<ChemMatterInfo> matters = matterInfos as List<ChemMatterInfo>;
+                            foreach (var item in matters)
                             {
                                 string drugName = item.matName;
                                 float drugContent = (float)item.volumePercent;
@@ -371,8 +371,8 @@ namespace IxroTix
                             && matterInfos != null
                             && matterInfos is List<ChemMatterInfo>)
                         {
-                            List<ChemMatterInfo> temp = matterInfos as List<ChemMatterInfo>;
-                            foreach (var item in temp)
+                            List<ChemMatterInfo> matters = matterInfos as List<ChemMatterInfo>;
+                            foreach (var item in matters)
                             {
                                 string drugName = item.matName;
                                 float drugContent = (float)item.volumePercent;
@@ -421,8 +421,8 @@ namespace IxroTix
                         && matterInfos != null
                         && matterInfos is List<ChemMatterInfo>)
                     {
-                        List<ChemMatterInfo> temp = matterInfos as List<ChemMatterInfo>;
-                        foreach (var item in temp)
+                        List<ChemMatterInfo> matters = matterInfos as List<ChemMatterInfo>;
+                        foreach (var item in matters)
                         {
                             string gasName = item.matName;
                             float gasConent = (float)item.volumePercent;
