@@ -53,25 +53,25 @@ namespace IxroTix
 
         public void SetAbsorbCallback(Action<int, int> callback)
         {
-            _obj.SetAbsorbCallback((DaoXianTou obj1, DaoXianConnectPoint obj2) =>
+            _obj.SetAbsorbCallback((DaoXianTou daoXianTou, DaoXianConnectPoint connectPoint) =>
             {
-                callback.Invoke(obj1.GetInstanceID(), obj2.GetInstanceID());
+                callback.Invoke(daoXianTou.GetInstanceID(), connectPoint.GetInstanceID());
             });
         }
 
         public void SetUnAbsorbCallback(Action<int, int> callback)
         {
-            _obj.SetUnAbsorbCallback((DaoXianTou obj1, DaoXianConnectPoint obj2) =>
+            _obj.SetUnAbsorbCallback((DaoXianTou daoXianTou, DaoXianConnectPoint connectPoint) =>
             {
-                callback.Invoke(obj1.GetInstanceID(), obj2.GetInstanceID());
+                callback.Invoke(daoXianTou.GetInstanceID(), connectPoint.GetInstanceID());
             });
         }
 
         public void SetAbsorbFailCallback(Action<int, int> callback)
         {
-            _obj.SetAbsorbFailCallback((DaoXianTou obj1, DaoXianConnectPoint obj2) =>
+            _obj.SetAbsorbFailCallback((DaoXianTou daoXianTou, DaoXianConnectPoint connectPoint) =>
             {
-                callback.Invoke(obj1.GetInstanceID(), obj2.GetInstanceID());
+                callback.Invoke(daoXianTou.GetInstanceID(), connectPoint.GetInstanceID());
             });
         }
 
@@ -102,7 +102,7 @@ namespace IxroTix
         }
 
 
-        public void LightAllJieXianZhu(bool flag)
+        public void LightAllJieXianZhu(bool light)
         {
             var allPoints = LabObjectManager.jieXianZhuManager.GetAll();
             for (int i = 0; i < allPoints.Length; i++)
@@ -112,7 +112,7 @@ namespace IxroTix
                 {
                     if (item.mJieXianZhu != null)
                     {
-                        item.mJieXianZhu.CircuitLeapSetCanLink(flag);
+                        item.mJieXianZhu.CircuitLeapSetCanLink(light);
                     }
                 }
             }
