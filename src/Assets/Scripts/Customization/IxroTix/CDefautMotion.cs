@@ -10,9 +10,9 @@ namespace IxroTix
         private GameObject brownianObj;
         private GameObject lineObj;
 
-        public CDefautMotion(GameObject obj, string path, string brownianObj, string lineObj)
+        public CDefautMotion(GameObject obj, string path, string brownianPath, string linePath)
         {
-            if (CheckPathBUG(obj, brownianObj, lineObj))
+            if (CheckPathBUG(obj, brownianPath, linePath))
             {
                 return;
             }
@@ -55,9 +55,9 @@ namespace IxroTix
             }
         }
 
-        bool CheckPathBUG(GameObject obj, string brownianObj, string lineObj)
+        bool CheckPathBUG(GameObject obj, string brownianPath, string linePath)
         {
-            if (string.IsNullOrEmpty(brownianObj))
+            if (string.IsNullOrEmpty(brownianPath))
             {
                 if (obj.GetComponent<MeshRenderer>() == null)
                 {
@@ -67,7 +67,7 @@ namespace IxroTix
             }
             else
             {
-                var brownianTran = obj.transform.Find(brownianObj);
+                var brownianTran = obj.transform.Find(brownianPath);
                 if (brownianTran == null)
                     return true;
                 if (brownianTran.GetComponent<MeshRenderer>() == null)
@@ -75,7 +75,7 @@ namespace IxroTix
                 this.brownianObj = brownianTran.gameObject;
             }
 
-            if (string.IsNullOrEmpty(lineObj))
+            if (string.IsNullOrEmpty(linePath))
             {
                 if (obj.GetComponent<MeshRenderer>() == null)
                 {
@@ -92,7 +92,7 @@ namespace IxroTix
             }
             else
             {
-                var lineTran = obj.transform.Find(lineObj);
+                var lineTran = obj.transform.Find(linePath);
                 if (lineTran == null)
                     return true;
                 if (lineTran.GetComponent<MeshRenderer>() == null)
