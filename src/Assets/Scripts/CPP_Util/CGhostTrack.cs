@@ -15,14 +15,13 @@ namespace IxroTix
 
         public int CreateEffect(string name, GameObject obj, string _path, bool _usePos = false, Vector3 _wPos = new Vector3(), Color _rimColor = new Color(), string _layer = "", int matIndex = 0)
         {
-            GameObject gfx = obj;
             Transform _parentTran = obj.transform.Find(_path);
             GameObject _parentObj = _parentTran != null ? _parentTran.gameObject : null;
             if (_parentObj == null)
             {
-                _parentObj = gfx;
+                _parentObj = obj;
             }
-            return aem.CreateGhostShadow(name, gfx, _parentObj, _usePos, _wPos, _rimColor, _layer, matIndex);
+            return aem.CreateGhostShadow(name, obj, _parentObj, _usePos, _wPos, _rimColor, _layer, matIndex);
         }
 
         public void DisposeAllEffect()
