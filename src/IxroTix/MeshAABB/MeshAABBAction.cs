@@ -35,12 +35,12 @@ namespace IxroTix
             Transform tran = GO.transform.Find(path);
             if (tran != null)
             {
-                CMeshAABBAbility a = new CMeshAABBAbility(tran.gameObject, tran.gameObject, deltaTime, callBack);
-                if(!_AABBs.ContainsKey(a.GetID()))
+                CMeshAABBAbility aabb = new CMeshAABBAbility(tran.gameObject, tran.gameObject, deltaTime, callBack);
+                if(!_AABBs.ContainsKey(aabb.GetID()))
                 {
-                    _AABBs.Add(a.GetID(), a);
+                    _AABBs.Add(aabb.GetID(), aabb);
                 }
-                return a.GetID();
+                return aabb.GetID();
             }
             return int.MaxValue;
         }
@@ -51,12 +51,12 @@ namespace IxroTix
             Transform ttran = GO.transform.Find(targetPath);
             if (tran != null && ttran != null)
             {
-                CMeshAABBAbility a = new CMeshAABBAbility(tran.gameObject, ttran.gameObject, deltaTime, callBack);
-                if (!_AABBs.ContainsKey(a.GetID()))
+                CMeshAABBAbility aabb = new CMeshAABBAbility(tran.gameObject, ttran.gameObject, deltaTime, callBack);
+                if (!_AABBs.ContainsKey(aabb.GetID()))
                 {
-                    _AABBs.Add(a.GetID(), a);
+                    _AABBs.Add(aabb.GetID(), aabb);
                 }
-                return a.GetID();
+                return aabb.GetID();
             }
             return int.MaxValue;
         }
