@@ -65,7 +65,7 @@ namespace IxroTix
             GameObject go = null;
             if (gPrefabCache.TryGetValue(resourceName, out go))
             {
-                SolidGo = GameObject.Instantiate(go) as GameObject;
+                SolidGo = GameObject.Instantiate(go);
             }
             else
             {
@@ -73,7 +73,7 @@ namespace IxroTix
                 if (go != null)
                 {
                     gPrefabCache.Add(resourceName, go);
-                    SolidGo = GameObject.Instantiate(go) as GameObject;
+                    SolidGo = GameObject.Instantiate(go);
                 }
                 else
                 {
