@@ -114,11 +114,10 @@ namespace IxroTix
         //初始化逻辑
         private void Init(GameObject root,Transform transform)
         {
-            Transform t = transform;
-            if (t != null)
+            if (transform != null)
             {
                 GameObject go = transform.gameObject;
-                _MeshRender = t.gameObject.GetComponent<MeshRenderer>();
+                _MeshRender = transform.gameObject.GetComponent<MeshRenderer>();
                 if (_MeshRender == null)
                 {
                     throw new InvalidDataException(string.Format("Script gas denpend on MeshRenderer"));
