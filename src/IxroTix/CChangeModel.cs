@@ -48,7 +48,6 @@ namespace IxroTix {
         }
 
         public bool ChangeMaterialColor(string path, int _type, float r, float g, float b, float a = 1) {
-            bool sucess     = false;
             if (labElement != null) {
                 GameObject go = FindUtility.FindChildGameObject(labElement.transform, path);
                 if (go != null) {
@@ -56,11 +55,10 @@ namespace IxroTix {
                     return true;
                 }
             }
-            return sucess;
+            return false;
         }
 
         public bool ChangeIndexMaterialColor(string path, int _type, int matindex, float r, float g, float b, float a = 1) {
-            bool sucess     = false;
             if (labElement != null) {
                 GameObject go = FindUtility.FindChildGameObject(labElement.transform, path);
                 if (go != null) {
@@ -68,7 +66,7 @@ namespace IxroTix {
                     return true;
                 }
             }
-            return sucess;
+            return false;
         }
 
         public int GetID() {
