@@ -99,15 +99,15 @@ namespace AgentSystemExtension
             }
         }
 
-        private bool CheckType<T>(T _v, int _i)
+        private bool CheckType<T>(T _value, int _index)
         {
-            if (_v != null)
+            if (_value != null)
             {
                 return true;
             }
             else
             {
-                Debug.Log("第" + _i + "个参数不符合规范！");
+                Debug.Log("第" + _index + "个参数不符合规范！");
                 return false;
             }
         }
