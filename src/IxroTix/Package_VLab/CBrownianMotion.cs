@@ -13,9 +13,9 @@ namespace IxroTix
         //引导线所在物体
         private GameObject lineObj;
 
-        public CBrownianMotion(GameObject obj, string path,string brownianObj,string lineObj)
+        public CBrownianMotion(GameObject obj, string path,string brownianPath,string linePath)
         {
-            if (!CheckPathBUG(obj, brownianObj,lineObj))
+            if (!CheckPathBUG(obj, brownianPath,linePath))
             {
                 Transform tran = string.IsNullOrEmpty(path) ? null : obj.transform.Find(path);
                 if (string.IsNullOrEmpty(path))
@@ -72,9 +72,9 @@ namespace IxroTix
             return false;
         }
 
-        private bool CheckPathBUG(GameObject obj, string brownianObj,string lineObj)
+        private bool CheckPathBUG(GameObject obj, string brownianPath,string linePath)
         {
-            if (string.IsNullOrEmpty(brownianObj))
+            if (string.IsNullOrEmpty(brownianPath))
             {
                 if (obj.GetComponent<MeshRenderer>() == null)
                 {
@@ -84,7 +84,7 @@ namespace IxroTix
             }
             else
             {
-                Transform tran = obj.transform.Find(brownianObj);
+                Transform tran = obj.transform.Find(brownianPath);
                 if (tran == null)
                     return true;
                 if (tran.GetComponent<MeshRenderer>() == null)
@@ -92,7 +92,7 @@ namespace IxroTix
                 this.brownianObj = tran.gameObject;
 
             }
-            if (string.IsNullOrEmpty(lineObj))
+            if (string.IsNullOrEmpty(linePath))
             {
                 if (obj.GetComponent<MeshRenderer>() == null)
                 {
@@ -109,7 +109,7 @@ namespace IxroTix
             }
             else
             {
-                Transform tran = obj.transform.Find(lineObj);
+                Transform tran = obj.transform.Find(linePath);
                 if (tran == null)
                     return true;
                 if (tran.GetComponent<MeshRenderer>() == null)
