@@ -21,9 +21,9 @@ namespace IxroTix
             _obj.ChildDetecting(_b);
         }
 
-        public void SetDetectFrequency(float _b)
+        public void SetDetectFrequency(float _frequency)
         {
-            _obj.SetDetectFrequency(_b);
+            _obj.SetDetectFrequency(_frequency);
         }
 
         public int GetID()
