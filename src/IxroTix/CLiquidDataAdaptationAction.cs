@@ -26,13 +26,13 @@ namespace IxroTix
             _helper.SetLiquidContent(liquid, new Dictionary<string, float> { { chemicalsName, nongDu } });
         }
 
-        public void SmokeAdaptation(string liquidpath, string chemicalsName, float nongDu)
+        public void SmokeAdaptation(string smokePath, string chemicalsName, float nongDu)
         {
             CChemicalsGas smoke;
-            if (!_smokes.TryGetValue(liquidpath, out smoke))
+            if (!_smokes.TryGetValue(smokePath, out smoke))
             {
-                smoke = new CChemicalsGas(GO, liquidpath);
-                _smokes[liquidpath] = smoke;
+                smoke = new CChemicalsGas(GO, smokePath);
+                _smokes[smokePath] = smoke;
             }
             _helper.SetSmokeContent(smoke, new Dictionary<string, float> { { chemicalsName, nongDu } });
             smoke.SetLevel(nongDu > 0 ? 1f : 0f);
