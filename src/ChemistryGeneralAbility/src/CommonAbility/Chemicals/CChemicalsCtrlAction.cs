@@ -218,7 +218,7 @@ namespace IxroTix
                         result[key] = list[i][key].AsFloat + result[key].AsFloat;
                         if (i == list.Count - 1)
                         {
-                            result[key] = (float)result[key].AsFloat / list.Count;
+                            result[key] = result[key].AsFloat / list.Count;
                         }
                     }
                     else if (list[i][key].IsObject)
