@@ -556,12 +556,12 @@ namespace IxroTix
                 throw new InvalidDataException(string.Format("No data found for solidName {0}",SolidChemicalName));
             }
 
-            CChemicalsSolid cg = new CChemicalsSolid(GO, parentPath, list[0].ResURL);
-            if (cg != null)
+            CChemicalsSolid solid = new CChemicalsSolid(GO, parentPath, list[0].ResURL);
+            if (solid != null)
             {
-                cg.SetName(string.IsNullOrEmpty(name) ? Guid.NewGuid().ToString() : name);
-                ChemicalsSolidCache.Add(cg.GetID(), cg);
-                return cg.GetID();
+                solid.SetName(string.IsNullOrEmpty(name) ? Guid.NewGuid().ToString() : name);
+                ChemicalsSolidCache.Add(solid.GetID(), solid);
+                return solid.GetID();
             }
             else
             {
