@@ -11,12 +11,12 @@ class CLightPowerCtrlAction : CommonAbilityBase, ILightPowerCtrlAction, ISRBindE
     Dictionary<int, CLightPowerCtrl> PowerList = new Dictionary<int, CLightPowerCtrl>();
     public int CreateLightPower(string path)
     {
-        CLightPowerCtrl temp = new CLightPowerCtrl(this.GO, path);
-        if (temp != null&&temp.GetID()!=int.MinValue)
+        CLightPowerCtrl power = new CLightPowerCtrl(this.GO, path);
+        if (power != null&&power.GetID()!=int.MinValue)
         {
-            PowerList.Add(temp.GetID(), temp);
-            temp.Init();
-            return temp.GetID();
+            PowerList.Add(power.GetID(), power);
+            power.Init();
+            return power.GetID();
         }
         else
         {            
@@ -33,12 +33,12 @@ class CLightPowerCtrlAction : CommonAbilityBase, ILightPowerCtrlAction, ISRBindE
             power.SetMuitPointsCheck(pos);           
         }
     }
-    public float GetLightsLux(int id, Vector3 dict)
+    public float GetLightsLux(int id, Vector3 point)
     {
         CLightPowerCtrl power = GetPower(id);
         if (power != null)
         {
-           return power.GetLightsLux(dict);
+           return power.GetLightsLux(point);
         }
         else
         {
@@ -47,12 +47,12 @@ class CLightPowerCtrlAction : CommonAbilityBase, ILightPowerCtrlAction, ISRBindE
         return int.MinValue;
     }
 
-    public float GetLightsLuxByName(int id, Vector3 dict, string lightname)
+    public float GetLightsLuxByName(int id, Vector3 point, string lightname)
     {
         CLightPowerCtrl power = GetPower(id);
         if (power != null)
         {
-            return power.GetLightsLuxByName(dict,lightname);
+            return power.GetLightsLuxByName(point,lightname);
         }
         else
         {
