@@ -71,21 +71,21 @@ class ChildAdsorbAction : CommonAbilityBase, IChildAdsorbAction, ISRBindEntity
         }
     }
 
-    public void ChildDetecting(string _path, bool _b)
+    public void ChildDetecting(string _path, bool _detecting)
     {
         string key = new System.Text.StringBuilder(entityID.ToString()).Append(_path).ToString();
         if (this.caDic.ContainsKey(key))
         {
-            this.caDic[key].ChildDetecting(_b);
+            this.caDic[key].ChildDetecting(_detecting);
         }
     }
 
-    public void SetDetectFrequency(string _path, float _b)
+    public void SetDetectFrequency(string _path, float _frequency)
     {
         string key = new System.Text.StringBuilder(entityID.ToString()).Append(_path).ToString();
         if (this.caDic.ContainsKey(key))
         {
-            this.caDic[key].SetDetectFrequency(_b);
+            this.caDic[key].SetDetectFrequency(_frequency);
         }
     }
 
