@@ -21,9 +21,9 @@ class CIndicatorLineAction : CommonAbilityBase, IIndicatorLineAction, ISRBindEnt
         if (this.ilDic.ContainsKey(_iid)) { this.ilDic[_iid].DisposeObject(); this.ilDic.Remove(_iid); }
     }    
 
-    public void SetActive(int _iid, bool _t)
+    public void SetActive(int _iid, bool _active)
     {
-        if (this.ilDic.ContainsKey(_iid)) this.ilDic[_iid].SetActive(_t);
+        if (this.ilDic.ContainsKey(_iid)) this.ilDic[_iid].SetActive(_active);
     }
 
     public void SetBorder(int _iid, Color _lc, Color _rc, Vector2 _lSize, Vector2 _rSize)
