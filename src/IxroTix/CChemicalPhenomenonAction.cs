@@ -164,14 +164,14 @@ namespace IxroTix
                 }
                 if (phenomenonID != 0)
                 {                    
-                    Dictionary<string, string> todestroy = _container.GetLinkContainerPropertys(linkContainerID);
+                    Dictionary<string, string> linkProperties = _container.GetLinkContainerPropertys(linkContainerID);
                     
-                    if (!todestroy.ContainsKey("LinkBubbleGuid"))
+                    if (!linkProperties.ContainsKey("LinkBubbleGuid"))
                     {
                         linkBubbleObj = null;
                         return;
                     }
-                    linkGuid = todestroy["LinkBubbleGuid"];
+                    linkGuid = linkProperties["LinkBubbleGuid"];
                     if(linkGuid.Equals(""))
                     {
                         linkBubbleObj = null;
