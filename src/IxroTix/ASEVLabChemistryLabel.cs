@@ -16,18 +16,18 @@ namespace IxroTix
         {
             try
             {
-                GameObject goTemp = gameObject;
+                GameObject parentObj = gameObject;
                 if (!string.IsNullOrEmpty(rootPath))
                 {
-                    Transform transformTemp = gameObject.transform.Find(rootPath);
-                    if (transformTemp != null)
+                    Transform rootTransform = gameObject.transform.Find(rootPath);
+                    if (rootTransform != null)
                     {
-                        goTemp = transformTemp.gameObject;
+                        parentObj = rootTransform.gameObject;
                     }
                 }               
                 GameObject LabelRes = ResourceHelper.Load<GameObject>("ElementResource/GenernalResource/Prefabs/ChemistryLabelNew");
                 GameObject labelInstance = UnityEngine.Object.Instantiate(LabelRes);
-                labelInstance.transform.parent = goTemp.transform;
+                labelInstance.transform.parent = parentObj.transform;
                 labelInstance.transform.localPosition = Vector3.zero;
                 labelInstance.transform.localEulerAngles = Vector3.zero;
                 labelInstance.transform.localScale = Vector3.one;
