@@ -45,9 +45,9 @@ namespace AgentSystemExtension
                 Debug.Log("RecalculatePoint data error");
                 return;
             }
-            var temp = JointPositions.Values as System.Collections.ICollection;
+            var values = JointPositions.Values as System.Collections.ICollection;
             var pos = new System.Collections.Generic.List<Vector3>();
-            foreach (var t in temp)
+            foreach (var t in values)
             {
                 pos.Add((Vector3)t);
             }
