@@ -22,8 +22,8 @@ internal class CUISliderValueDisplay {
     {
         return _obj.SetScrollBarPosition(ScrollbarPosition);
     }
-    public bool SetScrollbarAcitve(bool scrollbarScale) {
-        return _obj.SetScrollbarAcitve(scrollbarScale);
+    public bool SetScrollbarAcitve(bool isActive) {
+        return _obj.SetScrollbarAcitve(isActive);
     }
     public bool SetScrollbarTextActive(bool isActive) {
         return _obj.SetScrollbarTextActive(isActive);
