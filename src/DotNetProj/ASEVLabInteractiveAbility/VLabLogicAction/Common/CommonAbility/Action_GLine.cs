@@ -16,10 +16,10 @@ namespace IxroTix
         {
             entityID = _entityID;
 
-            CGLine asd=new CGLine(EntityMgr.GetAgentById(_entityID).agentObj, _path);
+            CGLine gLine=new CGLine(EntityMgr.GetAgentById(_entityID).agentObj, _path);
 
-            glDic.Add(asd.GetID(), asd);
-            return asd.GetID();
+            glDic.Add(gLine.GetID(), gLine);
+            return gLine.GetID();
         }
 
         public void SetOnOff(int _id, bool _t)
