@@ -12,8 +12,8 @@ namespace IxroTix
         {
             if (!string.IsNullOrEmpty( node))
             {
-                var nullobj = FindUtility.FindChildGameObject(go.transform,node);
-                _obj = nullobj.AddComponent<LineDraw>();
+                var nodeObj = FindUtility.FindChildGameObject(go.transform,node);
+                _obj = nodeObj.AddComponent<LineDraw>();
             }
             else
             {
