@@ -12,12 +12,12 @@ namespace IxroTix
 
         public int AddRelitObjComp(ulong _entityId, string _compPath, float _reflectPercent, float _refractPercent, int _mediumType, int _relitObjType = 0)
         {
-            CReLitObj ao = new CReLitObj(EntityMgr.GetAgentById(_entityId).agentObj.transform, _compPath, _relitObjType);
-            if (ao == null) return -1;
-            ao.Init(_reflectPercent, _refractPercent, _mediumType);
-            if (!relitObjDic.ContainsKey(ao.GetID()))
-                relitObjDic.Add(ao.GetID(), ao);
-            return ao.GetID();
+            CReLitObj relitObj = new CReLitObj(EntityMgr.GetAgentById(_entityId).agentObj.transform, _compPath, _relitObjType);
+            if (relitObj == null) return -1;
+            relitObj.Init(_reflectPercent, _refractPercent, _mediumType);
+            if (!relitObjDic.ContainsKey(relitObj.GetID()))
+                relitObjDic.Add(relitObj.GetID(), relitObj);
+            return relitObj.GetID();
         }
 
         public void SetListenReflectState(int _id, bool state)
