@@ -227,17 +227,17 @@ namespace IxroTix
         /// </summary>
         /// <param name="_index">材质序号</param>
         /// <param name="propertyName">属性名称</param>
-        /// <param name="_mapOffset">贴图缩放量</param>
+        /// <param name="_mapScale">贴图缩放量</param>
         /// <param name="_obj">挂载渲染器物体</param>
         /// <param name="_path">相对渲染器物体对自身路径</param>
-        public void SetTextureScale(int _index, string propertyName, Vector2 _mapOffset, Transform _obj = null,
+        public void SetTextureScale(int _index, string propertyName, Vector2 _mapScale, Transform _obj = null,
             string _path = null)
         {
             if (matCtrl == null || _obj == null) return;
             if (!string.IsNullOrEmpty(_path))
                 _obj = VLabGeneralAbility.FindUtility.FindChild(_obj, _path);
 
-            matCtrl.SetTextureScale(_index, propertyName, _mapOffset,
+            matCtrl.SetTextureScale(_index, propertyName, _mapScale,
                 _obj != null && _obj.GetComponent<Renderer>() != null ? _obj.GetComponent<Renderer>() : null);
         }
 

@@ -20,7 +20,7 @@ namespace IxroTix
         void SetFloat( int _index, string _propertyName, float value , UInt64 _entityID = 0, string _path = null);
         void SetMainTextureOffset( int _index, Vector2 _mapOffset, UInt64 _entityID = 0, string _path = null);
         void SetTextureOffset(int _index, string propertyName , Vector2 _mapOffset, UInt64 _entityID = 0, string _path = null);
-        void SetTextureScale(int _index, string _propertyName, Vector2 _mapOffset, UInt64 _entityID = 0, string _path = null);
+        void SetTextureScale(int _index, string _propertyName, Vector2 _mapScale, UInt64 _entityID = 0, string _path = null);
         void ChangeFloat(int _index, string _propertyName, float _a, UInt64 _entityID = 0, string _path = null);
     }
 
