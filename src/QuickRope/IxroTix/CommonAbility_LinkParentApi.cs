@@ -36,18 +36,16 @@ namespace IxroTix
 
         public void BuildLinkRelation(CLinkChild child)
         {
-            CLinkChild temp_child = child as CLinkChild;
-            if (temp_child != null)
+            if (child != null)
             {
-                parent.BiuldLinkRelation(temp_child.GetChild());
+                parent.BiuldLinkRelation(child.GetChild());
             }
         }
         public void BreakLinkRelation(CLinkChild child)
         {
-            CLinkChild temp_child = child as CLinkChild;
-            if (temp_child != null)
+            if (child != null)
             {
-                parent.BreakLinkRekation(temp_child.GetChild());
+                parent.BreakLinkRekation(child.GetChild());
             }
         }
 
