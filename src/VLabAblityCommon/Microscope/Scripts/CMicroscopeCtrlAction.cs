@@ -81,7 +81,7 @@ namespace IxroTix
                 microscope.InitMicroscope();
                 return microscope.GetID();
             }
-            return -2147483648;
+            return int.MinValue;
         }
 
         private CMicroscopeCtrl GetMicroscope(int microscopeid)
