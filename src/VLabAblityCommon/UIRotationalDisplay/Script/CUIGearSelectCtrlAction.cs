@@ -14,21 +14,21 @@ namespace IxroTix
 
         public int InitPath(string _UIPath, string _ScrollerPath, string _RotatePath, int rotateType, float minAngle, float maxAngle, Dictionary<string, object> _map)
         {
-            CUIGearSelectCtrl particle = new CUIGearSelectCtrl(GO, _UIPath, _ScrollerPath, _RotatePath, rotateType, minAngle, maxAngle, _map);
-            if (particle != null)
+            CUIGearSelectCtrl gearSelect = new CUIGearSelectCtrl(GO, _UIPath, _ScrollerPath, _RotatePath, rotateType, minAngle, maxAngle, _map);
+            if (gearSelect != null)
             {
-                _cache.Add(particle.GetID(), particle);
-                return particle.GetID();
+                _cache.Add(gearSelect.GetID(), gearSelect);
+                return gearSelect.GetID();
             }
             return 0;
         }
 
         public void SetTextContent(int scriptID, string _text)
         {
-            CUIGearSelectCtrl particle = GetItem(scriptID);
-            if (particle != null)
+            CUIGearSelectCtrl gearSelect = GetItem(scriptID);
+            if (gearSelect != null)
             {
-                particle.SetTextContent(_text);
+                gearSelect.SetTextContent(_text);
             }
             else
             {
@@ -38,10 +38,10 @@ namespace IxroTix
 
         public void SetUIGearSelectCallback(int scriptID, Action<Vector3> act)
         {
-            CUIGearSelectCtrl particle = GetItem(scriptID);
-            if (particle != null)
+            CUIGearSelectCtrl gearSelect = GetItem(scriptID);
+            if (gearSelect != null)
             {
-                particle.SetUIGearSelectCallback(act);
+                gearSelect.SetUIGearSelectCallback(act);
             }
             else
             {
@@ -51,10 +51,10 @@ namespace IxroTix
 
         public void SetEntireRotateCallback(int scriptID, ActionSix<string, string, Vector3, Vector3, float, bool> act)
         {
-            CUIGearSelectCtrl particle = GetItem(scriptID);
-            if (particle != null)
+            CUIGearSelectCtrl gearSelect = GetItem(scriptID);
+            if (gearSelect != null)
             {
-                particle.SetEntireRotateCallback(act);
+                gearSelect.SetEntireRotateCallback(act);
             }
             else
             {
@@ -64,9 +64,9 @@ namespace IxroTix
 
         protected CUIGearSelectCtrl GetItem(int scriptID)
         {
-            CUIGearSelectCtrl particle = null;
-            _cache.TryGetValue(scriptID, out particle);
-            return particle;
+            CUIGearSelectCtrl gearSelect = null;
+            _cache.TryGetValue(scriptID, out gearSelect);
+            return gearSelect;
         }
     }
 }

@@ -14,21 +14,21 @@ namespace IxroTix
 
         public int InitPath(string _UIPath, string _ScrollerPath, string _RotatePath, int sliderType, float minpos, float maxpos, Dictionary<string, object> _map)
         {
-            CUIGearSliderCtrl particle = new CUIGearSliderCtrl(GO, _UIPath, _ScrollerPath, _RotatePath, sliderType, minpos, maxpos, _map);
-            if (particle != null)
+            CUIGearSliderCtrl gearSlider = new CUIGearSliderCtrl(GO, _UIPath, _ScrollerPath, _RotatePath, sliderType, minpos, maxpos, _map);
+            if (gearSlider != null)
             {
-                _cache.Add(particle.GetID(), particle);
-                return particle.GetID();
+                _cache.Add(gearSlider.GetID(), gearSlider);
+                return gearSlider.GetID();
             }
             return 0;
         }
 
         public void SetTextContent(int scriptID, string _text)
         {
-            CUIGearSliderCtrl particle = GetItem(scriptID);
-            if (particle != null)
+            CUIGearSliderCtrl gearSlider = GetItem(scriptID);
+            if (gearSlider != null)
             {
-                particle.SetTextContent(_text);
+                gearSlider.SetTextContent(_text);
             }
             else
             {
@@ -38,10 +38,10 @@ namespace IxroTix
 
         public void SetUIGearSliderCallback(int scriptID, Action<Vector3> act)
         {
-            CUIGearSliderCtrl particle = GetItem(scriptID);
-            if (particle != null)
+            CUIGearSliderCtrl gearSlider = GetItem(scriptID);
+            if (gearSlider != null)
             {
-                particle.SetUIGearSliderCallback(act);
+                gearSlider.SetUIGearSliderCallback(act);
             }
             else
             {
@@ -51,10 +51,10 @@ namespace IxroTix
 
         public void SetUIGearSliderProcessCallback(int scriptID, Action<float> act)
         {
-            CUIGearSliderCtrl particle = GetItem(scriptID);
-            if (particle != null)
+            CUIGearSliderCtrl gearSlider = GetItem(scriptID);
+            if (gearSlider != null)
             {
-                particle.SetUIGearSliderProcessCallback(act);
+                gearSlider.SetUIGearSliderProcessCallback(act);
             }
             else
             {
@@ -64,9 +64,9 @@ namespace IxroTix
 
         protected CUIGearSliderCtrl GetItem(int scriptID)
         {
-            CUIGearSliderCtrl particle = null;
-            _cache.TryGetValue(scriptID, out particle);
-            return particle;
+            CUIGearSliderCtrl gearSlider = null;
+            _cache.TryGetValue(scriptID, out gearSlider);
+            return gearSlider;
         }
     }
 }
