@@ -23,10 +23,10 @@ namespace IxroTix
 
         public void SetBlendShapes(int id, int index, float value)
         {
-            CSkinnerdMeshAbility len = this.GetSkin(id);
-            if (len != null)
+            CSkinnerdMeshAbility skin = this.GetSkin(id);
+            if (skin != null)
             {
-                len.SetBlendShapes(index, value);
+                skin.SetBlendShapes(index, value);
             }
         }
 
