@@ -11,7 +11,7 @@ namespace IxroTix
         bool AddPourWater(string path, int type);
         bool SetMouth(string path);
         bool SetBottom(string path);
-        void SetOpenStatus(bool flag);
+        void SetOpenStatus(bool isOpen);
 
         //设置挖取的方法
         void TrySetScoopMotionType(int value);

@@ -71,14 +71,14 @@ namespace IxroTix
             return true;
         }
 
-        public void SetOpenStatus(bool flag)
+        public void SetOpenStatus(bool isOpen)
         {
-            _com.SetOpenStatus(flag);
+            _com.SetOpenStatus(isOpen);
         }
 
-        public void TrySetScoopMotionType(int flag)
+        public void TrySetScoopMotionType(int motionType)
         {
-            _com.TrySetScoopMotionType(flag);
+            _com.TrySetScoopMotionType(motionType);
         }
 
         public void TrySetContainerRotation(Vector3 value)
