@@ -104,12 +104,12 @@ namespace AgentSystemExtension
         [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.ALLOW)]
         public void RegisterUpdateFunc(LuaFunction callback)
         {
-            TimeRunningDelegate tmpFunc = (float deltaTime) =>
+            TimeRunningDelegate updateFunc = (float deltaTime) =>
             {
                 callback.Call(Owner.insTable, deltaTime);
             };
 
-            action.RegisterUpdateFunc(Owner.ownerID, tmpFunc);
+            action.RegisterUpdateFunc(Owner.ownerID, updateFunc);
         }
 
         [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.ALLOW)]
