@@ -50,7 +50,7 @@ namespace AgentSystemExtension
                 return -1;
             }
 
-            Action<int> action = delegate (int _ID)
+            Action<int> timerCallback = delegate (int _ID)
             {
                 if (callback == null)
                 {
@@ -59,7 +59,7 @@ namespace AgentSystemExtension
                 callback.Call(Owner.insTable, _ID);
             };
 
-            return this.action.AddTimer(start, interval, action);
+            return this.action.AddTimer(start, interval, timerCallback);
         }
 
         [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.CAN, FuncNetPro = FUNCNETPRO.CAN)]
