@@ -50,7 +50,7 @@ namespace AgentSystemExtension
         public bool SetScrollBarPosition(Vector3 ScrollbarPosition) { return action.SetScrollBarPosition(ScrollbarPosition); }
 
         [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.ONLYFORHOST, FuncNetPro = FUNCNETPRO.EXECONLOCAL)]
-        public bool SetScrollbarAcitve(bool scrollbarScale) { return action.SetScrollbarAcitve(scrollbarScale); }
+        public bool SetScrollbarAcitve(bool state) { return action.SetScrollbarAcitve(state); }
 
         [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.ONLYFORHOST, FuncNetPro = FUNCNETPRO.EXECONLOCAL)]
         public bool SetScrollbarTextActive(bool isActive) { return action.SetScrollbarTextActive(isActive); }
