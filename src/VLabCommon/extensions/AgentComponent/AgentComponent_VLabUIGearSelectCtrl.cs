@@ -40,9 +40,9 @@ namespace AgentSystemExtension
         }
 
         [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.ONLYFORHOST, FuncNetPro = FUNCNETPRO.EXECONLOCAL)]
-        public void SetTextContent(int angleID, string _text)
+        public void SetTextContent(int scriptID, string _text)
         {
-            action.SetTextContent(angleID, _text);
+            action.SetTextContent(scriptID, _text);
         }
 
         [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.ONLYFORHOST, FuncNetPro = FUNCNETPRO.EXECONLOCAL)]
