@@ -34,9 +34,9 @@ namespace AgentSystemExtension
         }
 
         [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.ONLYFORHOST, FuncNetPro = FUNCNETPRO.EXECONLOCAL)]
-        public int InitPath(string _UIPath, string _ScrollerPath, string _RotatePath, int rotateType, float minAngle, float maxAngle, LuaTable _map, LuaTable value)
+        public int InitPath(string _UIPath, string _ScrollerPath, string _RotatePath, int rotateType, float minAngle, float maxAngle, LuaTable key, LuaTable value)
         {
-            return action.InitPath(_UIPath, _ScrollerPath, _RotatePath, rotateType, minAngle, maxAngle, Convert(_map, value));
+            return action.InitPath(_UIPath, _ScrollerPath, _RotatePath, rotateType, minAngle, maxAngle, Convert(key, value));
         }
 
         [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.ONLYFORHOST, FuncNetPro = FUNCNETPRO.EXECONLOCAL)]
