@@ -127,25 +127,25 @@ namespace AgentSystemExtension
 
 
         [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.Write)]
-        public void SetOnXSDCXChange(int electId, LuaFunction _action)
+        public void SetOnXSDCXChange(int electId, LuaFunction callback)
         {
-            Action<object> action = delegate (object data)
+            Action<object> onChange = delegate (object data)
             {
-                _action?.Call(this.Owner.insTable, data);
+                callback?.Call(this.Owner.insTable, data);
             };
 
-            this.action.SetOnXSDCXChange(electId, action);
+            this.action.SetOnXSDCXChange(electId, onChange);
         }
 
         [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.Write)]
-        public void SetOnXSCGXChange(int electId, LuaFunction _action)
+        public void SetOnXSCGXChange(int electId, LuaFunction callback)
         {
-            Action<object> action = delegate (object data)
+            Action<object> onChange = delegate (object data)
             {
-                _action?.Call(this.Owner.insTable, data);
+                callback?.Call(this.Owner.insTable, data);
             };
 
-            this.action.SetOnXSCGXChange(electId, action);
+            this.action.SetOnXSCGXChange(electId, onChange);
         }
     }
 }
