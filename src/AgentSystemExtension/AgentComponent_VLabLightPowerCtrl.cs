@@ -67,17 +67,17 @@ namespace AgentSystemExtension
         /// 射线检测光强
         /// </summary>
         [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.READANDWRITE, FuncNetPro = FUNCNETPRO.LOCAL)]
-        public float GetLightsLux(int id, UnityEngine.Vector3 dict)
+        public float GetLightsLux(int id, UnityEngine.Vector3 point)
         {
-            return action.GetLightsLux(id, dict);
+            return action.GetLightsLux(id, point);
         }
         /// <summary>
         /// 射线检测光强(可选择灯泡的名称)
         /// </summary>
         [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.READANDWRITE, FuncNetPro = FUNCNETPRO.LOCAL)]
-        public float GetLightsLuxByName(int id, UnityEngine.Vector3 dict,string lightname)
+        public float GetLightsLuxByName(int id, UnityEngine.Vector3 point,string lightname)
         {
-            return action.GetLightsLuxByName(id, dict,lightname);
+            return action.GetLightsLuxByName(id, point,lightname);
         }
 
 

@@ -25,16 +25,16 @@ namespace IxroTix
         /// 获取光源点光照度
         /// </summary>
         /// <param name="id">光照度ID</param>
-        /// <param name="dict"></param>
+        /// <param name="point"></param>
         /// <returns></returns>
-        float GetLightsLux(int id, Vector3 dict);
+        float GetLightsLux(int id, Vector3 point);
         /// <summary>
         /// 获取指定光源点光照度
         /// </summary>
         /// <param name="id">光照度ID</param>
-        /// <param name="dict"></param>
+        /// <param name="point"></param>
         /// <param name="lightname"></param>
         /// <returns></returns>
-        float GetLightsLuxByName(int id, Vector3 dict, string lightname);
+        float GetLightsLuxByName(int id, Vector3 point, string lightname);
     }
 }
