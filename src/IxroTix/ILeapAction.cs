@@ -12,11 +12,11 @@ namespace IxroTix
 
         List<int> GetConnectedDaoXianTou(int leapID);
 
-        void SetConnectEnable(int leapID, bool flag);
+        void SetConnectEnable(int leapID, bool enable);
 
         bool GetConnectEnable(int leapID);
 
-        void SetShowWireColling(int leapID, bool flag);
+        void SetShowWireColling(int leapID, bool show);
 
         bool GetShowWireColling(int leapID);
 
