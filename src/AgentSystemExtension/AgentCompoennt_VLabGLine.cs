@@ -191,7 +191,7 @@ namespace AgentSystemExtension
             try
             {
                 if (!CheckType(_id, 1)) return;
-                if (!CheckType((Vector3)_v, 2)) return;
+                if (!CheckType(_v, 2)) return;
                 action.SetScreenParam(_id, _v);
             }
             catch (Exception e)
@@ -211,7 +211,7 @@ namespace AgentSystemExtension
             try
             {
                 if (!CheckType(_id, 1)) return;
-                if (!CheckType((Vector3)_v, 2)) return;
+                if (!CheckType(_v, 2)) return;
                 action.SetXBorder(_id, _v);
             }
             catch (Exception e)
@@ -231,7 +231,7 @@ namespace AgentSystemExtension
             try
             {
                 if (!CheckType(_id, 1)) return;
-                if (!CheckType((Vector3)_v, 2)) return;
+                if (!CheckType(_v, 2)) return;
                 action.SetYBorder(_id, _v);
             }
             catch (Exception e)
@@ -251,7 +251,7 @@ namespace AgentSystemExtension
             try
             {
                 if (!CheckType(_id, 1)) return;
-                if (!CheckType((Vector3)_v, 2)) return;
+                if (!CheckType(_v, 2)) return;
                 action.SetZBorder(_id, _v);
             }
             catch (Exception e)
