@@ -3,14 +3,14 @@ using UnityEngine;
 using ASETool;
 
 /// <summary>
-/// 类说明：CDragRotateAction
+/// 类说明：CFollowRotateAction
 /// 与旋转标尺相互交互的相关函数
 /// 1.初始化 & 档位 & 角度范围
 /// </summary>
 namespace IxroTix
 {
     [RegisterAttribute(Singleton = false)]
-    internal class CDragRotateAction : CommonAbilityBase, IFollowRotateAction, ISRBindEntity
+    internal class CFollowRotateAction : CommonAbilityBase, IFollowRotateAction, ISRBindEntity
     {
         private CFollowRotate _work = null;
 
