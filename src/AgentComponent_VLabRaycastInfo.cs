@@ -43,9 +43,9 @@ namespace AgentSystemExtension
         }
 
         [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.ALLOW)]
-        public void SetRaycastInfoCallback(LuaFunction _action)
+        public void SetRaycastInfoCallback(LuaFunction callback)
         {
-            if (_action == null)
+            if (callback == null)
             {
                 UnityEngine.Debug.LogError($"SetRaycastInfoCallback ERROR : LuaFunction回调函数为空");
                 return;
@@ -53,10 +53,10 @@ namespace AgentSystemExtension
 
             System.Action<int, string, Vector3> RaycastInfo = (int ID, string Path,Vector3 point) =>
             {
-                if (_action == null)
+                if (callback == null)
                     return;
 
-                _action.Call(Owner.insTable, ID, Path, point);
+                callback.Call(Owner.insTable, ID, Path, point);
             };
             action.SetRaycastInfoCallback(RaycastInfo);
         }

@@ -63,9 +63,9 @@ namespace AgentSystemExtension
         }
 
         [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.ALLOW)]
-        public void SetInspectionAction(int id, LuaFunction _action)
+        public void SetInspectionAction(int id, LuaFunction callback)
         {
-            if (_action == null)
+            if (callback == null)
             {
                 UnityEngine.Debug.LogError($"SetInspectionAction ERROR : LuaFunction回调函数为空");
                 return;
@@ -73,10 +73,10 @@ namespace AgentSystemExtension
 
             System.Action<int, string,Vector3> RaycastInspection = (int ID, string Path, Vector3 point) =>
             {
-                if (_action == null)
+                if (callback == null)
                     return;
 
-                _action.Call(Owner.insTable, ID, Path, point);
+                callback.Call(Owner.insTable, ID, Path, point);
             };
             action.SetInspectionAction(id, RaycastInspection);
         }

@@ -39,16 +39,16 @@ namespace IxroTix
 
             var coms = copyObj.GetComponents<Component>();
 
-            List<Component> temp = new List<Component>();
+            List<Component> toRemove = new List<Component>();
             for (int i = 0; i < coms.Length; i++)
             {
                 if (!(coms[i] is Collider) && !(coms[i] is Transform))
                 {
-                    temp.Add(coms[i]);
+                    toRemove.Add(coms[i]);
                 }
             }
             touch = copyObj.gameObject.AddComponent<VLabGeneralAbility.ColTouch>();
-            touch.removeCom.AddRange(temp);
+            touch.removeCom.AddRange(toRemove);
 
             MeshCollider[] mc = copyObj.gameObject.GetComponents<MeshCollider>();
             for (int i = mc.Length - 1; i >= 0; i--)

@@ -52,18 +52,18 @@ namespace IxroTix
         {
 
 
-            var aagS = e.Datas;
+            var liquids = e.Datas;
             double volume = 0d;
             Dictionary<string, float> solutionContents = new Dictionary<string, float>();
 
-            if (null != aagS && aagS.Count > 0)
+            if (null != liquids && liquids.Count > 0)
             {
-                foreach (var data in aagS)
+                foreach (var data in liquids)
                 {
-                    object objec;
-                    if (data.TryGetValue(ArtifactProperty.OperateTypes, out objec))
+                    object typesObject;
+                    if (data.TryGetValue(ArtifactProperty.OperateTypes, out typesObject))
                     {
-                        var types = objec as List<string>;
+                        var types = typesObject as List<string>;
                         if (types.Contains(ArtifactProperty.Delete)
                             || types.Contains(ArtifactProperty.Mixed)
                             || types.Contains(ArtifactProperty.TransOut)
@@ -72,10 +72,10 @@ namespace IxroTix
                             continue;
                         }
 
-                        object obj;
-                        if (data.TryGetValue(ArtifactProperty.Volume, out obj))
+                        object volumeObject;
+                        if (data.TryGetValue(ArtifactProperty.Volume, out volumeObject))
                         {
-                            volume += (double)obj;
+                            volume += (double)volumeObject;
                         }
 
                         object solutionObject;

@@ -23,27 +23,27 @@ namespace IxroTix
 
 		public void SetAngle(int angleID, float process)
 		{
-			CRotationAngleDisplay sl = GetItem(angleID);
-			if (null != sl)
+			CRotationAngleDisplay display = GetItem(angleID);
+			if (null != display)
 			{
-				sl.SetAngle(process);
+				display.SetAngle(process);
 			}
 		}
 
 		public void SetAngleCanvasActive(int angleID, bool isActive)
 		{
-			CRotationAngleDisplay sl = GetItem(angleID);
-			if (null != sl)
+			CRotationAngleDisplay display = GetItem(angleID);
+			if (null != display)
 			{
-				sl.SetAngleCanvasActive(isActive);
+				display.SetAngleCanvasActive(isActive);
 			}
 		}
 
-		protected CRotationAngleDisplay GetItem(int particleID)
+		protected CRotationAngleDisplay GetItem(int angleID)
 		{
-			CRotationAngleDisplay pc = null;
-			cache.TryGetValue(particleID, out pc);
-			return pc;
+			CRotationAngleDisplay display = null;
+			cache.TryGetValue(angleID, out display);
+			return display;
 		}
 	}
 }

@@ -15,16 +15,16 @@ namespace IxroTix
             if (!string.IsNullOrEmpty(_CarPath))
                 _subchild = VLabGeneralAbility.FindUtility.FindChild(_root, _CarPath);
 
-            bool haveChild = true;
+            bool wasActive = true;
             if (_subchild.gameObject.activeSelf == false)
             {
                 _subchild.gameObject.SetActive(true);
-                haveChild = false;
+                wasActive = false;
             }
 
             projector = _subchild.gameObject.AddComponent<Hologram>();
 
-            if (haveChild == false)
+            if (wasActive == false)
                 _subchild.gameObject.SetActive(false);
         }
 

@@ -23,9 +23,9 @@ namespace IxroTix
         {
             if (rootObject != null)
             {
-                string tempNode = node.Trim();
-                string temp = xuanniu.Substring(tempNode.Length + 1);
-                string coilingMold = coiling.Substring(tempNode.Length + 1);
+                string nodeName = node.Trim();
+                string xuanniuPath = xuanniu.Substring(nodeName.Length + 1);
+                string coilingMold = coiling.Substring(nodeName.Length + 1);
 
                 GameObject go = VLabGeneralAbility.FindUtility.FindChildGameObject(rootObject.transform, node);
                 _obj = go.AddComponent<JieXianZhu>();
@@ -41,7 +41,7 @@ namespace IxroTix
                 newOb.transform.localPosition = Vector3.zero;
                 newOb.transform.localScale = Vector3.one;
 
-                _obj.Init(_daoXianConnect, temp, coilingMold, type);
+                _obj.Init(_daoXianConnect, xuanniuPath, coilingMold, type);
             }
             else
                 Debug.LogError("rootObject is Empty!");
@@ -111,8 +111,7 @@ namespace IxroTix
         /// <returns></returns>
         public List<int> GetConnectedDaoXianTou()
         {
-            List<int> dict = _obj.GetConnectedDaoXianTou();
-            return dict;
+            return _obj.GetConnectedDaoXianTou();
         }
 
         /// <summary>
@@ -136,9 +135,9 @@ namespace IxroTix
         {
             bool result = false;
 
-            string tempNode = path.Trim();
-            string temp = xuanniu.Substring(tempNode.Length + 1);
-            string coilingMold = coiling.Substring(tempNode.Length + 1);
+            string nodeName = path.Trim();
+            string xuanniuPath = xuanniu.Substring(nodeName.Length + 1);
+            string coilingMold = coiling.Substring(nodeName.Length + 1);
 
             DaoXianConnectPoint leap = (VLabGeneralAbility.DaoXianConnectPoint)(LabObjectManager.jieXianZhuManager.Get(GetID()));
             if (leap != null)
@@ -146,12 +145,12 @@ namespace IxroTix
                 GameObject leapObj = leap.transform.gameObject;
                 if (leapObj != null)
                 {
-                    GameObject parentOb = VLabGeneralAbility.FindUtility.FindChildGameObject(go.transform, tempNode);
+                    GameObject parentOb = VLabGeneralAbility.FindUtility.FindChildGameObject(go.transform, nodeName);
 
 
                     _obj = parentOb.AddComponent<JieXianZhu>();
                     _daoXianConnect = leap;
-                    _obj.Init(leap, temp, coilingMold, type);
+                    _obj.Init(leap, xuanniuPath, coilingMold, type);
 
 
                     GameObject oldparentOb = leapObj.transform.parent.gameObject;

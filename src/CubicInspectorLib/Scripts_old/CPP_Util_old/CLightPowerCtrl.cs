@@ -49,31 +49,31 @@ namespace IxroTix
         /// <summary>
         /// 获取灯光照度
         /// </summary>
-        /// <param name="dict">测量点坐标</param>
+        /// <param name="point">测量点坐标</param>
         /// <returns></returns>
-        public float GetLightsLux(Vector3 dict)
+        public float GetLightsLux(Vector3 point)
         {
             if (power == null)
             {
                 Debug.LogError("CLightPowerCtrl  error :  power is null ");
                 return int.MinValue;
             }
-            return power.GetLightsLux(dict);
+            return power.GetLightsLux(point);
         }
 
         /// <summary>
         /// 获取灯光照度
         /// </summary>
-        /// <param name="dict">测量点坐标</param>
+        /// <param name="point">测量点坐标</param>
         /// <returns></returns>
-        public float GetLightsLuxByName(Vector3 dict, string lightname)
+        public float GetLightsLuxByName(Vector3 point, string lightname)
         {
             if (power == null)
             {
                 Debug.LogError("CLightPowerCtrl  error :  power is null ");
                 return int.MinValue;
             }
-            return power.GetLightsLuxByName(dict, lightname);
+            return power.GetLightsLuxByName(point, lightname);
         }
 
         /// <summary>

@@ -34,13 +34,13 @@ namespace IxroTix
             }
         }
 
-        private CDefautMotion GetDefaut(int brownianid)
+        private CDefautMotion GetDefaut(int id)
         {
-            if(!DefautList.ContainsKey(brownianid))
+            if(!DefautList.ContainsKey(id))
             {
                 return null;
             }
-            return DefautList[brownianid];
+            return DefautList[id];
         }
     }
 }
