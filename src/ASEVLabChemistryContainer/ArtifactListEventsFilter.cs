@@ -19,11 +19,11 @@ namespace ASEVLabChemistryContainer
         {
         }
 
-        public ArtifactListEventsFilter(EventHandler<ArtifactsEventArgs> handler, List<string> types, ParaData[] conds, List<string> types2, List<string> props)
+        public ArtifactListEventsFilter(EventHandler<ArtifactsEventArgs> handler, List<string> types, ParaData[] conds, List<string> moreTypes, List<string> props)
         {
             _handler = handler;
             if (types != null) _types.AddRange(types);
-            if (types2 != null) _types.AddRange(types2);
+            if (moreTypes != null) _types.AddRange(moreTypes);
             _conds = conds;
             _props = props;
         }
