@@ -4,7 +4,7 @@ using Xunit;
 
 namespace VLabAbility.Tests
 {
-    /// <summary>Issue 20: chemicals' looks from the chemicals database, phenomena, flames and solid lumps.</summary>
+    /// <summary>Chemicals' looks from the chemicals database, phenomena, flames and solid lumps.</summary>
     public class ChemicalsTests
     {
         const string Imports = @"
