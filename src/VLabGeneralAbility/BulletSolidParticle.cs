@@ -28,12 +28,12 @@ namespace VLabGeneralAbility
             return _collider != null;
         }
 
-        public void SetSystemStatus(bool input)
+        public void SetSystemStatus(bool isOn)
         {
-            _on = input;
+            _on = isOn;
             _inside = false;
             if (_collider != null)
-                BulletPhysics.SetBody(_collider, input);
+                BulletPhysics.SetBody(_collider, isOn);
         }
 
         public void SetObjectID(float _id) => this._id = _id;

@@ -64,7 +64,7 @@ namespace VLabGeneralAbility
             return Bottom != null;
         }
 
-        public void SetOpenStatus(bool flag) => IsOpen = flag;
+        public void SetOpenStatus(bool isOpen) => IsOpen = isOpen;
 
         public void TrySetScoopMotionType(int value) => ScoopMotionType = value;
 
@@ -90,11 +90,11 @@ namespace VLabGeneralAbility
             return _physics.InitPhysicsSystem(path, type, friction);
         }
 
-        public bool SetBulletSystemStatus(bool input)
+        public bool SetBulletSystemStatus(bool isOn)
         {
             if (_physics == null)
                 return false;
-            _physics.SetSystemStatus(input);
+            _physics.SetSystemStatus(isOn);
             return true;
         }
     }
