@@ -78,9 +78,9 @@ namespace VLabGeneralAbility
             IsConnectEnable = false;
         }
 
-        public void CircuitLeapSetCanLink(bool flag)
+        public void CircuitLeapSetCanLink(bool canLink)
         {
-            IsCanLinkLit = flag && IsConnectEnable;
+            IsCanLinkLit = canLink && IsConnectEnable;
         }
 
         public bool SelfDestroy()
