@@ -31,10 +31,10 @@ namespace VLabGeneralAbility
         }
 
         /// <summary>贴图密度：材质主贴图的 x 向重复次数</summary>
-        public void SetMatTilling(float _input)
+        public void SetMatTilling(float tiling)
         {
             if (wire != null)
-                wire.material.mainTextureScale = new Vector2(_input, wire.material.mainTextureScale.y);
+                wire.material.mainTextureScale = new Vector2(tiling, wire.material.mainTextureScale.y);
         }
 
         private void Update()
