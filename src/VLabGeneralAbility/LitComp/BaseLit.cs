@@ -48,15 +48,15 @@ namespace VLabGeneralAbility.LitComp
             internalUpdate = update;
         }
 
-        public void SetOnOff(bool b)
+        public void SetOnOff(bool isOn)
         {
-            on = b;
-            if (!b) HideUnused(true);
+            on = isOn;
+            if (!isOn) HideUnused(true);
         }
 
-        public void Pause(bool t)
+        public void Pause(bool isPaused)
         {
-            paused = t;
+            paused = isPaused;
         }
 
         public void SetLitRay(Vector3 start, Vector3 dir)

@@ -59,7 +59,7 @@ namespace VLabGeneralAbility.Rope
         public void ResizeColliderHeight(float h) => Each(r => r.ResizeColliderHeight(h));
 
         /// <summary>true：环节为受重力的模拟刚体；false：运动学刚体，即冻结</summary>
-        public void SetBody(bool t) => Each(r => r.SetKinematic(!t));
+        public void SetBody(bool simulated) => Each(r => r.SetKinematic(!simulated));
 
         private void Update()
         {
