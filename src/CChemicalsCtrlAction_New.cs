@@ -116,51 +116,51 @@ public class YaoPinHelper
         JsonData _leftData = zuoData.Data;
         JsonData _rightData = youData.Data;
 
-        foreach (string _value in zuoData.Data.Inst_object.Keys)
+        foreach (string key in zuoData.Data.Inst_object.Keys)
         {
-            if (_value == "topology" || _value == "detail")
+            if (key == "topology" || key == "detail")
             {
-                dataLerp[_value] = _leftData.Inst_object[_value].AsInt;
+                dataLerp[key] = _leftData.Inst_object[key].AsInt;
             }
-            else if (_leftData.Inst_object[_value].IsBoolean)
+            else if (_leftData.Inst_object[key].IsBoolean)
             {
-                dataLerp[_value] = _leftData.Inst_object[_value].AsBool;
+                dataLerp[key] = _leftData.Inst_object[key].AsBool;
             }
-            else if (_leftData.Inst_object[_value].IsInt)
+            else if (_leftData.Inst_object[key].IsInt)
             {
-                dataLerp[_value] = _leftData.Inst_object[_value].AsInt + (int)((_rightData.Inst_object[_value].AsInt - _leftData.Inst_object[_value].AsInt) * _percent);
+                dataLerp[key] = _leftData.Inst_object[key].AsInt + (int)((_rightData.Inst_object[key].AsInt - _leftData.Inst_object[key].AsInt) * _percent);
             }
-            else if (_leftData.Inst_object[_value].IsDouble)
+            else if (_leftData.Inst_object[key].IsDouble)
             {
-                dataLerp[_value] = _leftData.Inst_object[_value].AsFloat + (_rightData.Inst_object[_value].AsFloat - _leftData.Inst_object[_value].AsFloat) * _percent;
+                dataLerp[key] = _leftData.Inst_object[key].AsFloat + (_rightData.Inst_object[key].AsFloat - _leftData.Inst_object[key].AsFloat) * _percent;
             }
-            else if (_leftData.Inst_object[_value].IsObject)
+            else if (_leftData.Inst_object[key].IsObject)
             {
-                JsonData _data = _leftData.Inst_object[_value];
+                JsonData _data = _leftData.Inst_object[key];
                 //color
                 if (_data.Inst_object.ContainsKey("r") && _data.Inst_object.ContainsKey("g") && _data.Inst_object.ContainsKey("b"))
                 {
-                    Color _left = (Color)JsonHelper.ToInstanDataByInfo(_leftData.Inst_object[_value], typeof(Color));
-                    Color _right = (Color)JsonHelper.ToInstanDataByInfo(_rightData.Inst_object[_value], typeof(Color));
+                    Color _left = (Color)JsonHelper.ToInstanDataByInfo(_leftData.Inst_object[key], typeof(Color));
+                    Color _right = (Color)JsonHelper.ToInstanDataByInfo(_rightData.Inst_object[key], typeof(Color));
                     Color _lerp = Color.Lerp(_left, _right, _percent);
                     var data = JsonHelper.ToJsonByClass(_lerp);
-                    dataLerp[_value] = data;
+                    dataLerp[key] = data;
                 }//vector3
                 else if (_data.Inst_object.ContainsKey("z"))
                 {
-                    Vector3 _left = (Vector3)JsonHelper.ToInstanDataByInfo(_leftData.Inst_object[_value], typeof(Vector3));
-                    Vector3 _right = (Vector3)JsonHelper.ToInstanDataByInfo(_rightData.Inst_object[_value], typeof(Vector3));
+                    Vector3 _left = (Vector3)JsonHelper.ToInstanDataByInfo(_leftData.Inst_object[key], typeof(Vector3));
+                    Vector3 _right = (Vector3)JsonHelper.ToInstanDataByInfo(_rightData.Inst_object[key], typeof(Vector3));
                     Vector3 _lerp = Vector3.Lerp(_left, _right, _percent);
                     var data = JsonHelper.ToJsonByClass(_lerp);
-                    dataLerp[_value] = data;
+                    dataLerp[key] = data;
                 }//vector2
                 else if (_data.Inst_object.ContainsKey("x") && _data.Inst_object.ContainsKey("y"))
                 {
-                    Vector2 _left = (Vector2)JsonHelper.ToInstanDataByInfo(_leftData.Inst_object[_value], typeof(Vector2));
-                    Vector2 _right = (Vector2)JsonHelper.ToInstanDataByInfo(_rightData.Inst_object[_value], typeof(Vector2));
+                    Vector2 _left = (Vector2)JsonHelper.ToInstanDataByInfo(_leftData.Inst_object[key], typeof(Vector2));
+                    Vector2 _right = (Vector2)JsonHelper.ToInstanDataByInfo(_rightData.Inst_object[key], typeof(Vector2));
                     Vector2 _lerp = Vector2.Lerp(_left, _right, _percent);
                     var data = JsonHelper.ToJsonByClass(_lerp);
-                    dataLerp[_value] = data;
+                    dataLerp[key] = data;
                 }
             }
         }
@@ -176,46 +176,46 @@ public class YaoPinHelper
 
         JsonData _data = new JsonData();
 
-        foreach (string _value in list[0].Inst_object.Keys)
+        foreach (string key in list[0].Inst_object.Keys)
         {
             r = g = b = a = x = y = z = 0;
             for (int i = 0; i < list.Count; i++)
             {
-                if (_value == "topology" || _value == "detail")
+                if (key == "topology" || key == "detail")
                 {
-                    _data[_value] = list[0].Inst_object[_value].AsInt;
+                    _data[key] = list[0].Inst_object[key].AsInt;
                 }
-                else if (list[i].Inst_object[_value].IsBoolean)
+                else if (list[i].Inst_object[key].IsBoolean)
                 {
-                    _data[_value] = list[0].Inst_object[_value].AsBool;
+                    _data[key] = list[0].Inst_object[key].AsBool;
                 }
-                else if (list[i].Inst_object[_value].IsInt)
+                else if (list[i].Inst_object[key].IsInt)
                 {
-                    if (!_data.ContainsKey(_value)) _data[_value] = 0;
-                    _data[_value] = list[i].Inst_object[_value].AsInt + _data[_value].AsInt;
+                    if (!_data.ContainsKey(key)) _data[key] = 0;
+                    _data[key] = list[i].Inst_object[key].AsInt + _data[key].AsInt;
                     if (i == list.Count - 1)
                     {
-                        _data[_value] = _data[_value].AsInt / list.Count;
+                        _data[key] = _data[key].AsInt / list.Count;
                     }
                 }
-                else if (list[i].Inst_object[_value].IsDouble)
+                else if (list[i].Inst_object[key].IsDouble)
                 {
-                    if (!_data.ContainsKey(_value)) _data[_value] = 0d;
+                    if (!_data.ContainsKey(key)) _data[key] = 0d;
 
-                    _data[_value] = list[i].Inst_object[_value].AsFloat + _data[_value].AsFloat;
+                    _data[key] = list[i].Inst_object[key].AsFloat + _data[key].AsFloat;
                     if (i == list.Count - 1)
                     {
 
-                        _data[_value] = (_data[_value].AsFloat / list.Count);
+                        _data[key] = (_data[key].AsFloat / list.Count);
                     }
                 }
-                else if (list[i].Inst_object[_value].IsObject)
+                else if (list[i].Inst_object[key].IsObject)
                 {
-                    JsonData _colorData = list[i].Inst_object[_value];
+                    JsonData _colorData = list[i].Inst_object[key];
                     //Color
                     if (_colorData.Inst_object.ContainsKey("r") && _colorData.Inst_object.ContainsKey("g") && _colorData.Inst_object.ContainsKey("b"))
                     {
-                        Color _temp = (Color)JsonHelper.ToInstanDataByInfo(list[i].Inst_object[_value], typeof(Color));
+                        Color _temp = (Color)JsonHelper.ToInstanDataByInfo(list[i].Inst_object[key], typeof(Color));
                         r += _temp.r;
                         g += _temp.g;
                         b += _temp.b;
@@ -228,13 +228,13 @@ public class YaoPinHelper
                             a /= list.Count;
 
                             JsonData data = JsonHelper.ToJsonByClass(new Color(r, g, b, a));
-                            _data[_value] = data;
+                            _data[key] = data;
                             r = g = b = a = 0;
                         }
                     }//vector3
                     else if (_colorData.Inst_object.ContainsKey("z"))
                     {
-                        var _temp = (Vector3)JsonHelper.ToInstanDataByInfo(list[i].Inst_object[_value], typeof(Vector3));
+                        var _temp = (Vector3)JsonHelper.ToInstanDataByInfo(list[i].Inst_object[key], typeof(Vector3));
                         x += _temp.x;
                         y += _temp.y;
                         z += _temp.z;
@@ -245,13 +245,13 @@ public class YaoPinHelper
                             z /= list.Count;
 
                             JsonData data = JsonHelper.ToJsonByClass(new Vector3(x, y, z));
-                            _data[_value] = data;
+                            _data[key] = data;
                             x = y = z = 0;
                         }
                     }//vector2
                     else if (_colorData.Inst_object.ContainsKey("x") && _colorData.Inst_object.ContainsKey("y"))
                     {
-                        var _temp = (Vector2)JsonHelper.ToInstanDataByInfo(list[i].Inst_object[_value], typeof(Vector2));
+                        var _temp = (Vector2)JsonHelper.ToInstanDataByInfo(list[i].Inst_object[key], typeof(Vector2));
                         x += _temp.x;
                         y += _temp.y;
                         if (i == list.Count - 1)
@@ -260,7 +260,7 @@ public class YaoPinHelper
                             y /= list.Count;
 
                             JsonData data = JsonHelper.ToJsonByClass(new Vector2(x, y));
-                            _data[_value] = data;
+                            _data[key] = data;
                             x = y = 0;
                         }
                     }
