@@ -143,24 +143,21 @@ public class YaoPinHelper
                     Color _left = (Color)JsonHelper.ToInstanDataByInfo(_leftData.Inst_object[key], typeof(Color));
                     Color _right = (Color)JsonHelper.ToInstanDataByInfo(_rightData.Inst_object[key], typeof(Color));
                     Color _lerp = Color.Lerp(_left, _right, _percent);
-                    var data = JsonHelper.ToJsonByClass(_lerp);
-                    dataLerp[key] = data;
+                    dataLerp[key] = JsonHelper.ToJsonByClass(_lerp);
                 }//vector3
                 else if (_data.Inst_object.ContainsKey("z"))
                 {
                     Vector3 _left = (Vector3)JsonHelper.ToInstanDataByInfo(_leftData.Inst_object[key], typeof(Vector3));
                     Vector3 _right = (Vector3)JsonHelper.ToInstanDataByInfo(_rightData.Inst_object[key], typeof(Vector3));
                     Vector3 _lerp = Vector3.Lerp(_left, _right, _percent);
-                    var data = JsonHelper.ToJsonByClass(_lerp);
-                    dataLerp[key] = data;
+                    dataLerp[key] = JsonHelper.ToJsonByClass(_lerp);
                 }//vector2
                 else if (_data.Inst_object.ContainsKey("x") && _data.Inst_object.ContainsKey("y"))
                 {
                     Vector2 _left = (Vector2)JsonHelper.ToInstanDataByInfo(_leftData.Inst_object[key], typeof(Vector2));
                     Vector2 _right = (Vector2)JsonHelper.ToInstanDataByInfo(_rightData.Inst_object[key], typeof(Vector2));
                     Vector2 _lerp = Vector2.Lerp(_left, _right, _percent);
-                    var data = JsonHelper.ToJsonByClass(_lerp);
-                    dataLerp[key] = data;
+                    dataLerp[key] = JsonHelper.ToJsonByClass(_lerp);
                 }
             }
         }
@@ -227,8 +224,7 @@ public class YaoPinHelper
                             b /= list.Count;
                             a /= list.Count;
 
-                            JsonData data = JsonHelper.ToJsonByClass(new Color(r, g, b, a));
-                            _data[key] = data;
+                            _data[key] = JsonHelper.ToJsonByClass(new Color(r, g, b, a));
                             r = g = b = a = 0;
                         }
                     }//vector3
@@ -244,8 +240,7 @@ public class YaoPinHelper
                             y /= list.Count;
                             z /= list.Count;
 
-                            JsonData data = JsonHelper.ToJsonByClass(new Vector3(x, y, z));
-                            _data[key] = data;
+                            _data[key] = JsonHelper.ToJsonByClass(new Vector3(x, y, z));
                             x = y = z = 0;
                         }
                     }//vector2
@@ -259,8 +254,7 @@ public class YaoPinHelper
                             x /= list.Count;
                             y /= list.Count;
 
-                            JsonData data = JsonHelper.ToJsonByClass(new Vector2(x, y));
-                            _data[key] = data;
+                            _data[key] = JsonHelper.ToJsonByClass(new Vector2(x, y));
                             x = y = 0;
                         }
                     }
