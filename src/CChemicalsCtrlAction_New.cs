@@ -208,15 +208,15 @@ public class YaoPinHelper
                 }
                 else if (list[i].Inst_object[key].IsObject)
                 {
-                    JsonData _colorData = list[i].Inst_object[key];
+                    JsonData _objectData = list[i].Inst_object[key];
                     //Color
-                    if (_colorData.Inst_object.ContainsKey("r") && _colorData.Inst_object.ContainsKey("g") && _colorData.Inst_object.ContainsKey("b"))
+                    if (_objectData.Inst_object.ContainsKey("r") && _objectData.Inst_object.ContainsKey("g") && _objectData.Inst_object.ContainsKey("b"))
                     {
-                        Color _temp = (Color)JsonHelper.ToInstanDataByInfo(list[i].Inst_object[key], typeof(Color));
-                        r += _temp.r;
-                        g += _temp.g;
-                        b += _temp.b;
-                        a += _temp.a;
+                        Color _color = (Color)JsonHelper.ToInstanDataByInfo(list[i].Inst_object[key], typeof(Color));
+                        r += _color.r;
+                        g += _color.g;
+                        b += _color.b;
+                        a += _color.a;
                         if (i == list.Count - 1)
                         {
                             r /= list.Count;
@@ -228,12 +228,12 @@ public class YaoPinHelper
                             r = g = b = a = 0;
                         }
                     }//vector3
-                    else if (_colorData.Inst_object.ContainsKey("z"))
+                    else if (_objectData.Inst_object.ContainsKey("z"))
                     {
-                        var _temp = (Vector3)JsonHelper.ToInstanDataByInfo(list[i].Inst_object[key], typeof(Vector3));
-                        x += _temp.x;
-                        y += _temp.y;
-                        z += _temp.z;
+                        var _vector3 = (Vector3)JsonHelper.ToInstanDataByInfo(list[i].Inst_object[key], typeof(Vector3));
+                        x += _vector3.x;
+                        y += _vector3.y;
+                        z += _vector3.z;
                         if (i == list.Count - 1)
                         {
                             x /= list.Count;
@@ -244,11 +244,11 @@ public class YaoPinHelper
                             x = y = z = 0;
                         }
                     }//vector2
-                    else if (_colorData.Inst_object.ContainsKey("x") && _colorData.Inst_object.ContainsKey("y"))
+                    else if (_objectData.Inst_object.ContainsKey("x") && _objectData.Inst_object.ContainsKey("y"))
                     {
-                        var _temp = (Vector2)JsonHelper.ToInstanDataByInfo(list[i].Inst_object[key], typeof(Vector2));
-                        x += _temp.x;
-                        y += _temp.y;
+                        var _vector2 = (Vector2)JsonHelper.ToInstanDataByInfo(list[i].Inst_object[key], typeof(Vector2));
+                        x += _vector2.x;
+                        y += _vector2.y;
                         if (i == list.Count - 1)
                         {
                             x /= list.Count;
