@@ -415,11 +415,11 @@ public class YaoPinHelper
                 if (_dataList.Length != 0 && _dataList[0].Data != null && _dataList[0].Data.ContainsKey("Color"))
                 {
                     Color _color = new Color();
-                    JsonData _temp = JsonMapper.ToObject(_dataList[0].Data["Color"].AsString);
-                    _color.a = _temp["a"].AsFloat;
-                    _color.r = _temp["r"].AsFloat;
-                    _color.g = _temp["g"].AsFloat;
-                    _color.b = _temp["b"].AsFloat;
+                    JsonData _colorJson = JsonMapper.ToObject(_dataList[0].Data["Color"].AsString);
+                    _color.a = _colorJson["a"].AsFloat;
+                    _color.r = _colorJson["r"].AsFloat;
+                    _color.g = _colorJson["g"].AsFloat;
+                    _color.b = _colorJson["b"].AsFloat;
 
                     _colorList.Add(_color);
                     _numberList.Add(item.Value);
