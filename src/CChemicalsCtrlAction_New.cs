@@ -352,10 +352,10 @@ public class YaoPinHelper
             {
                 if (isH2O)
                 {
-                    var dataList1 = ChemicalsDB.GetLiquidData("H2O");
-                    if (dataList1 == null)
+                    var waterDataList = ChemicalsDB.GetLiquidData("H2O");
+                    if (waterDataList == null)
                         return;
-                    JsonData data = GetData(dataList1, 1);
+                    JsonData data = GetData(waterDataList, 1);
                     _Liquid.LiquidAdaptation(data);
                 }
             }
