@@ -18,12 +18,12 @@ namespace IxroTix
         /// <returns></returns>
         public int Create(string path)
         {
-            var temp = new CBoPianCtrl(GO, path);
-            if (temp != null)
+            var boPian = new CBoPianCtrl(GO, path);
+            if (boPian != null)
             {
-                _cache.Add(temp.GetID(), temp);
+                _cache.Add(boPian.GetID(), boPian);
 
-                return temp.GetID();
+                return boPian.GetID();
             }
             return 0;
 
@@ -50,10 +50,10 @@ namespace IxroTix
         /// <returns></returns>
         protected CBoPianCtrl GetItem(int ID)
         {
-            CBoPianCtrl outtemp = null;
-            _cache.TryGetValue(ID, out outtemp);
+            CBoPianCtrl boPian = null;
+            _cache.TryGetValue(ID, out boPian);
 
-            return outtemp;
+            return boPian;
         }
 
     }

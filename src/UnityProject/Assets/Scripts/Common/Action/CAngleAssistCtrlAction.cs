@@ -20,12 +20,12 @@ namespace IxroTix
         /// <returns></returns>
         public int InitSetting(string path, int type)
         {
-            var temp = new CAngleAssistCtrl(GO, path, type);
-            if (temp != null && temp.GetID() != int.MinValue)
+            var angleAssist = new CAngleAssistCtrl(GO, path, type);
+            if (angleAssist != null && angleAssist.GetID() != int.MinValue)
             {
-                _cache.Add(temp.GetID(), temp);
+                _cache.Add(angleAssist.GetID(), angleAssist);
 
-                return temp.GetID();
+                return angleAssist.GetID();
             }
             return 0;
         }
@@ -121,10 +121,10 @@ namespace IxroTix
         /// <returns></returns>
         protected CAngleAssistCtrl GetItem(int AngleID)
         {
-            CAngleAssistCtrl outtemp = null;
-            _cache.TryGetValue(AngleID, out outtemp);
+            CAngleAssistCtrl angleAssist = null;
+            _cache.TryGetValue(AngleID, out angleAssist);
 
-            return outtemp;
+            return angleAssist;
         }
 
     }

@@ -16,12 +16,12 @@ namespace IxroTix
 
         public int CreateAnimation(string Path)
         {
-            var temp = new CAnimationCtrl(GO, Path);
-            if (temp != null && temp.GetID() != int.MinValue)
+            var animation = new CAnimationCtrl(GO, Path);
+            if (animation != null && animation.GetID() != int.MinValue)
             {
-                _anim.Add(temp.GetID(), temp);
-                temp.Init();
-                return temp.GetID();
+                _anim.Add(animation.GetID(), animation);
+                animation.Init();
+                return animation.GetID();
             }
 
             return 0;
@@ -36,10 +36,10 @@ namespace IxroTix
         /// <param name="lastFrame">末帧</param>
         public void AddCilp(int animId, string clipName,string newClipName,int firstFrame,int lastFrame)
         {
-            var temp = GetAnimation(animId);
-            if (temp != null)
+            var animation = GetAnimation(animId);
+            if (animation != null)
             {
-                temp.AddCilp(clipName, newClipName, firstFrame, lastFrame);
+                animation.AddCilp(clipName, newClipName, firstFrame, lastFrame);
             }
         }
         /// <summary>
@@ -50,10 +50,10 @@ namespace IxroTix
         /// <param name="time">归一化的时间的单位是秒</param>
         public void AddEvent(int animId, string clipName, Action action,float time)
         {
-            var temp = GetAnimation(animId);
-            if (temp != null)
+            var animation = GetAnimation(animId);
+            if (animation != null)
             {
-                temp.AddEvent(clipName, action, time);
+                animation.AddEvent(clipName, action, time);
             }
 
         }
@@ -64,62 +64,62 @@ namespace IxroTix
         /// <param name="clip">剪辑名</param>
         public void Play(int animId, string clip)
         {
-            var temp = GetAnimation(animId);
-            if (temp != null)
+            var animation = GetAnimation(animId);
+            if (animation != null)
             {
-                temp.Play(clip);
+                animation.Play(clip);
             }
         }
         public void Stop(int animId)
         {
-            var temp = GetAnimation(animId);
-            if (temp != null)
+            var animation = GetAnimation(animId);
+            if (animation != null)
             {
-                temp.Stop();
+                animation.Stop();
             }
         }
 
         public void Stop(int animId, string clip)
         {
-            var temp = GetAnimation(animId);
-            if (temp != null)
+            var animation = GetAnimation(animId);
+            if (animation != null)
             {
-                temp.Stop(clip);
+                animation.Stop(clip);
             }
         }
 
         public void Pause(int animId, string clip)
         {
-            var temp = GetAnimation(animId);
-            if (temp != null)
+            var animation = GetAnimation(animId);
+            if (animation != null)
             {
-                temp.Pause(clip);
+                animation.Pause(clip);
             }
         }
 
         public void Resume(int animId, string clip, float speed = 1.0f)
         {
-            var temp = GetAnimation(animId);
-            if (temp != null)
+            var animation = GetAnimation(animId);
+            if (animation != null)
             {
-                temp.Resume(clip, speed);
+                animation.Resume(clip, speed);
             }
         }
 
         public void SetUseVirtualtime(int animId, bool value)
         {
-            var temp = GetAnimation(animId);
-            if (temp != null)
+            var animation = GetAnimation(animId);
+            if (animation != null)
             {
-                temp.SetUseVirtualtime(value);
+                animation.SetUseVirtualtime(value);
             }
         }
         protected CAnimationCtrl GetAnimation(int ID)
         {
-            CAnimationCtrl outani = null;
-            _anim.TryGetValue(ID, out outani);
+            CAnimationCtrl animation = null;
+            _anim.TryGetValue(ID, out animation);
 
-            return outani;
+            return animation;
         }
     }
 }

@@ -18,12 +18,12 @@ namespace IxroTix
 
         public int SubInit(string childPath)
         {
-            var temp = new CAnimatorCtrl(GO,childPath);
-            if (temp != null&&temp.GetID()!=int.MinValue)
+            var animator = new CAnimatorCtrl(GO,childPath);
+            if (animator != null&&animator.GetID()!=int.MinValue)
             {
-                SubAnimList.Add(temp.GetID(), temp);
-                temp.Init();
-                return temp.GetID();
+                SubAnimList.Add(animator.GetID(), animator);
+                animator.Init();
+                return animator.GetID();
             }
 
             return int.MinValue;
@@ -31,19 +31,19 @@ namespace IxroTix
 
         public void AddEvent(int id, string clipName, Action action, float time)
         {
-            var temp = GetAnimList(id);
-            if (temp != null)
+            var animator = GetAnimList(id);
+            if (animator != null)
             {
-                temp.AddEvent(clipName, action, time);
+                animator.AddEvent(clipName, action, time);
             }
         }
 
         public bool GetBool(int id, string name)
         {
-            var temp = GetAnimList(id);
-            if (temp != null)
+            var animator = GetAnimList(id);
+            if (animator != null)
             {
-                return temp.GetBool(name);
+                return animator.GetBool(name);
             }
 
             return false;
@@ -51,10 +51,10 @@ namespace IxroTix
 
         public float GetFloat(int id, string name)
         {
-            var temp = GetAnimList(id);
-            if (temp != null)
+            var animator = GetAnimList(id);
+            if (animator != null)
             {
-                return temp.GetFloat(name);
+                return animator.GetFloat(name);
             }
 
             return int.MinValue;
@@ -62,10 +62,10 @@ namespace IxroTix
 
         public int GetInt(int id, string name)
         {
-            var temp = GetAnimList(id);
-            if (temp != null)
+            var animator = GetAnimList(id);
+            if (animator != null)
             {
-                return temp.GetInt(name);
+                return animator.GetInt(name);
             }
 
             return int.MinValue;
@@ -73,55 +73,55 @@ namespace IxroTix
 
         public void SetActivate(int id, bool isActivate)
         {
-            var temp = GetAnimList(id);
-            if (temp != null)
+            var animator = GetAnimList(id);
+            if (animator != null)
             {
-                temp.SetActivate(isActivate);
+                animator.SetActivate(isActivate);
             }
         }
 
         public void SetBool(int id, string name, bool b)
         {
-            var temp = GetAnimList(id);
-            if (temp != null)
+            var animator = GetAnimList(id);
+            if (animator != null)
             {
-                temp.SetBool(name, b);
+                animator.SetBool(name, b);
             }
         }
 
         public void SetFloat(int id, string name, float f)
         {
-            var temp = GetAnimList(id);
-            if (temp != null)
+            var animator = GetAnimList(id);
+            if (animator != null)
             {
-                temp.SetFloat(name, f);
+                animator.SetFloat(name, f);
             }
         }
 
         public void SetInt(int id, string name, int i)
         {
-            var temp = GetAnimList(id);
-            if (temp != null)
+            var animator = GetAnimList(id);
+            if (animator != null)
             {
-                temp.SetInt(name, i);
+                animator.SetInt(name, i);
             }
         }
 
         public void SetTrigger(int id, string name)
         {
-            var temp = GetAnimList(id);
-            if (temp != null)
+            var animator = GetAnimList(id);
+            if (animator != null)
             {
-                temp.SetTrigger(name);
+                animator.SetTrigger(name);
             }
         }
 
         public void SetUseVirtualtime(int id, bool value)
         {
-            var temp = GetAnimList(id);
-            if (temp != null)
+            var animator = GetAnimList(id);
+            if (animator != null)
             {
-                temp.SetUseVirtualtime(value);
+                animator.SetUseVirtualtime(value);
             }
         }
 

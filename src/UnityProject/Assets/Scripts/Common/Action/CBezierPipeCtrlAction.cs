@@ -39,12 +39,12 @@ namespace IxroTix
             }
 
 
-            var temp = new CBezierPipeCtrl(GO, path, bodyGoPath,point1Path, point2Path);
-            if (temp != null && temp.GetID() != int.MinValue)
+            var bezier = new CBezierPipeCtrl(GO, path, bodyGoPath,point1Path, point2Path);
+            if (bezier != null && bezier.GetID() != int.MinValue)
             {
-                BezierList.Add(temp.GetID(), temp);
-                temp.Init(point1Dir, point2Dir, cornerScale, cornerStep, circleStep, radius, isUpdate);
-                return temp.GetID();
+                BezierList.Add(bezier.GetID(), bezier);
+                bezier.Init(point1Dir, point2Dir, cornerScale, cornerStep, circleStep, radius, isUpdate);
+                return bezier.GetID();
             }
 
             return int.MinValue;
@@ -56,10 +56,10 @@ namespace IxroTix
         /// <param name="bezierId"></param>
         public void UpdateMesh(int bezierId)
         {
-            var temp = GetBezier(bezierId);
-            if (temp != null)
+            var bezier = GetBezier(bezierId);
+            if (bezier != null)
             {
-                temp.UpdateMesh();
+                bezier.UpdateMesh();
             }
         }
 

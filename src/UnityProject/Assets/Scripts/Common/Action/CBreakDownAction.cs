@@ -59,14 +59,14 @@ namespace IxroTix
 
         public int SubInitBreakDown(float delayTime, string path)
         {
-            var temp = new CBreakDown(GO, path);
-            if (temp != null)
+            var breakDown = new CBreakDown(GO, path);
+            if (breakDown != null)
             {
 
-                _break.Add(temp.GetID(), temp);
+                _break.Add(breakDown.GetID(), breakDown);
 
-                temp.Init(null, delayTime);
-                return temp.GetID();
+                breakDown.Init(null, delayTime);
+                return breakDown.GetID();
             }
 
             return 0;
@@ -74,27 +74,27 @@ namespace IxroTix
 
         public void SubBreak(int breakid)
         {
-            var temp = GetSubBreak(breakid);
-            if (temp != null)
+            var breakDown = GetSubBreak(breakid);
+            if (breakDown != null)
             {
-                temp.Break(false);
+                breakDown.Break(false);
             }
         }
 
         public void SubRecover(int breakid)
         {
-            var temp = GetSubBreak(breakid);
-            if (temp != null)
+            var breakDown = GetSubBreak(breakid);
+            if (breakDown != null)
             {
-                temp.Recover(false);
+                breakDown.Recover(false);
             }
         }
         protected CBreakDown GetSubBreak(int ID)
         {
-            CBreakDown outtemp = null;
-            _break.TryGetValue(ID, out outtemp);
+            CBreakDown breakDown = null;
+            _break.TryGetValue(ID, out breakDown);
 
-            return outtemp;
+            return breakDown;
         }
     }
 

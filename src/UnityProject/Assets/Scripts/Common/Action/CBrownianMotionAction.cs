@@ -22,11 +22,11 @@ namespace IxroTix
         /// <returns></returns>
         public int InitBrownianMotion(string path, string brownianpath, string linepath)
         {
-            var temp = new CBrownianMotion(GO, path, brownianpath, linepath);
-            if (temp != null && temp.GetID() != int.MinValue)
+            var brownian = new CBrownianMotion(GO, path, brownianpath, linepath);
+            if (brownian != null && brownian.GetID() != int.MinValue)
             {
-                BrownianList.Add(temp.GetID(), temp);
-                return temp.GetID();
+                BrownianList.Add(brownian.GetID(), brownian);
+                return brownian.GetID();
             }
 
             return int.MinValue;
@@ -37,10 +37,10 @@ namespace IxroTix
         /// </summary>
         public void RemoveBrownMotion( int id)
         {
-            var temp = GetBrownian(id);
-            if (temp != null)
+            var brownian = GetBrownian(id);
+            if (brownian != null)
             {
-                temp.RemoveBrownMotion();
+                brownian.RemoveBrownMotion();
                 BrownianList.Remove(id);
             }
         }

@@ -15,12 +15,12 @@ namespace IxroTix
 
         public int Create(string path)
         {
-            var temp = new CCameraInfoCtrl(GO, path);
-            if (temp != null && temp.GetID() != int.MinValue)
+            var cameraInfo = new CCameraInfoCtrl(GO, path);
+            if (cameraInfo != null && cameraInfo.GetID() != int.MinValue)
             {
-                CamList.Add(temp.GetID(), temp);
-                temp.Init();
-                return temp.GetID();
+                CamList.Add(cameraInfo.GetID(), cameraInfo);
+                cameraInfo.Init();
+                return cameraInfo.GetID();
             }
 
             return int.MinValue;
@@ -33,10 +33,10 @@ namespace IxroTix
         /// <returns></returns>
         public Vector3 GetCameraEulerAngles(int id)
         {
-            var temp = GetCamera(id);
-            if (temp != null)
+            var cameraInfo = GetCamera(id);
+            if (cameraInfo != null)
             {
-                return temp.GetCameraEulerAngles();
+                return cameraInfo.GetCameraEulerAngles();
             }
 
             return Vector3.zero;
@@ -49,10 +49,10 @@ namespace IxroTix
         /// <returns></returns>
         public Quaternion GetCameraRotation(int id)
         {
-            var temp = GetCamera(id);
-            if (temp != null)
+            var cameraInfo = GetCamera(id);
+            if (cameraInfo != null)
             {
-                return temp.GetCameraRotation();
+                return cameraInfo.GetCameraRotation();
             }
 
             return Quaternion.identity;
@@ -65,10 +65,10 @@ namespace IxroTix
         /// <returns></returns>
         public float GetCameraFieldOfView(int id)
         {
-            var temp = GetCamera(id);
-            if (temp != null)
+            var cameraInfo = GetCamera(id);
+            if (cameraInfo != null)
             {
-                return temp.GetCameraFieldOfView();
+                return cameraInfo.GetCameraFieldOfView();
             }
 
             return -1;
@@ -81,10 +81,10 @@ namespace IxroTix
         /// <returns></returns>
         public Vector3 GetCameraPosition(int id)
         {
-            var temp = GetCamera(id);
-            if (temp != null)
+            var cameraInfo = GetCamera(id);
+            if (cameraInfo != null)
             {
-                return temp.GetCameraPosition();
+                return cameraInfo.GetCameraPosition();
             }
 
             return Vector3.zero;
