@@ -31,7 +31,7 @@ namespace IxroTix
 
         public void AddEvent(int id, string clipName, Action action, float time)
         {
-            var animator = GetAnimList(id);
+            var animator = GetSubAnimator(id);
             if (animator != null)
             {
                 animator.AddEvent(clipName, action, time);
@@ -40,7 +40,7 @@ namespace IxroTix
 
         public bool GetBool(int id, string name)
         {
-            var animator = GetAnimList(id);
+            var animator = GetSubAnimator(id);
             if (animator != null)
             {
                 return animator.GetBool(name);
@@ -51,7 +51,7 @@ namespace IxroTix
 
         public float GetFloat(int id, string name)
         {
-            var animator = GetAnimList(id);
+            var animator = GetSubAnimator(id);
             if (animator != null)
             {
                 return animator.GetFloat(name);
@@ -62,7 +62,7 @@ namespace IxroTix
 
         public int GetInt(int id, string name)
         {
-            var animator = GetAnimList(id);
+            var animator = GetSubAnimator(id);
             if (animator != null)
             {
                 return animator.GetInt(name);
@@ -73,7 +73,7 @@ namespace IxroTix
 
         public void SetActivate(int id, bool isActivate)
         {
-            var animator = GetAnimList(id);
+            var animator = GetSubAnimator(id);
             if (animator != null)
             {
                 animator.SetActivate(isActivate);
@@ -82,7 +82,7 @@ namespace IxroTix
 
         public void SetBool(int id, string name, bool b)
         {
-            var animator = GetAnimList(id);
+            var animator = GetSubAnimator(id);
             if (animator != null)
             {
                 animator.SetBool(name, b);
@@ -91,7 +91,7 @@ namespace IxroTix
 
         public void SetFloat(int id, string name, float f)
         {
-            var animator = GetAnimList(id);
+            var animator = GetSubAnimator(id);
             if (animator != null)
             {
                 animator.SetFloat(name, f);
@@ -100,7 +100,7 @@ namespace IxroTix
 
         public void SetInt(int id, string name, int i)
         {
-            var animator = GetAnimList(id);
+            var animator = GetSubAnimator(id);
             if (animator != null)
             {
                 animator.SetInt(name, i);
@@ -109,7 +109,7 @@ namespace IxroTix
 
         public void SetTrigger(int id, string name)
         {
-            var animator = GetAnimList(id);
+            var animator = GetSubAnimator(id);
             if (animator != null)
             {
                 animator.SetTrigger(name);
@@ -118,14 +118,14 @@ namespace IxroTix
 
         public void SetUseVirtualtime(int id, bool value)
         {
-            var animator = GetAnimList(id);
+            var animator = GetSubAnimator(id);
             if (animator != null)
             {
                 animator.SetUseVirtualtime(value);
             }
         }
 
-        private CAnimatorCtrl GetAnimList(int id)
+        private CAnimatorCtrl GetSubAnimator(int id)
         {
             if (!SubAnimList.ContainsKey(id))
             {
