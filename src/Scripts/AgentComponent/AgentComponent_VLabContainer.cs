@@ -64,9 +64,9 @@ namespace AgentSystemExtension
         }
 
         [AgentAttriInFunction(FuncNetPro = FUNCNETPRO.NONE, LuaAccess = LUAACCESSTYPE.PUBLIC)]
-        public void SetOpenStatus(bool flag)
+        public void SetOpenStatus(bool isOpen)
         {
-            action.SetOpenStatus(flag);
+            action.SetOpenStatus(isOpen);
         }
 
         [AgentAttriInFunction(FuncNetPro = FUNCNETPRO.NONE, LuaAccess = LUAACCESSTYPE.PUBLIC)]
