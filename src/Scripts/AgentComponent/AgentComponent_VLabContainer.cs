@@ -131,9 +131,9 @@ namespace AgentSystemExtension
         }
 
         [AgentAttriInFunction(FuncNetPro = FUNCNETPRO.NONE, LuaAccess = LUAACCESSTYPE.PUBLIC)]
-        public bool SetBulletSystemStatus(bool input)
+        public bool SetBulletSystemStatus(bool isOn)
         {
-            return action.SetBulletSystemStatus(input);
+            return action.SetBulletSystemStatus(isOn);
         }
 
 

@@ -36,10 +36,10 @@ namespace IxroTix
         /// <summary>
         /// 设置系统开关状态
         /// </summary>
-        /// <param name="input"></param>
-        public void SetSystemStatus(bool input)
+        /// <param name="isOn"></param>
+        public void SetSystemStatus(bool isOn)
         {
-            work.SetSystemStatus(input);
+            work.SetSystemStatus(isOn);
         }
 
         public void SetObjectID(float _id)
