@@ -30,13 +30,13 @@ namespace SRInputInteractiveLib
         public void Init(string cursorConfigPath)
         {
             using var doc = JsonDocument.Parse(File.ReadAllText(cursorConfigPath));
-            foreach (JsonElement e in doc.RootElement.EnumerateArray())
+            foreach (JsonElement entry in doc.RootElement.EnumerateArray())
             {
-                float[] h = e.GetProperty("hotspot").EnumerateArray().Select(v => v.GetSingle()).ToArray();
-                float[] o = e.GetProperty("offset").EnumerateArray().Select(v => v.GetSingle()).ToArray();
-                AddCursor(e.GetProperty("name").GetString(), e.GetProperty("texPath").GetString(), new Vector2(h[0], h[1]),
-                    e.GetProperty("leftModel").GetString(), e.GetProperty("rightModel").GetString(), new Vector3(o[0], o[1], o[2]),
-                    e.GetProperty("level").GetUInt32());
+                float[] hotspot = entry.GetProperty("hotspot").EnumerateArray().Select(v => v.GetSingle()).ToArray();
+                float[] offset = entry.GetProperty("offset").EnumerateArray().Select(v => v.GetSingle()).ToArray();
+                AddCursor(entry.GetProperty("name").GetString(), entry.GetProperty("texPath").GetString(), new Vector2(hotspot[0], hotspot[1]),
+                    entry.GetProperty("leftModel").GetString(), entry.GetProperty("rightModel").GetString(), new Vector3(offset[0], offset[1], offset[2]),
+                    entry.GetProperty("level").GetUInt32());
             }
         }
 
