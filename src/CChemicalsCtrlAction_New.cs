@@ -116,51 +116,48 @@ public class YaoPinHelper
         JsonData _leftData = zuoData.Data;
         JsonData _rightData = youData.Data;
 
-        foreach (string _value in zuoData.Data.Inst_object.Keys)
+        foreach (string key in zuoData.Data.Inst_object.Keys)
         {
-            if (_value == "topology" || _value == "detail")
+            if (key == "topology" || key == "detail")
             {
-                dataLerp[_value] = _leftData.Inst_object[_value].AsInt;
+                dataLerp[key] = _leftData.Inst_object[key].AsInt;
             }
-            else if (_leftData.Inst_object[_value].IsBoolean)
+            else if (_leftData.Inst_object[key].IsBoolean)
             {
-                dataLerp[_value] = _leftData.Inst_object[_value].AsBool;
+                dataLerp[key] = _leftData.Inst_object[key].AsBool;
             }
-            else if (_leftData.Inst_object[_value].IsInt)
+            else if (_leftData.Inst_object[key].IsInt)
             {
-                dataLerp[_value] = _leftData.Inst_object[_value].AsInt + (int)((_rightData.Inst_object[_value].AsInt - _leftData.Inst_object[_value].AsInt) * _percent);
+                dataLerp[key] = _leftData.Inst_object[key].AsInt + (int)((_rightData.Inst_object[key].AsInt - _leftData.Inst_object[key].AsInt) * _percent);
             }
-            else if (_leftData.Inst_object[_value].IsDouble)
+            else if (_leftData.Inst_object[key].IsDouble)
             {
-                dataLerp[_value] = _leftData.Inst_object[_value].AsFloat + (_rightData.Inst_object[_value].AsFloat - _leftData.Inst_object[_value].AsFloat) * _percent;
+                dataLerp[key] = _leftData.Inst_object[key].AsFloat + (_rightData.Inst_object[key].AsFloat - _leftData.Inst_object[key].AsFloat) * _percent;
             }
-            else if (_leftData.Inst_object[_value].IsObject)
+            else if (_leftData.Inst_object[key].IsObject)
             {
-                JsonData _data = _leftData.Inst_object[_value];
+                JsonData _data = _leftData.Inst_object[key];
                 //color
                 if (_data.Inst_object.ContainsKey("r") && _data.Inst_object.ContainsKey("g") && _data.Inst_object.ContainsKey("b"))
                 {
-                    Color _left = (Color)JsonHelper.ToInstanDataByInfo(_leftData.Inst_object[_value], typeof(Color));
-                    Color _right = (Color)JsonHelper.ToInstanDataByInfo(_rightData.Inst_object[_value], typeof(Color));
+                    Color _left = (Color)JsonHelper.ToInstanDataByInfo(_leftData.Inst_object[key], typeof(Color));
+                    Color _right = (Color)JsonHelper.ToInstanDataByInfo(_rightData.Inst_object[key], typeof(Color));
                     Color _lerp = Color.Lerp(_left, _right, _percent);
-                    var data = JsonHelper.ToJsonByClass(_lerp);
-                    dataLerp[_value] = data;
+                    dataLerp[key] = JsonHelper.ToJsonByClass(_lerp);
                 }//vector3
                 else if (_data.Inst_object.ContainsKey("z"))
                 {
-                    Vector3 _left = (Vector3)JsonHelper.ToInstanDataByInfo(_leftData.Inst_object[_value], typeof(Vector3));
-                    Vector3 _right = (Vector3)JsonHelper.ToInstanDataByInfo(_rightData.Inst_object[_value], typeof(Vector3));
+                    Vector3 _left = (Vector3)JsonHelper.ToInstanDataByInfo(_leftData.Inst_object[key], typeof(Vector3));
+                    Vector3 _right = (Vector3)JsonHelper.ToInstanDataByInfo(_rightData.Inst_object[key], typeof(Vector3));
                     Vector3 _lerp = Vector3.Lerp(_left, _right, _percent);
-                    var data = JsonHelper.ToJsonByClass(_lerp);
-                    dataLerp[_value] = data;
+                    dataLerp[key] = JsonHelper.ToJsonByClass(_lerp);
                 }//vector2
                 else if (_data.Inst_object.ContainsKey("x") && _data.Inst_object.ContainsKey("y"))
                 {
-                    Vector2 _left = (Vector2)JsonHelper.ToInstanDataByInfo(_leftData.Inst_object[_value], typeof(Vector2));
-                    Vector2 _right = (Vector2)JsonHelper.ToInstanDataByInfo(_rightData.Inst_object[_value], typeof(Vector2));
+                    Vector2 _left = (Vector2)JsonHelper.ToInstanDataByInfo(_leftData.Inst_object[key], typeof(Vector2));
+                    Vector2 _right = (Vector2)JsonHelper.ToInstanDataByInfo(_rightData.Inst_object[key], typeof(Vector2));
                     Vector2 _lerp = Vector2.Lerp(_left, _right, _percent);
-                    var data = JsonHelper.ToJsonByClass(_lerp);
-                    dataLerp[_value] = data;
+                    dataLerp[key] = JsonHelper.ToJsonByClass(_lerp);
                 }
             }
         }
@@ -176,50 +173,50 @@ public class YaoPinHelper
 
         JsonData _data = new JsonData();
 
-        foreach (string _value in list[0].Inst_object.Keys)
+        foreach (string key in list[0].Inst_object.Keys)
         {
             r = g = b = a = x = y = z = 0;
             for (int i = 0; i < list.Count; i++)
             {
-                if (_value == "topology" || _value == "detail")
+                if (key == "topology" || key == "detail")
                 {
-                    _data[_value] = list[0].Inst_object[_value].AsInt;
+                    _data[key] = list[0].Inst_object[key].AsInt;
                 }
-                else if (list[i].Inst_object[_value].IsBoolean)
+                else if (list[i].Inst_object[key].IsBoolean)
                 {
-                    _data[_value] = list[0].Inst_object[_value].AsBool;
+                    _data[key] = list[0].Inst_object[key].AsBool;
                 }
-                else if (list[i].Inst_object[_value].IsInt)
+                else if (list[i].Inst_object[key].IsInt)
                 {
-                    if (!_data.ContainsKey(_value)) _data[_value] = 0;
-                    _data[_value] = list[i].Inst_object[_value].AsInt + _data[_value].AsInt;
+                    if (!_data.ContainsKey(key)) _data[key] = 0;
+                    _data[key] = list[i].Inst_object[key].AsInt + _data[key].AsInt;
                     if (i == list.Count - 1)
                     {
-                        _data[_value] = _data[_value].AsInt / list.Count;
+                        _data[key] = _data[key].AsInt / list.Count;
                     }
                 }
-                else if (list[i].Inst_object[_value].IsDouble)
+                else if (list[i].Inst_object[key].IsDouble)
                 {
-                    if (!_data.ContainsKey(_value)) _data[_value] = 0d;
+                    if (!_data.ContainsKey(key)) _data[key] = 0d;
 
-                    _data[_value] = list[i].Inst_object[_value].AsFloat + _data[_value].AsFloat;
+                    _data[key] = list[i].Inst_object[key].AsFloat + _data[key].AsFloat;
                     if (i == list.Count - 1)
                     {
 
-                        _data[_value] = (_data[_value].AsFloat / list.Count);
+                        _data[key] = (_data[key].AsFloat / list.Count);
                     }
                 }
-                else if (list[i].Inst_object[_value].IsObject)
+                else if (list[i].Inst_object[key].IsObject)
                 {
-                    JsonData _colorData = list[i].Inst_object[_value];
+                    JsonData _objectData = list[i].Inst_object[key];
                     //Color
-                    if (_colorData.Inst_object.ContainsKey("r") && _colorData.Inst_object.ContainsKey("g") && _colorData.Inst_object.ContainsKey("b"))
+                    if (_objectData.Inst_object.ContainsKey("r") && _objectData.Inst_object.ContainsKey("g") && _objectData.Inst_object.ContainsKey("b"))
                     {
-                        Color _temp = (Color)JsonHelper.ToInstanDataByInfo(list[i].Inst_object[_value], typeof(Color));
-                        r += _temp.r;
-                        g += _temp.g;
-                        b += _temp.b;
-                        a += _temp.a;
+                        Color _color = (Color)JsonHelper.ToInstanDataByInfo(list[i].Inst_object[key], typeof(Color));
+                        r += _color.r;
+                        g += _color.g;
+                        b += _color.b;
+                        a += _color.a;
                         if (i == list.Count - 1)
                         {
                             r /= list.Count;
@@ -227,40 +224,37 @@ public class YaoPinHelper
                             b /= list.Count;
                             a /= list.Count;
 
-                            JsonData data = JsonHelper.ToJsonByClass(new Color(r, g, b, a));
-                            _data[_value] = data;
+                            _data[key] = JsonHelper.ToJsonByClass(new Color(r, g, b, a));
                             r = g = b = a = 0;
                         }
                     }//vector3
-                    else if (_colorData.Inst_object.ContainsKey("z"))
+                    else if (_objectData.Inst_object.ContainsKey("z"))
                     {
-                        var _temp = (Vector3)JsonHelper.ToInstanDataByInfo(list[i].Inst_object[_value], typeof(Vector3));
-                        x += _temp.x;
-                        y += _temp.y;
-                        z += _temp.z;
+                        var _vector3 = (Vector3)JsonHelper.ToInstanDataByInfo(list[i].Inst_object[key], typeof(Vector3));
+                        x += _vector3.x;
+                        y += _vector3.y;
+                        z += _vector3.z;
                         if (i == list.Count - 1)
                         {
                             x /= list.Count;
                             y /= list.Count;
                             z /= list.Count;
 
-                            JsonData data = JsonHelper.ToJsonByClass(new Vector3(x, y, z));
-                            _data[_value] = data;
+                            _data[key] = JsonHelper.ToJsonByClass(new Vector3(x, y, z));
                             x = y = z = 0;
                         }
                     }//vector2
-                    else if (_colorData.Inst_object.ContainsKey("x") && _colorData.Inst_object.ContainsKey("y"))
+                    else if (_objectData.Inst_object.ContainsKey("x") && _objectData.Inst_object.ContainsKey("y"))
                     {
-                        var _temp = (Vector2)JsonHelper.ToInstanDataByInfo(list[i].Inst_object[_value], typeof(Vector2));
-                        x += _temp.x;
-                        y += _temp.y;
+                        var _vector2 = (Vector2)JsonHelper.ToInstanDataByInfo(list[i].Inst_object[key], typeof(Vector2));
+                        x += _vector2.x;
+                        y += _vector2.y;
                         if (i == list.Count - 1)
                         {
                             x /= list.Count;
                             y /= list.Count;
 
-                            JsonData data = JsonHelper.ToJsonByClass(new Vector2(x, y));
-                            _data[_value] = data;
+                            _data[key] = JsonHelper.ToJsonByClass(new Vector2(x, y));
                             x = y = 0;
                         }
                     }
@@ -358,10 +352,10 @@ public class YaoPinHelper
             {
                 if (isH2O)
                 {
-                    var dataList1 = ChemicalsDB.GetLiquidData("H2O");
-                    if (dataList1 == null)
+                    var waterDataList = ChemicalsDB.GetLiquidData("H2O");
+                    if (waterDataList == null)
                         return;
-                    JsonData data = GetData(dataList1, 1);
+                    JsonData data = GetData(waterDataList, 1);
                     _Liquid.LiquidAdaptation(data);
                 }
             }
@@ -421,11 +415,11 @@ public class YaoPinHelper
                 if (_dataList.Length != 0 && _dataList[0].Data != null && _dataList[0].Data.ContainsKey("Color"))
                 {
                     Color _color = new Color();
-                    JsonData _temp = JsonMapper.ToObject(_dataList[0].Data["Color"].AsString);
-                    _color.a = _temp["a"].AsFloat;
-                    _color.r = _temp["r"].AsFloat;
-                    _color.g = _temp["g"].AsFloat;
-                    _color.b = _temp["b"].AsFloat;
+                    JsonData _colorJson = JsonMapper.ToObject(_dataList[0].Data["Color"].AsString);
+                    _color.a = _colorJson["a"].AsFloat;
+                    _color.r = _colorJson["r"].AsFloat;
+                    _color.g = _colorJson["g"].AsFloat;
+                    _color.b = _colorJson["b"].AsFloat;
 
                     _colorList.Add(_color);
                     _numberList.Add(item.Value);
