@@ -57,9 +57,9 @@ namespace AgentSystemExtension
             return action.GetShowWireColling(leapID);
         }
         [AgentAttributeInCSharp.AgentAttriInFunction(LuaAccess = AgentAttributeInCSharp.LUAACCESSTYPE.GET, FuncNetPro = AgentAttributeInCSharp.FUNCNETPRO.NULL)]
-        public void SetConnectEnable(int leapID, bool flag)
+        public void SetConnectEnable(int leapID, bool enable)
         {
-            action.SetConnectEnable(leapID, flag);
+            action.SetConnectEnable(leapID, enable);
         }
         [AgentAttributeInCSharp.AgentAttriInFunction(LuaAccess = AgentAttributeInCSharp.LUAACCESSTYPE.GET, FuncNetPro = AgentAttributeInCSharp.FUNCNETPRO.NULL)]
         public bool SetLeapCanNotLink(int leapID)
@@ -67,9 +67,9 @@ namespace AgentSystemExtension
             return action.SetLeapCanNotLink(leapID);
         }
         [AgentAttributeInCSharp.AgentAttriInFunction(LuaAccess = AgentAttributeInCSharp.LUAACCESSTYPE.GET, FuncNetPro = AgentAttributeInCSharp.FUNCNETPRO.NULL)]
-        public void SetShowWireColling(int leapID, bool flag)
+        public void SetShowWireColling(int leapID, bool show)
         {
-            action.SetShowWireColling(leapID, flag);
+            action.SetShowWireColling(leapID, show);
         }
         [AgentAttributeInCSharp.AgentAttriInFunction(LuaAccess = AgentAttributeInCSharp.LUAACCESSTYPE.GET, FuncNetPro = AgentAttributeInCSharp.FUNCNETPRO.NULL)]
         public void SetLeapShowState(int leapID, int input)
