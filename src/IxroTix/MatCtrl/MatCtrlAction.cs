@@ -176,7 +176,7 @@ namespace IxroTix
             }
         }
 
-        public void SetTextureScale(int _index, string _propertyName, Vector2 _mapOffset, ulong _entityID = 0, string _path = null)
+        public void SetTextureScale(int _index, string _propertyName, Vector2 _mapScale, ulong _entityID = 0, string _path = null)
         {
             GameObject _go = EntityMgr.GetAgentById(_entityID).agentObj;
 
@@ -185,7 +185,7 @@ namespace IxroTix
             }
             else
             {
-                _work.SetTextureScale(_index, _propertyName, _mapOffset, _go.transform, _path);
+                _work.SetTextureScale(_index, _propertyName, _mapScale, _go.transform, _path);
             }
         }
 

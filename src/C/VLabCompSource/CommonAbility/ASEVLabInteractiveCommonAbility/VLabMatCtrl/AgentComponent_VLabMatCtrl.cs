@@ -208,7 +208,7 @@ namespace AgentSystemExtension
 		}
 
 		[AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.读写, FuncNetPro = FUNCNETPRO.单机)]
-		public void SetTextureScale(int _index, string propertyName, Vector2 _mapOffset, ulong _entityID = 0, string _path = null)
+		public void SetTextureScale(int _index, string propertyName, Vector2 _mapScale, ulong _entityID = 0, string _path = null)
 		{
 			if(!CheckType(_index))
 			{
@@ -218,11 +218,11 @@ namespace AgentSystemExtension
 			{
 				return;
 			}
-			if(!CheckType(_mapOffset))
+			if(!CheckType(_mapScale))
 			{
 				return;
 			}
-			action.SetTextureScale(_index, propertyName, _mapOffset, _entityID, _path);
+			action.SetTextureScale(_index, propertyName, _mapScale, _entityID, _path);
 		}
 
 		[AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.读写, FuncNetPro = FUNCNETPRO.单机)]
